@@ -1,0 +1,157 @@
+using System;
+using System.Collections;
+using System.Runtime.Remoting;
+using WLRemoting;
+
+internal class ServerAppObject : MarshalByRefObject, IServerAppObject
+{
+    public static unsafe CMainFrame* m_pMainWnd;
+
+    private static ArrayList m_pAdapterObjectList;
+
+    public ServerAppObject()
+    {
+    }
+
+    public virtual void ClearAppLogList()
+    {
+        Module1.DisposeAllEntries();
+    }
+
+    public virtual void ClearDriverLogList()
+    {
+        Module1.ReleaseLogBuffers();
+    }
+
+    public virtual ArrayList GetAdapterObjects()
+    {
+        return m_pAdapterObjectList;
+    }
+
+    public virtual unsafe int IsCurrentUserAnAdmin()
+    {
+        return *(int*)((byte*)m_pMainWnd + 304);
+    }
+
+    public virtual unsafe int IsCurrentUserAdminSet()
+    {
+        return *(int*)((byte*)m_pMainWnd + 308);
+    }
+
+    public virtual unsafe void MWNCPNamespace(int bAdd)
+    {
+        Module1.PostMessageW(*(int*)((byte*)m_pMainWnd + 32), 33805u, 0u, bAdd);
+    }
+
+    public virtual unsafe int DoesMWNCPNamespaceExist()
+    {
+        return Module1.oup(m_pMainWnd);
+    }
+
+    public virtual unsafe int SetTrayIconVisible(int bVisib)
+    {
+        return Module1.ouq(m_pMainWnd, bVisib);
+    }
+
+    public virtual unsafe CMOptionsInfo GetCMOptions()
+    {
+        return Module1.ouv(m_pMainWnd);
+    }
+
+    public virtual unsafe void SetCMOptions(CMOptionsInfo pOptions)
+    {
+        Module1.ouw(m_pMainWnd, pOptions);
+    }
+
+    public virtual unsafe int CMShareDisconnect(string pstrAdapterName, ArrayList pDisconnectList)
+    {
+        if (m_pMainWnd != null)
+        {
+            var ptr = (ATL.NativePointerHolder*)Module1.@new(4u);
+            var flag = false;
+            ATL.NativePointerHolder* result;
+            try
+            {
+                if (ptr != null)
+                {
+                    result = Module1.olc(ptr, pstrAdapterName);
+                    flag = true;
+                }
+                else
+                {
+                    result = null;
+                    flag = true;
+                }
+            }
+            finally
+            {
+                if (!flag)
+                {
+                    Module1.delete((void*)ptr);
+                }
+            }
+            return Module1.ovf(m_pMainWnd, result, pDisconnectList);
+        }
+        return 0;
+    }
+
+    public virtual unsafe void RuleEditInProgress(int bIncrement)
+    {
+        if (m_pMainWnd != null)
+        {
+            Module1.ovh(m_pMainWnd, bIncrement);
+        }
+    }
+
+    public static void CreateAdapterObjectList()
+    {
+        m_pAdapterObjectList = new ArrayList();
+    }
+
+    public static unsafe void RemoveAdapterObject(AdapterFrame* pFrame)
+    {
+        AdapterObject adapterObject;
+        var i = 0;
+        if (0 < m_pAdapterObjectList.Count)
+        {
+            while (true)
+            {
+                adapterObject = (AdapterObject)m_pAdapterObjectList[i];
+                if (adapterObject.m_pFrame == pFrame)
+                {
+                    break;
+                }
+                i++;
+                if (i >= m_pAdapterObjectList.Count)
+                {
+                    return;
+                }
+            }
+            adapterObject.m_pFrame = null;
+            switch ((uint)(Module1.oij(pFrame) - 2))
+            {
+                case 0u:
+                    (adapterObject as EthAdapterObject).m_pEthFrame = null;
+                    break;
+                case 2u:
+                    (adapterObject as WlAdapterObject).m_pWlFrame = null;
+                    break;
+                case 3u:
+                    (adapterObject as WWanAdapterObject).m_pWWanFrame = null;
+                    break;
+                case 6u:
+                    (adapterObject as VirtualWlAdapterObject).m_pVirtualWlFrame = null;
+                    break;
+            }
+            m_pAdapterObjectList.RemoveAt(i);
+        }
+    }
+
+    public static void RemoveAllAdapterObjects()
+    {
+        if (m_pAdapterObjectList.Count > 0)
+        {
+            m_pAdapterObjectList.RemoveRange(0, m_pAdapterObjectList.Count);
+        }
+    }
+}
