@@ -43,7 +43,7 @@ internal partial class Module1
     internal static unsafe void ReleaseOptionsInfo(tagCMOptionsNInfo* info) => DestroyString((NativePointerHolder*)info);
     internal static unsafe void SetMainWindow(CMainFrame* frame)
     {
-        ServerAppObject.m_pMainWnd = (CWnd*)frame;
+        ServerAppObject.m_pMainWnd = frame;
         ServerAppObject.CreateAdapterObjectList();
     }
     [return: MarshalAs(UnmanagedType.U1)]

@@ -11,6 +11,11 @@ namespace std
     [StructLayout(LayoutKind.Sequential, Size = 28)]
     internal struct StringBuffer
     {
+        [StructLayout(LayoutKind.Explicit, Size = 16)] internal unsafe struct _Bxty { [FieldOffset(0)] public fixed char _Buf[8]; [FieldOffset(0)] public int _Ptr; }
+        public _Bxty _Bx;
+        public uint _Mysize;
+        public uint _Myres;
+
         [SpecialName]
         public static unsafe void InitFrom(StringBuffer* a, StringBuffer* b)
         {

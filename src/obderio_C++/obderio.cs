@@ -51,21 +51,6 @@ internal partial class Module1
     internal static extern uint GetLastError();
 
     [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("KERNEL32.dll", EntryPoint = "EnterCriticalSection", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void EnterCriticalSection(_RTL_CRITICAL_SECTION* p0);
-
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("KERNEL32.dll", EntryPoint = "LeaveCriticalSection", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void LeaveCriticalSection(_RTL_CRITICAL_SECTION* p0);
-
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    [DllImport("", EntryPoint = "", CallingConvention = CallingConvention.ThisCall, SetLastError = true)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe int LockSingleLock(CSingleLock* p0);
-
-    [MethodImpl(MethodImplOptions.Unmanaged)]
     [DllImport("KERNEL32.dll", EntryPoint = "InitializeCriticalSectionAndSpinCount", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
     internal static extern unsafe int InitializeCriticalSectionAndSpinCount(_RTL_CRITICAL_SECTION* p0, uint p1);

@@ -1,4 +1,5 @@
 using System;
+using ATL;
 using System.Runtime.InteropServices;
 
 internal partial class Module1
@@ -362,7 +363,7 @@ internal partial class Module1
 		else if ( channel < 0xC8 )
 			result = 5 * (channel + 1000);
 		else
-			result = 5 * (1256 - channel);
+			result = 5 * (channel + 744);
 		return result;
 		}
 		return 0;
@@ -380,7 +381,7 @@ internal partial class Module1
 		}
 		else
 		{
-		result = (int)((freq - 5000) / 5);
+		result = ((int)freq - 5000) / 5;
 		if (result < 0)
 			result += 256;
 		}
@@ -1065,7 +1066,7 @@ internal partial class Module1
 		{
 			offset = (byte)((byte)chspec - 6);
 		}
-		return (byte)((chspec & 1792) * 4 + offset);
+		return (byte)(((chspec & 1792) >> 8) * 4 + offset);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]

@@ -13,7 +13,7 @@ class WlAdapterObject : AdapterObject, IWlAdapterObject
     public override unsafe int CMShouldRuleBeRunOptions()
     {
         if (m_pWlFrame != null)
-            return  m_pWlFrame->CMShouldRuleBeRunOptions();
+            return  Module1.CMShouldRuleBeRunOptions(m_pWlFrame);
         return 0;
     }
 
@@ -21,21 +21,21 @@ class WlAdapterObject : AdapterObject, IWlAdapterObject
     {
         Statistics stats = new Statistics ();
         if (m_pWlFrame != null)
-            m_pWlFrame->GetStatistics(stats);
+            Module1.GetStatistics(m_pWlFrame, stats);
         return stats ;
     }
 
     virtual public unsafe int GetSignalStrength()
     {
         if (m_pWlFrame != null)
-            return  m_pWlFrame->GetSignalStrength();
+            return  Module1.GetSignalStrength(m_pWlFrame);
         return 0;
     }
 
     virtual public unsafe int GetRadioState()
     {
         if (m_pWlFrame != null)
-            return  m_pWlFrame->GetRadioState();
+            return  Module1.GetRadioState(m_pWlFrame);
         return 0;
     }
 
@@ -43,7 +43,7 @@ class WlAdapterObject : AdapterObject, IWlAdapterObject
     {
         MacAddress MacAdd = new MacAddress();
         if (m_pWlFrame != null)
-            m_pWlFrame->GetClientMacAddress(MacAdd );
+            Module1.GetClientMacAddress(m_pWlFrame, MacAdd );
         return MacAdd;
     }
 
@@ -51,7 +51,7 @@ class WlAdapterObject : AdapterObject, IWlAdapterObject
     {
         MacAddress MacAdd = new MacAddress();
         if (m_pWlFrame != null)
-            m_pWlFrame->GetAPMacAddress(MacAdd );
+            Module1.GetAPMacAddress(m_pWlFrame, MacAdd );
         return MacAdd;
     }
 
@@ -59,7 +59,7 @@ class WlAdapterObject : AdapterObject, IWlAdapterObject
     {
         NetworkStatus NetStat = new NetworkStatus();
         if (m_pWlFrame != null)
-            m_pWlFrame->GetNetworkStatus(NetStat );
+            Module1.GetNetworkStatus(m_pWlFrame, NetStat );
         return NetStat;
     }
 
@@ -67,14 +67,14 @@ class WlAdapterObject : AdapterObject, IWlAdapterObject
     {
         RevInformation  RevInfo = new RevInformation();
         if (m_pWlFrame != null)
-            m_pWlFrame->GetRevInfo(RevInfo );
+            Module1.GetRevInfo(m_pWlFrame, RevInfo );
         return RevInfo;
     }
 
     virtual public unsafe int GetBand()
     {
         if (m_pWlFrame != null)
-            return (int)m_pWlFrame->GetBand();
+            return (int)Module1.GetBand(m_pWlFrame);
         return 0;
     }
 
@@ -82,7 +82,7 @@ class WlAdapterObject : AdapterObject, IWlAdapterObject
     {
         BandList BandLst = new BandList();
         if (m_pWlFrame != null)
-            m_pWlFrame->GetBandList(BandLst );
+            Module1.GetBandList(m_pWlFrame, BandLst );
         return BandLst;
     }
 
@@ -90,146 +90,146 @@ class WlAdapterObject : AdapterObject, IWlAdapterObject
     {
         Channels Chan = new Channels();
         if (m_pWlFrame != null)
-            m_pWlFrame->GetChannels(Chan );
+            Module1.GetChannels(m_pWlFrame, Chan );
         return Chan;
     }
 
     virtual public unsafe int[] GetValidChannelsList()
     {
         if (m_pWlFrame != null)
-            return  m_pWlFrame->GetValidChannelsList();
+            return  Module1.GetValidChannelsList(m_pWlFrame);
         return null;
     }
 
     virtual public unsafe String[] GetPreferredNetworks()
     {
         if (m_pWlFrame != null)
-            return  m_pWlFrame->GetPreferredNetworks();
+            return  Module1.GetPreferredNetworks(m_pWlFrame);
         return null;
     }
 
     virtual public unsafe int  IsCCXDiagsEnableInAdapter()
     {
         if (m_pWlFrame != null)
-            return  m_pWlFrame->IsCCXDiagsEnableInAdapter();
+            return  Module1.IsCCXDiagsEnableInAdapter(m_pWlFrame);
         return 0;
     }
 
     virtual public unsafe int GetPowerManagementMode()
     {
         if (m_pWlFrame != null)
-            return  m_pWlFrame->GetPowerManagementMode();
+            return  Module1.GetPowerManagementMode(m_pWlFrame);
         return 0;
     }
 
     virtual public unsafe int SetPowerManagementMode(int powerMgtMode)
     {
         if (m_pWlFrame != null)
-            return m_pWlFrame->SetPowerManagementMode(powerMgtMode);
+            return Module1.SetPowerManagementMode(m_pWlFrame, powerMgtMode);
         return 0;
     }
 
     public unsafe virtual int GetScanSuppress()
     {
         if (m_pWlFrame != null)
-            return m_pWlFrame->GetScanSuppress();
+            return Module1.GetScanSuppress(m_pWlFrame);
         return 0;
     }
 
     public unsafe virtual int SetScanSuppress(int scanSuppress)
     {
         if (m_pWlFrame != null)
-            return m_pWlFrame->SetScanSuppress(scanSuppress );
+            return Module1.SetScanSuppress(m_pWlFrame, scanSuppress );
         return 0;
     }
 
     public unsafe virtual int GetMinPowerConsumption()
     {
         if (m_pWlFrame != null)
-            return m_pWlFrame->GetMinPowerConsumption();
+            return Module1.GetMinPowerConsumption(m_pWlFrame);
         return 0;
     }
 
     public unsafe virtual int SetMinPowerConsumption(int mpc)
     {
         if (m_pWlFrame != null)
-            return m_pWlFrame->SetMinPowerConsumption(mpc);
+            return Module1.SetMinPowerConsumption(m_pWlFrame, mpc);
         return 0;
     }
 
     virtual public unsafe int Up()
     {
         if (m_pWlFrame != null)
-            return m_pWlFrame->Up();
+            return Module1.Up(m_pWlFrame);
         return 0;
     }
 
     virtual public unsafe int Down()
     {
         if (m_pWlFrame != null)
-            return m_pWlFrame->Down();
+            return Module1.Down(m_pWlFrame);
         return 0;
     }
 
     virtual public unsafe int SetBand(int band)
     {
         if (m_pWlFrame != null)
-            return m_pWlFrame->SetBand(band);
+            return Module1.SetBand(m_pWlFrame, band);
         return 0;
     }
     virtual public unsafe UInt32 GetPhyRxiqest(int numSamples, int antenna)
     {
         if (m_pWlFrame != null)
-            return m_pWlFrame->GetPhyRxiqest(numSamples, antenna);
+            return Module1.GetPhyRxiqest(m_pWlFrame, numSamples, antenna);
         return 0;
     }
 
     virtual public unsafe UInt32 GetNoiseMeasure(int channelSpec, int wlAntennaMask, int numSamples)
     {
         if (m_pWlFrame != null)
-            return m_pWlFrame->GetNoiseMeasure(channelSpec, wlAntennaMask, numSamples);
+            return Module1.GetNoiseMeasure(m_pWlFrame, channelSpec, wlAntennaMask, numSamples);
         return 0;
     }
 
     virtual public unsafe int IsPhyTypeN()
     {
         if (m_pWlFrame != null)
-            return m_pWlFrame->GetWlOffsetValue();
+            return Module1.GetWlOffsetValue(m_pWlFrame);
         return 0;
     }
 
     virtual public unsafe int IsIBSS()
     {
         if (m_pWlFrame != null)
-            return  m_pWlFrame->GetWlState();
+            return  Module1.GetWlState(m_pWlFrame);
         return 0;
     }
 
     virtual public unsafe int IsRadioEnabled()
     {
         if (m_pWlFrame != null)
-            return m_pWlFrame->IsRadioEnabled();
+            return Module1.IsRadioEnabled(m_pWlFrame);
         return 0;
     }
 
     virtual public unsafe int IsLOMEnabled()
     {
         if (m_pWlFrame != null)
-            return m_pWlFrame->IsLOMEnabled();
+            return Module1.IsLOMEnabled(m_pWlFrame);
         return 0;
     }
 
     virtual public unsafe int IsRadioChangeLOM()
     {
         if (m_pWlFrame != null)
-            return m_pWlFrame->IsRadioChangeLOM();
+            return Module1.IsRadioChangeLOM(m_pWlFrame);
         return 0;
     }
 
     virtual public unsafe UInt32 SetRadioState(int bEnable, int bLOM)
     {
         if (m_pWlFrame != null)
-            return m_pWlFrame->PostWlEnable(bEnable, bLOM);
+            return Module1.PostWlEnable(m_pWlFrame, bEnable, bLOM);
         return 0;
     }
 
@@ -237,63 +237,63 @@ class WlAdapterObject : AdapterObject, IWlAdapterObject
     {
         QueryOidData oidQryData = new QueryOidData();
         if (m_pWlFrame != null)
-            m_pWlFrame->QueryOid(oidQryData, oid, dataSize);
+            Module1.QueryOid(m_pWlFrame, oidQryData, oid, dataSize);
         return oidQryData;
     }
 
     virtual public unsafe UInt32 SetOidDWORD(UInt32 oid, UInt32 inData)
     {
         if (m_pWlFrame != null)
-            return m_pWlFrame->SetOidDWORD(oid, inData);
+            return Module1.SetOidDWORD(m_pWlFrame, oid, inData);
         return 0;
     }
 
     virtual public unsafe UInt32 RunDiagnosticTest(int testNum)
     {
         if (m_pWlFrame != null)
-            return m_pWlFrame->RunDiagnosticTest(testNum);
+            return Module1.RunDiagnosticTest(m_pWlFrame, testNum);
         return 0;
     }
 
     virtual public unsafe int Disconnect()
     {
         if (m_pWlFrame != null)
-            return m_pWlFrame->IsWlInactive();
+            return Module1.IsWlInactive(m_pWlFrame);
         return 0;
     }
 
     virtual public unsafe UInt32  Scan()
     {
         if (m_pWlFrame != null)
-            return m_pWlFrame->Scan() ;
+            return Module1.Scan(m_pWlFrame) ;
         return 0;
     }
 
     virtual public unsafe ArrayList GetScanResults()
     {
         if (m_pWlFrame != null)
-            return (ArrayList)m_pWlFrame->GetScanResults();
+            return (ArrayList)Module1.GetScanResults(m_pWlFrame);
         return null;
     }
 
     virtual public unsafe UInt32 CustomScan()
     {
         if (m_pWlFrame != null)
-            return m_pWlFrame->CustomScan() ; 
+            return Module1.CustomScan(m_pWlFrame) ; 
         return 0;
     }
 
     virtual public unsafe UInt32 CustomScanChannel(int channel, int dwelltime)
     {
         if (m_pWlFrame != null)
-            return m_pWlFrame->CustomScanChannel(channel, dwelltime);
+            return Module1.CustomScanChannel(m_pWlFrame, channel, dwelltime);
         return 0;
     }
 
     virtual public unsafe ArrayList GetCustomScanResults()
     {
         if (m_pWlFrame != null)
-            return (ArrayList)m_pWlFrame->GetCustomScanResults();
+            return (ArrayList)Module1.GetCustomScanResults(m_pWlFrame);
         return null;
     }
 
@@ -303,14 +303,14 @@ class WlAdapterObject : AdapterObject, IWlAdapterObject
         WlCustomScanResults WlCustomScanRes = new WlCustomScanResults();
         WlCustomScanRes.bufSize = 0;
         if (m_pWlFrame != null)
-            m_pWlFrame->GetWlCustomScanResults(WlCustomScanRes);
+            Module1.GetWlCustomScanResults(m_pWlFrame, WlCustomScanRes);
         return WlCustomScanRes;
     }
 
     virtual public unsafe UInt32 IHVCtrlTransmit(S64CtrlData ctrlData) 
     {
         if (m_pWlFrame != null)
-            return m_pWlFrame->IHVCtrlTransmit(ctrlData);
+            return Module1.IHVCtrlTransmit(m_pWlFrame, ctrlData);
         return 0;
     }
 
@@ -318,21 +318,21 @@ class WlAdapterObject : AdapterObject, IWlAdapterObject
     virtual public unsafe UInt32 CustomPassiveScan()
     {
         if (m_pWlFrame != null)
-            return m_pWlFrame->CustomPassiveScan();
+            return Module1.CustomPassiveScan(m_pWlFrame);
         return 0;
     }
 
     virtual public unsafe int IsDPTAvailable()
     {
         if (m_pWlFrame != null)
-            return m_pWlFrame->IsDPTAvailable();
+            return Module1.IsDPTAvailable(m_pWlFrame);
         return 0;
     }
 
     virtual public unsafe int IsDPTEnabled()
     {
         if (m_pWlFrame != null)
-            return m_pWlFrame->IsDPTEnabled();
+            return Module1.IsDPTEnabled(m_pWlFrame);
         return 0;
     }
 
@@ -341,7 +341,7 @@ class WlAdapterObject : AdapterObject, IWlAdapterObject
         WlDPTListResults DptLstRes = new WlDPTListResults();
         DptLstRes.bufSize = 0;
         if (m_pWlFrame != null)
-            m_pWlFrame->GetDPTListResults(DptLstRes);
+            Module1.GetDPTListResults(m_pWlFrame, DptLstRes);
         return DptLstRes;
     }
 
@@ -356,7 +356,7 @@ class WlAdapterObject : AdapterObject, IWlAdapterObject
     public unsafe virtual RFCongestion GetCongestion()
     {
         if (m_pWlFrame != null)
-            return m_pWlFrame->GetCongestion();
+            return Module1.GetCongestion(m_pWlFrame);
 
         return null;
     }
@@ -364,7 +364,7 @@ class WlAdapterObject : AdapterObject, IWlAdapterObject
     public unsafe virtual int IsRFDriverChangeChannelSupported()
     {
         if (m_pWlFrame != null)
-            return m_pWlFrame->IsRFDriverChangeChannelSupported();
+            return Module1.IsRFDriverChangeChannelSupported(m_pWlFrame);
 
         return 0;
     }
@@ -372,7 +372,7 @@ class WlAdapterObject : AdapterObject, IWlAdapterObject
     public unsafe virtual int IsRFAPChangeChannelSupported()
     {
         if (m_pWlFrame != null)
-            return m_pWlFrame->IsRFAPChangeChannelSupported();
+            return Module1.IsRFAPChangeChannelSupported(m_pWlFrame);
 
         return 0;
     }
@@ -380,7 +380,7 @@ class WlAdapterObject : AdapterObject, IWlAdapterObject
     public unsafe virtual int RFChangeChannel(int channel)
     {
         if (m_pWlFrame != null)
-            return m_pWlFrame->RFChangeChannel(channel);
+            return Module1.RFChangeChannel(m_pWlFrame, channel);
 
         return 0;
     }
@@ -388,7 +388,7 @@ class WlAdapterObject : AdapterObject, IWlAdapterObject
     public unsafe virtual int RFIDScan()
     {
         if (m_pWlFrame != null)
-            return m_pWlFrame->RFIDScan();
+            return Module1.RFIDScan(m_pWlFrame);
 
         return 0;
     }
@@ -396,7 +396,7 @@ class WlAdapterObject : AdapterObject, IWlAdapterObject
     public unsafe virtual int RFIDAbortScan()
     {
         if (m_pWlFrame != null)
-            return m_pWlFrame->RFIDAbortScan();
+            return Module1.RFIDAbortScan(m_pWlFrame);
 
         return 0;
     }
@@ -404,7 +404,7 @@ class WlAdapterObject : AdapterObject, IWlAdapterObject
     public unsafe virtual RFIDScanData GetRFIDScanResults()
     {
         if (m_pWlFrame != null)
-            return m_pWlFrame->GetRFIDScanResults();
+            return Module1.GetRFIDScanResults(m_pWlFrame);
 
         return null;
     }
@@ -412,7 +412,7 @@ class WlAdapterObject : AdapterObject, IWlAdapterObject
     public unsafe virtual int IsRFIDSupported()
     {
         if (m_pWlFrame != null)
-            return m_pWlFrame->IsRFIDSupported();
+            return Module1.IsRFIDSupported(m_pWlFrame);
 
         return 0;
     }
@@ -420,7 +420,7 @@ class WlAdapterObject : AdapterObject, IWlAdapterObject
     public unsafe virtual int IsRFIDAutoSupported()
     {
         if (m_pWlFrame != null)
-            return m_pWlFrame->IsRFIDAutoSupported();
+            return Module1.IsRFIDAutoSupported(m_pWlFrame);
 
         return 0;
     }
@@ -428,7 +428,7 @@ class WlAdapterObject : AdapterObject, IWlAdapterObject
     public unsafe virtual int RFIDSetMode(int bAuto)
     {
         if (m_pWlFrame != null)
-            return m_pWlFrame->PostWlAutoMode(bAuto);
+            return Module1.PostWlAutoMode(m_pWlFrame, bAuto);
 
         return 0;
     }
@@ -436,7 +436,7 @@ class WlAdapterObject : AdapterObject, IWlAdapterObject
     public unsafe virtual int IsRFRecommendedChannelSupported()
     {
         if (m_pWlFrame != null)
-            return m_pWlFrame->RecommendedChannelSupported();
+            return Module1.RecommendedChannelSupported(m_pWlFrame);
 
         return 0;
     }
