@@ -68,8 +68,6 @@ internal partial class Module1
     internal static unsafe void BeginIcsUpdate(ICS* ics) => throw new NotImplementedException("#4");
     internal static unsafe void EndIcsUpdate(ICS* ics) => throw new NotImplementedException("#4");
     internal static unsafe void AddOrRemovePortFromFirewall(int bAdd, uint nPortNumber, NET_FW_IP_PROTOCOL_ protocol) => throw new NotImplementedException("#8");
-    internal static unsafe void uvz(char* inStr) => throw new NotImplementedException("#4");
-    internal static unsafe CMainFrame* osj(CMainFrame* a) => throw new NotImplementedException("#3");
     internal static unsafe void osw(CMainFrame* a, int lParam, int wParam) => throw new NotImplementedException("#8");
     internal static unsafe int oup(CMainFrame* a) => throw new NotImplementedException("#4");
     internal static unsafe int ouq(CMainFrame* a, int bVisible) => throw new NotImplementedException("#4");
@@ -77,7 +75,6 @@ internal partial class Module1
     internal static unsafe void ouw(CMainFrame* a, CMOptionsInfo pOptions) => throw new NotImplementedException("#4");
     internal static unsafe int ovf(CMainFrame* a, NativePointerHolder* pstrAdapterName, ArrayList pDisconnectList) => throw new NotImplementedException("#4");
     internal static unsafe void ovh(CMainFrame* a, int bIncrement) => throw new NotImplementedException("#4");
-    internal static unsafe int oij(AdapterFrame* a) => throw new NotImplementedException("#3");
     internal static unsafe void oil(AdapterFrame* a, DriverFileProperty pProperty) => throw new NotImplementedException("#5");
     internal static unsafe int oim(AdapterFrame* a) => throw new NotImplementedException("#5");
     internal static unsafe int oin(AdapterFrame* a) => throw new NotImplementedException("#5");
@@ -91,15 +88,8 @@ internal partial class Module1
     internal static unsafe int ojc(AdapterFrame* a) => throw new NotImplementedException("#5");
     internal static unsafe int ojd(AdapterFrame* a) => throw new NotImplementedException("#5");
     internal static unsafe int ojg(AdapterFrame* a, ArrayList pConnectList, ArrayList pDisconnectList) => throw new NotImplementedException("#5");
-    internal static unsafe AFX_MSGMAP* ohy() => throw new NotImplementedException("#3");
-    internal static unsafe AFX_MSGMAP* osi() => throw new NotImplementedException("#3");
     internal static unsafe AFX_MSGMAP* omy() => throw new NotImplementedException("#8");
     internal static unsafe AFX_MSGMAP* onm() => throw new NotImplementedException("#8");
-    internal static unsafe AFX_MSGMAP* qkl() => throw new NotImplementedException("#8");
-    internal static unsafe AFX_MSGMAP* GetNonWlMessageEntries() => throw new NotImplementedException("#3");
-    internal static unsafe AFX_MSGMAP* GetEthMessageEntries() => throw new NotImplementedException("#3");
-    internal static unsafe AFX_MSGMAP* GetWwanMessageEntries() => throw new NotImplementedException("#3");
-    internal static unsafe AFX_MSGMAP* GetWlMessageEntries() => throw new NotImplementedException("#3");
     internal static unsafe AFX_MSGMAP* GetWlanMonitorMessageEntries() => throw new NotImplementedException("#8");
     internal static unsafe AFX_MSGMAP* GetServerMessageEntries() => throw new NotImplementedException("#8");
     internal static unsafe int CMShouldRuleBeRunOptions(WlAdapterFrame* a) => throw new NotImplementedException("#5");
@@ -154,5 +144,4 @@ internal partial class Module1
     internal static unsafe int IsRFIDSupported(WlAdapterFrame* a) => throw new NotImplementedException("#6");
     internal static unsafe int IsRFIDAutoSupported(WlAdapterFrame* a) => throw new NotImplementedException("#6");
     internal static unsafe int RecommendedChannelSupported(WlAdapterFrame* a) => throw new NotImplementedException("#6");
-    internal static int Main(string[] args) => throw new NotImplementedException("#3");
 }

@@ -147,6 +147,30 @@ internal class ServerAppObject : MarshalByRefObject, IServerAppObject
         }
     }
 
+    public static unsafe void AddAdapterObject(AdapterFrame* pFrame)
+    {
+        AdapterObject adapterObject;
+        switch ((uint)(Module1.oij(pFrame) - 2))
+        {
+            case 0u:
+                adapterObject = new EthAdapterObject { m_pEthFrame = (EthAdapterFrame*)pFrame };
+                break;
+            case 2u:
+                adapterObject = new WlAdapterObject { m_pWlFrame = (WlAdapterFrame*)pFrame };
+                break;
+            case 3u:
+                adapterObject = new WWanAdapterObject { m_pWWanFrame = (WWanAdapterFrame*)pFrame };
+                break;
+            case 6u:
+                adapterObject = new VirtualWlAdapterObject { m_pVirtualWlFrame = (VirtualWlAdapterFrame*)pFrame };
+                break;
+            default:
+                return;
+        }
+        adapterObject.m_pFrame = pFrame;
+        m_pAdapterObjectList.Add(adapterObject);
+    }
+
     public static void RemoveAllAdapterObjects()
     {
         if (m_pAdapterObjectList.Count > 0)
