@@ -18,7 +18,8 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP* GetWwanMessageEntries() => AfxMessageMap(ref wwanFrameMap, GetNonWlMessageEntries());
 
-    internal static unsafe AFX_MSGMAP* GetWlMessageEntries() => AfxMessageMap(ref wlFrameMap, ohy());
+    internal static unsafe AFX_MSGMAP* GetWlMessageEntries() => AfxMessageMap(ref wlFrameMap, ohy(),
+        0x113, 3, (long)(delegate*<WlAdapterFrame*, uint, void>)&OnWlTimer);
 
     internal static unsafe AFX_MSGMAP* qkl() => AfxMessageMap(ref virtualWlFrameMap, GetNonWlMessageEntries(),
         0x8420, 1, (long)(delegate*<VirtualWlAdapterFrame*, uint, int, int>)&AddFirewallPortRule,
@@ -55,8 +56,16 @@ internal partial class Module1
         AllocHandleSlot((GcHandleSlot*)((byte*)frame + 124));
         AllocStringHandle((ContainerListBlock*)((byte*)frame + 132));
         CreateWnd((CWnd*)frame, map);
+        if (adapter->m_irType == 4) InitWlFrame((WlAdapterFrame*)frame);
         return frame;
     }
 
     internal static unsafe int oij(AdapterFrame* a) => (int)GetAdapterType((AdapterBase*)*(int*)((byte*)a + 144));
+
+    internal static unsafe void oiv(AdapterFrame* a) => a->m_bConnMgrStarted = 1;
+
+    internal static unsafe void oiw(AdapterFrame* a) => a->m_bConnMgrStarted = 0;
+
+    // A rule should be run while the connection manager runs and no rule is being edited.
+    internal static unsafe int ojc(AdapterFrame* a) => a->m_bConnMgrStarted != 0 && ServerAppObject.m_pMainWnd->m_nRuleEditCount == 0 ? 1 : 0;
 }

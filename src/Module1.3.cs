@@ -12,7 +12,7 @@ internal partial class Module1
 
     internal static unsafe IEnumVARIANT* GetRequiredComPointer(ComPointerSlot* slot)
     {
-        IEnumVARIANT* pointer = *(IEnumVARIANT**)slot;
+        IEnumVARIANT* pointer = (IEnumVARIANT*)*(int*)slot;
         if (pointer == null)
             _com_issue_error(-2147467261);
         return pointer;
@@ -34,12 +34,12 @@ internal partial class Module1
 
     internal static unsafe NETCONLib.INetConnection* GetConnection(ConnectionPointerSlot* slot)
     {
-        return *(NETCONLib.INetConnection**)slot;
+        return (NETCONLib.INetConnection*)*(int*)slot;
     }
 
     internal static unsafe NETCONLib.INetConnection* GetRequiredConnection(ConnectionPointerSlot* slot)
     {
-        NETCONLib.INetConnection* connection = *(NETCONLib.INetConnection**)slot;
+        NETCONLib.INetConnection* connection = (NETCONLib.INetConnection*)*(int*)slot;
         if (connection == null)
             _com_issue_error(-2147467261);
         return connection;

@@ -5,11 +5,7 @@ using WLRemoting;
 
 internal partial class Module1
 {
-    internal static unsafe int AcquireAdapterLock(int timeout) => throw new NotImplementedException("#6");
-    internal static unsafe void ReleaseAdapterLock() => throw new NotImplementedException("#6");
     internal static unsafe int QueryAdapterValue(int adapter) => throw new NotImplementedException("#6");
-    internal static unsafe void UpdateWlFrameState(WlAdapterFrame* frame) => throw new NotImplementedException("#6");
-    internal static unsafe VirtualWlAdapterFrame* GetVirtualFrame(WlAdapterFrame* frame) => throw new NotImplementedException("#4");
     internal static unsafe int ReadAdapterOffsetValue(int adapter) => throw new NotImplementedException("#6");
     internal static unsafe int GetAdapterState(int adapter) => throw new NotImplementedException("#6");
     internal static unsafe int GetAdapterSessionId(int adapter) => throw new NotImplementedException("#6");
@@ -46,7 +42,6 @@ internal partial class Module1
     internal static unsafe int qfz(P2PController* controller, int numChannels, BCMP2P_CHANNEL* channels) => throw new NotImplementedException("#8");
     internal static unsafe BCMP2P_CHANNEL_CLASS qgc(P2PController* controller, int channel, int is40MHz) => throw new NotImplementedException("#8");
     internal static unsafe int qge(P2PController* controller, int ctlch, int is40MHz, int isLowerSideband, WLRemoting.ChannelClassInfo pChannelClassInfo) => throw new NotImplementedException("#8");
-    internal static unsafe WlAdapterFrame* qld(VirtualWlAdapterFrame* a) => throw new NotImplementedException("#8");
     internal static unsafe void qln(VirtualWlAdapterFrame* a, WFD_EVENT_CATEGORY category, WFD_EVENT_TYPE type, BCMP2P_NOTIFICATION_CODE code, int data) => throw new NotImplementedException("#8");
     internal static unsafe int qls(VirtualWlAdapterFrame* a) => throw new NotImplementedException("#8");
     internal static unsafe int qpj(VirtualWlAdapterFrame* a, int bVirtual, uint dwIoctl, uint dwParam) => throw new NotImplementedException("#8");
@@ -65,29 +60,17 @@ internal partial class Module1
     internal static unsafe void UpdateFrameLayout(CMainFrame* frame) => throw new NotImplementedException("#8");
     internal static unsafe void ShowFrameState(CMainFrame* frame, int a, int b) => throw new NotImplementedException("#8");
     internal static unsafe void ProcessFrameMessage(CMainFrame* frame, int lParam) => throw new NotImplementedException("#8");
-    internal static unsafe void BeginIcsUpdate(ICS* ics) => throw new NotImplementedException("#4");
-    internal static unsafe void EndIcsUpdate(ICS* ics) => throw new NotImplementedException("#4");
     internal static unsafe void AddOrRemovePortFromFirewall(int bAdd, uint nPortNumber, NET_FW_IP_PROTOCOL_ protocol) => throw new NotImplementedException("#8");
     internal static unsafe void osw(CMainFrame* a, int lParam, int wParam) => throw new NotImplementedException("#8");
-    internal static unsafe int oup(CMainFrame* a) => throw new NotImplementedException("#4");
-    internal static unsafe int ouq(CMainFrame* a, int bVisible) => throw new NotImplementedException("#4");
-    internal static unsafe CMOptionsInfo ouv(CMainFrame* a) => throw new NotImplementedException("#4");
-    internal static unsafe void ouw(CMainFrame* a, CMOptionsInfo pOptions) => throw new NotImplementedException("#4");
-    internal static unsafe int ovf(CMainFrame* a, NativePointerHolder* pstrAdapterName, ArrayList pDisconnectList) => throw new NotImplementedException("#4");
-    internal static unsafe void ovh(CMainFrame* a, int bIncrement) => throw new NotImplementedException("#4");
     internal static unsafe void oil(AdapterFrame* a, DriverFileProperty pProperty) => throw new NotImplementedException("#5");
     internal static unsafe int oim(AdapterFrame* a) => throw new NotImplementedException("#5");
     internal static unsafe int oin(AdapterFrame* a) => throw new NotImplementedException("#5");
-    internal static unsafe void oiv(AdapterFrame* a) => throw new NotImplementedException("#5");
-    internal static unsafe void oiw(AdapterFrame* a) => throw new NotImplementedException("#5");
     internal static unsafe void oix(AdapterFrame* a) => throw new NotImplementedException("#5");
     internal static unsafe void oiy(AdapterFrame* a, int bConnect) => throw new NotImplementedException("#5");
     internal static unsafe void oiz(AdapterFrame* a, int bSet, int bNotify) => throw new NotImplementedException("#5");
     internal static unsafe ulong oja(AdapterFrame* a) => throw new NotImplementedException("#5");
     internal static unsafe void ojb(AdapterFrame* a, string[] pArrContainers) => throw new NotImplementedException("#5");
-    internal static unsafe int ojc(AdapterFrame* a) => throw new NotImplementedException("#5");
     internal static unsafe int ojd(AdapterFrame* a) => throw new NotImplementedException("#5");
-    internal static unsafe int ojg(AdapterFrame* a, ArrayList pConnectList, ArrayList pDisconnectList) => throw new NotImplementedException("#5");
     internal static unsafe AFX_MSGMAP* omy() => throw new NotImplementedException("#8");
     internal static unsafe AFX_MSGMAP* onm() => throw new NotImplementedException("#8");
     internal static unsafe AFX_MSGMAP* GetWlanMonitorMessageEntries() => throw new NotImplementedException("#8");

@@ -28,8 +28,7 @@ public class StartTests
     {
         string file = Path.GetTempFileName(), port = StartedProgram.Port + "b";
         File.WriteAllText(file, "[adapter]\ntype = 2\n[adapter]\ntype = wireless\n[adapter]\nname = No type\n[adapter]\ntype = 3\n[adapter]\nno value here\ntype = 5\n");
-        var start = new ProcessStartInfo("mono", "WLServer.exe --port " + port + " --adapters " + file + " --registry " + program.RegistryFolder) { WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory, UseShellExecute = false };
-        using (Process process = Process.Start(start))
+        using (Process process = program.StartInOwnProcess(port, file))
         {
             try
             {

@@ -10,7 +10,7 @@ using Xunit;
 public sealed class StartedProgram
 {
     public static readonly string Port = "WLServerTests" + System.Diagnostics.Process.GetCurrentProcess().Id;
-    public readonly string RegistryFolder = Path.Combine(Path.GetTempPath(), Port);
+    public readonly string RegistryFolder = Path.Combine(Path.GetTempPath(), Port + ".registry");
     public readonly IServerAppObject Server;
 
     public StartedProgram()
@@ -34,6 +34,22 @@ public sealed class StartedProgram
             {
                 Thread.Sleep(150);
             }
+        }
+    }
+
+    // The program in a process of its own, on this registry folder; stopped when disposed.
+    public System.Diagnostics.Process StartInOwnProcess(string port, string adapters)
+    {
+        var start = new System.Diagnostics.ProcessStartInfo("mono", "WLServer.exe --port " + port + " --adapters " + adapters + " --registry " + RegistryFolder) { WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory, UseShellExecute = false };
+        return System.Diagnostics.Process.Start(start);
+    }
+
+    public static void Eventually(Func<bool> condition)
+    {
+        for (int i = 0; !condition(); i++)
+        {
+            Assert.True(i < 100, "not within 15 s");
+            Thread.Sleep(150);
         }
     }
 

@@ -1096,12 +1096,12 @@ internal partial class Module1
 	internal static unsafe void DisposeAllEntries()
 	{
 		WaitForSignal();
-		__POSITION* ptr = *(__POSITION**)((IntPtr)jbo + 4);
+		__POSITION* ptr = (__POSITION*)*(int*)((IntPtr)jbo + 4);
 		while (ptr != null)
 		{
 			CPtrList.CNode* ptr2 = (CPtrList.CNode*)ptr;
-			ptr = *(__POSITION**)ptr;
-			NativePointerHolder* ptr3 = *(NativePointerHolder**)((IntPtr)ptr2 + 8);
+			ptr = (__POSITION*)*(int*)ptr;
+			NativePointerHolder* ptr3 = (NativePointerHolder*)*(int*)((IntPtr)ptr2 + 8);
 			if (ptr3 != null)
 			{
 				uvt(ptr3);

@@ -116,7 +116,7 @@ namespace WLRemoting
 
     [Serializable] public class CMCurrentPolicyInfo { public int bConnMgrEnabled; public int bHotspotStarted; public int bVpnStarted; public CMRuleMatchInfoCache pRmicMatched; public CMRuleMatchInfoCache pRmicPending; }
 
-    [Serializable] public class CMOptionsInfo { }
+    [Serializable] public class CMOptionsInfo { public string strDefaultRule; public int bAutoConnect; public int bNotify; public int iCheckInterval; }
 
     [Serializable] public class P2PDiscoverStatus { public int bInProgress; public uint statusCode; }
 

@@ -57,18 +57,28 @@ internal partial class Module1
         return (AFX_MSGMAP*)slot;
     }
 
+    // An exception a handler throws ends at the window procedure, as AfxProcessWndProcException does:
+    // WM_CREATE then fails (-1), any other message answers 0.
     internal static unsafe int AfxCallWndProc(void* pWnd, AFX_MSGMAP* pMap, uint message, uint wParam, int lParam)
     {
-        for (; pMap != null; pMap = (AFX_MSGMAP*)pMap->pBaseMap)
+        try
         {
-            for (var entry = (AFX_MSGMAP_ENTRY*)pMap->lpEntries; entry->nSig != 0; entry++)
+            for (; pMap != null; pMap = (AFX_MSGMAP*)pMap->pBaseMap)
             {
-                if (entry->nMessage != message) continue;
-                if (entry->nSig == 1) return ((delegate*<void*, uint, int, int>)entry->pfn)(pWnd, wParam, lParam);
-                if (entry->nSig == 2) return ((delegate*<void*, void*, int>)entry->pfn)(pWnd, (void*)lParam);
-                ((delegate*<void*, uint, void>)entry->pfn)(pWnd, wParam);
-                return 0;
+                for (var entry = (AFX_MSGMAP_ENTRY*)pMap->lpEntries; entry->nSig != 0; entry++)
+                {
+                    if (entry->nMessage != message) continue;
+                    if (entry->nSig == 1) return ((delegate*<void*, uint, int, int>)entry->pfn)(pWnd, wParam, lParam);
+                    if (entry->nSig == 2) return ((delegate*<void*, void*, int>)entry->pfn)(pWnd, (void*)lParam);
+                    ((delegate*<void*, uint, void>)entry->pfn)(pWnd, wParam);
+                    return 0;
+                }
             }
+        }
+        catch (Exception e)
+        {
+            Console.Error.WriteLine(e);
+            return message == 1u ? -1 : 0;
         }
         return 0;
     }

@@ -13,6 +13,7 @@ internal struct HFONT__ { }
 [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct tagVARIANT { }
 [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct _GUID { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct _FILETIME { }
+[StructLayout(LayoutKind.Sequential, Size = 956)] internal struct _NOTIFYICONDATAW { public uint cbSize; public int hWnd; public uint uID; }
 [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct _RTL_CRITICAL_SECTION { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct _CRYPTOAPI_BLOB { }
 [StructLayout(LayoutKind.Sequential, Size = 32)] internal struct _L2_NOTIFICATION_DATA { public uint NotificationSource; public uint NotificationCode; }

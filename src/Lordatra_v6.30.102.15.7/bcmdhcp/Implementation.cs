@@ -633,12 +633,12 @@ internal partial class Module1
 		__POSITION* rPosition;
 		CPtrList.CNode* node;
 
-		rPosition = *(__POSITION**)((byte*)logSourceList + (uint)1 * (uint)sizeof(int));
+		rPosition = (__POSITION*)*(int*)((byte*)logSourceList + (uint)1 * (uint)sizeof(int));
 		while(rPosition != null)
 		{
 			node = (CPtrList.CNode*)rPosition;
-			rPosition = *(__POSITION**)node;
-			NativePointerHolder* holder = *(NativePointerHolder**)((byte*)node + (uint)2 * (uint)sizeof(int));
+			rPosition = (__POSITION*)*(int*)node;
+			NativePointerHolder* holder = (NativePointerHolder*)*(int*)((byte*)node + (uint)2 * (uint)sizeof(int));
 			if(holder != null)
 			{
 				DestroyNativePointerHolder(holder);
@@ -649,12 +649,12 @@ internal partial class Module1
 		RemoveAllListNodes((CPtrList*)logSourceList);
 		ReleaseStringData((ATL.SimpleStringHolder*)logSourceData);
 
-		rPosition = *(__POSITION**)((byte*)logTargetList + (uint)1 * (uint)sizeof(int));
+		rPosition = (__POSITION*)*(int*)((byte*)logTargetList + (uint)1 * (uint)sizeof(int));
 		while(rPosition != null)
 		{
 			node = (CPtrList.CNode*)rPosition;
-			rPosition = *(__POSITION**)node;
-			log_record* record = *(log_record**)((byte*)node + (uint)2 * (uint)sizeof(int));
+			rPosition = (__POSITION*)*(int*)node;
+			log_record* record = (log_record*)*(int*)((byte*)node + (uint)2 * (uint)sizeof(int));
 			if(record != null)
 			{
 				delete(record);
