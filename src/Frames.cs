@@ -1,3 +1,7 @@
+using System.Threading;
+using ATL;
+using WLRemoting;
+
 internal partial class Module1
 {
     private static int adapterFrameClass, nonWlAdapterFrameClass;
@@ -10,7 +14,9 @@ internal partial class Module1
     internal static unsafe CRuntimeClass* oze() => GetNonWlBaseRuntimeClass();
 
     internal static unsafe AFX_MSGMAP* ohy() => AfxMessageMap(ref adapterFrameMap, null,
-        1, 2, (long)(delegate*<AdapterFrame*, tagCREATESTRUCTW*, int>)&OnCreateAdapter);
+        1, 2, (long)(delegate*<AdapterFrame*, tagCREATESTRUCTW*, int>)&OnCreateAdapter,
+        0x840E, 1, (long)(delegate*<AdapterFrame*, uint, int, int>)&OnCMInitialized,
+        0x840F, 1, (long)(delegate*<AdapterFrame*, uint, int, int>)&OnCMPolicyChange);
 
     internal static unsafe AFX_MSGMAP* GetNonWlMessageEntries() => AfxMessageMap(ref nonWlFrameMap, ohy());
 
@@ -66,6 +72,82 @@ internal partial class Module1
 
     internal static unsafe void oiw(AdapterFrame* a) => a->m_bConnMgrStarted = 0;
 
-    // A rule should be run while the connection manager runs and no rule is being edited.
-    internal static unsafe int ojc(AdapterFrame* a) => a->m_bConnMgrStarted != 0 && ServerAppObject.m_pMainWnd->m_nRuleEditCount == 0 ? 1 : 0;
+
+    // A request to the adapter's driver starts when no other one runs (a flag at +48).
+    internal static unsafe int BeginAdapterRequest(NonWlAdapterBase* adapter) => Interlocked.CompareExchange(ref *(int*)((byte*)adapter + 48), 1, 0) == 0 ? 1 : 0;
+
+    internal static unsafe void EndAdapterRequest(NonWlAdapterBase* adapter) => *(int*)((byte*)adapter + 48) = 0;
+
+    // The driver file's properties, from the adapter's driver.
+    internal static unsafe void oil(AdapterFrame* a, DriverFileProperty pProperty)
+    {
+        int handle = *(int*)(*(int*)((byte*)a + 144) + 52);
+        NativePointerHolder value;
+        uvs(&value);
+        var text = new string[4];
+        string[] properties = { "file", "version", "date", "provider" };
+        for (int i = 0; i < 4; i++) text[i] = GetAdapterDriverInfo(handle, properties[i], &value) != 0 ? new string(GetStringBuffer((StringBase*)&value)) : null;
+        uvt(&value);
+        pProperty.strFileName = text[0];
+        pProperty.strVersion = text[1];
+        pProperty.strDate = text[2];
+        pProperty.strProvider = text[3];
+    }
+
+    // OID_GEN_MEDIA_CONNECT_STATUS answers 0 (connected) for an adapter of the type whose link is up.
+    internal static unsafe int IsLinkUpOfType(AdapterFrame* a, int type)
+    {
+        int status = 1;
+        uint size = 4u;
+        if (oij(a) == type) QueryNonWlAdapterOid((NonWlAdapterBase*)*(int*)((byte*)a + 144), 0x00010114u, (sbyte*)&status, &size);
+        return status == 0 ? 1 : 0;
+    }
+
+    internal static unsafe int oim(AdapterFrame* a) => IsLinkUpOfType(a, 2);
+
+    internal static unsafe int oin(AdapterFrame* a) => IsLinkUpOfType(a, 4);
+
+    // CMInitialized: the UI's connection manager came up (or went away); CMUIVisible answers it.
+    internal static unsafe int OnCMInitialized(AdapterFrame* a, uint wParam, int bInitialized)
+    {
+        a->m_bCMInitialized = bInitialized;
+        return 0;
+    }
+
+    internal static unsafe int ojd(AdapterFrame* a) => a->m_bCMInitialized;
+
+    // A policy change leaves the frame without a current policy until the UI sets one.
+    internal static unsafe int OnCMPolicyChange(AdapterFrame* a, uint wParam, int iChange)
+    {
+        ClearPolicyInfo(a);
+        return 0;
+    }
+
+    internal static unsafe void oix(AdapterFrame* a) => NotifyChange(a, 1);
+
+    internal static unsafe void oiy(AdapterFrame* a, int bConnect) => oiz(a, bConnect, 1);
+
+    internal static unsafe void oiz(AdapterFrame* a, int bSet, int bNotify)
+    {
+        if (bSet != 0) SetTimeToNow(&a->m_tConnected);
+        else ClearTime(&a->m_tConnected);
+        if (bNotify != 0)
+            fixed (char* text = "connection timer " + (bSet != 0 ? "set" : "cleared")) LogDbgC(text);
+    }
+
+    // Seconds since the connection timer was set, 0 when it is not.
+    internal static unsafe ulong oja(AdapterFrame* a)
+    {
+        long since = GetTime64(&a->m_tConnected);
+        return since == 0L ? 0uL : (ulong)(_time64(null) - since);
+    }
+
+    internal static unsafe void ojb(AdapterFrame* a, string[] pArrContainers)
+    {
+        if (pArrContainers == null || pArrContainers.Length == 0) ClearNames(a);
+        else SetStringHandleTarget((ContainerListBlock*)((byte*)a + 132), pArrContainers);
+    }
+
+    // Rules run by themselves when the connection manager runs, its options say AutoConnect, and no rule is being edited.
+    internal static unsafe int ojc(AdapterFrame* a) => a->m_bConnMgrStarted != 0 && ((int*)&ServerAppObject.m_pMainWnd->m_CMOptions)[1] != 0 && ServerAppObject.m_pMainWnd->m_nRuleEditCount == 0 ? 1 : 0;
 }

@@ -8,7 +8,7 @@ internal enum IRTYPE { }
 internal struct AppParam { }
 [StructLayout(LayoutKind.Explicit, Size = 232)] internal unsafe struct ServerApp { [FieldOffset(176)] public AppParam* param; [FieldOffset(184)] public uint nCounter; [FieldOffset(188)] public uint bTracerEnable; [FieldOffset(192)] public uint bNotifierEnable; }
 [StructLayout(LayoutKind.Explicit, Size = 316)] internal struct CMainFrame { [FieldOffset(36)] public std.AdapterFrameVector m_vecFrames; [FieldOffset(52)] public int m_nRuleEditCount; [FieldOffset(56)] public int m_pIcs; [FieldOffset(60)] public tagCMOptionsNInfo m_CMOptions; [FieldOffset(304)] public int m_bIsUserAnAdmin; [FieldOffset(308)] public int m_bIsUserAdminSet; }
-[StructLayout(LayoutKind.Explicit, Size = 148)] internal struct AdapterFrame { [FieldOffset(32)] public int m_hWnd; [FieldOffset(108)] public int m_bConnMgrStarted; }
+[StructLayout(LayoutKind.Explicit, Size = 148)] internal struct AdapterFrame { [FieldOffset(32)] public int m_hWnd; [FieldOffset(100)] public int m_bCMInitialized; [FieldOffset(108)] public int m_bConnMgrStarted; [FieldOffset(112)] public CTime m_tConnected; }
 [StructLayout(LayoutKind.Explicit, Size = 148)] internal struct NonWlAdapterFrame { }
 [StructLayout(LayoutKind.Explicit, Size = 148)] internal struct EthAdapterFrame { }
 [StructLayout(LayoutKind.Explicit, Size = 148)] internal struct WWanAdapterFrame { }

@@ -93,4 +93,12 @@ internal partial class Module1
         }
         SignalCompletionEvent();
     }
+
+    // WLC_GET_RADIO (37): 0 when the radio is on, else its disable bits.
+    internal static unsafe int GetRadioState(WlAdapterFrame* a) => WlQueryInt(a, WL_OID_BASE + 37u);
+
+    internal static unsafe int IsRadioEnabled(WlAdapterFrame* a) => GetRadioState(a) == 0 ? 1 : 0;
+
+    // A wireless adapter also needs its radio on.
+    internal static unsafe int CMShouldRuleBeRunOptions(WlAdapterFrame* a) => ojc((AdapterFrame*)a) != 0 && IsRadioEnabled(a) != 0 ? 1 : 0;
 }

@@ -79,6 +79,7 @@ public unsafe class ServerJobsTests
     public void HoldsRulesBackWhileARuleIsEdited()
     {
         var adapter = program.Adapter<IAdapterObject>(2);
+        server.SetCMOptions(new CMOptionsInfo { strDefaultRule = "Home", bAutoConnect = 1, bNotify = 0, iCheckInterval = 30 });
         adapter.CMStartConnMgr();
         Assert.Equal(1, adapter.CMShouldRuleBeRunOptions());
         server.RuleEditInProgress(1);

@@ -150,5 +150,5 @@ namespace WLRemoting
 
     [Serializable] public class Hover { }
 
-    [Serializable] public class DriverFileProperty { }
+    [Serializable] public class DriverFileProperty { public string strFileName; public string strVersion; public string strDate; public string strProvider; }
 }
