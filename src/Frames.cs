@@ -25,7 +25,9 @@ internal partial class Module1
     internal static unsafe AFX_MSGMAP* GetWwanMessageEntries() => AfxMessageMap(ref wwanFrameMap, GetNonWlMessageEntries());
 
     internal static unsafe AFX_MSGMAP* GetWlMessageEntries() => AfxMessageMap(ref wlFrameMap, ohy(),
-        0x113, 3, (long)(delegate*<WlAdapterFrame*, uint, void>)&OnWlTimer);
+        0x113, 3, (long)(delegate*<WlAdapterFrame*, uint, void>)&OnWlTimer,
+        0x840C, 1, (long)(delegate*<WlAdapterFrame*, uint, int, int>)&OnWlEnable,
+        0x8429, 1, (long)(delegate*<WlAdapterFrame*, uint, int, int>)&OnWlAutoMode);
 
     internal static unsafe AFX_MSGMAP* qkl() => AfxMessageMap(ref virtualWlFrameMap, GetNonWlMessageEntries(),
         0x8420, 1, (long)(delegate*<VirtualWlAdapterFrame*, uint, int, int>)&AddFirewallPortRule,

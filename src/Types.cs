@@ -12,7 +12,7 @@ internal struct AppParam { }
 [StructLayout(LayoutKind.Explicit, Size = 148)] internal struct NonWlAdapterFrame { }
 [StructLayout(LayoutKind.Explicit, Size = 148)] internal struct EthAdapterFrame { }
 [StructLayout(LayoutKind.Explicit, Size = 148)] internal struct WWanAdapterFrame { }
-[StructLayout(LayoutKind.Explicit, Size = 256)] internal struct WlAdapterFrame { [FieldOffset(148)] public uint m_uTplId; [FieldOffset(152)] public int CongestionStatsSupported; [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct FAST_CONNECT_NETWORK_INFO_DATA { } }
+[StructLayout(LayoutKind.Explicit, Size = 256)] internal struct WlAdapterFrame { [FieldOffset(148)] public uint m_uTplId; [FieldOffset(152)] public int CongestionStatsSupported; [FieldOffset(208)] public int m_bRadioChangeLOM; [StructLayout(LayoutKind.Sequential, Size = 12)] internal struct FAST_CONNECT_NETWORK_INFO_DATA { } }
 [StructLayout(LayoutKind.Explicit, Size = 260)] internal struct VirtualWlAdapterFrame { [FieldOffset(256)] public int m_uVwlanTplId; }
 [StructLayout(LayoutKind.Sequential, Size = 64)] internal struct NonWlAdapterBase { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct WlAdapterBase { }

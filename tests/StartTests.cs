@@ -16,11 +16,11 @@ public class StartTests
     public void ServesOneRemotingObjectPerAdapterWithItsTypeAndInterface()
     {
         var adapters = program.Server.GetAdapterObjects();
-        Assert.Equal(new[] { 2, 4, 5, 8 }, adapters.Cast<IAdapterObject>().Select(a => a.GetAdapterType()));
+        Assert.Equal(new[] { 2, 4, 4, 5, 8 }, adapters.Cast<IAdapterObject>().Select(a => a.GetAdapterType()));
         Assert.True(adapters[0] is IEthAdapterObject);
         Assert.True(adapters[1] is IWlAdapterObject);
         Assert.False(adapters[1] is IEthAdapterObject);
-        Assert.True(adapters[2] is IWWanAdapterObject);
+        Assert.True(adapters[3] is IWWanAdapterObject);
     }
 
     [Fact]

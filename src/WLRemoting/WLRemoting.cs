@@ -124,29 +124,31 @@ namespace WLRemoting
 
     [Serializable] public class P2PConfigurationInfo { }
 
-    [Serializable] public class Statistics { }
+    [Serializable] public class Statistics { public uint txPackets; public uint rxPackets; public uint txErrors; public uint rxErrors; }
 
-    [Serializable] public class MacAddress { }
+    [Serializable] public class MacAddress { public byte[] address; }
 
-    [Serializable] public class NetworkStatus { }
+    [Serializable] public class NetworkStatus { public int bConnected; public string ssid; public int channel; public uint linkSpeed; public int signalStrength; }
 
-    [Serializable] public class RevInformation { }
+    [Serializable] public class RevInformation { public uint vendorId; public uint deviceId; public uint radioRev; public uint chipRev; public uint coreRev; public uint boardId; public uint boardVendor; public uint boardRev; public uint driverRev; public uint ucodeRev; public uint bus; public uint chipNum; }
 
-    [Serializable] public class BandList { }
+    [Serializable] public class BandList { public int[] bands; }
 
-    [Serializable] public class Channels { }
+    [Serializable] public class Channels { public int controlChannel; public int centerChannel; public int bandwidth; public uint frequency; }
 
-    [Serializable] public class QueryOidData { }
+    [Serializable] public class QueryOidData { public uint status; public byte[] data; }
 
-    [Serializable] public class WlCustomScanResults { public int bufSize; }
+    [Serializable] public class WlCustomScanResults { public int bufSize; public byte[] buffer; }
 
-    [Serializable] public class S64CtrlData { }
+    [Serializable] public class S64CtrlData { public int controlType; public byte[] data; }
 
-    [Serializable] public class WlDPTListResults { public int bufSize; }
+    [Serializable] public class WlDPTListResults { public int bufSize; public byte[] buffer; }
 
-    [Serializable] public class RFCongestion { }
+    [Serializable] public class RFCongestion { public int channel; public uint glitchCount; public uint badPlcpCount; public int backgroundNoise; }
 
-    [Serializable] public class RFIDScanData { }
+    [Serializable] public class RFIDScanData { public int bScanning; public int bAutoMode; public int[] channels; public int[] levels; }
+
+    [Serializable] public class AvailNet { public string ssid; public byte[] bssid; public int channel; public int rssi; public int signalStrength; public int bSecured; }
 
     [Serializable] public class Hover { }
 

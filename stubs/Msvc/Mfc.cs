@@ -361,7 +361,7 @@ internal partial class Module1
         *(int*)((byte*)a + 12) = 0;
     }
 
-    // CArray kinds: +4 m_pData, +8 m_nSize, +12 m_nMaxSize; elements beyond the size are zero.
+    // CArray kinds: +4 m_pData, +8 m_nSize, +12 m_nMaxSize; elements beyond the size are zero; size 0 frees the data.
     internal static unsafe void SetArraySize(void* a, int nNewSize, uint elementSize, delegate*<void*, void> constructElement, delegate*<void*, void> destroyElement)
     {
         int* array = (int*)a;
@@ -382,6 +382,11 @@ internal partial class Module1
         }
         for (int i = array[2]; i < nNewSize && constructElement != null; i++) constructElement((byte*)(array[1] + i * (int)elementSize));
         array[2] = nNewSize;
+        if (nNewSize == 0)
+        {
+            delete(array[1]);
+            array[1] = array[3] = 0;
+        }
     }
 
     internal static unsafe void SetByteArraySize(CByteArray* a, int nNewSize, int nGrowBy) => SetArraySize(a, nNewSize, 1u, null, null);

@@ -148,6 +148,7 @@ internal partial class Module1
             if (oid == 0x00010114) answer = BitConverter.GetBytes(adapter.type == 4 ? (adapter.oids.ContainsKey(0x0D010101) ? 0 : 1) : 1 - adapter.link);
             else if (name == "eventlog") answer = adapter.events.Count != 0 ? adapter.events.Dequeue() : null;
             else if (name == "isup") answer = BitConverter.GetBytes(adapter.up);
+            else if (command == 51) answer = BssList(adapter.customScanResults, null);
             else if (name != null) adapter.vars.TryGetValue(name, out answer);
             else adapter.oids.TryGetValue(oid, out answer);
             if (answer == null) return name == "eventlog" ? 259u : 50u;

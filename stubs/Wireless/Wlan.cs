@@ -82,29 +82,36 @@ internal partial class Module1
     {
         WirelessAdapter adapter = FindWlanInterface(hClientHandle, pInterfaceGuid);
         if (adapter == null) return 87u;
-        lock (adapter) *(int*)ppWlanBssList = (int)BssList(adapter.scanResults, pDot11Ssid == null ? null : Encoding.ASCII.GetString((byte*)pDot11Ssid + 4, *(int*)pDot11Ssid));
+        lock (adapter)
+        {
+            byte[] list = BssList(adapter.scanResults, pDot11Ssid == null ? null : Encoding.ASCII.GetString((byte*)pDot11Ssid + 4, *(int*)pDot11Ssid));
+            fixed (byte* bytes = list) *(int*)ppWlanBssList = (int)memmove(@new((uint)list.Length), bytes, (uint)list.Length);
+        }
         return 0u;
     }
 
-    internal static unsafe _WLAN_BSS_LIST* BssList(List<string[]> networks, string ssid)
+    internal static unsafe byte[] BssList(List<string[]> networks, string ssid)
     {
         List<string[]> entries = networks.FindAll(n => ssid == null || n[0] == ssid);
-        var list = (_WLAN_BSS_LIST*)@new(8u + 360u * (uint)entries.Count);
-        list->dwTotalSize = 8 + 360 * entries.Count;
-        list->dwNumberOfItems = entries.Count;
-        for (int i = 0; i < entries.Count; i++)
+        var bytes = new byte[8 + 360 * entries.Count];
+        fixed (byte* list = bytes)
         {
-            byte* entry = (byte*)list + 8 + 360 * i;
-            SetDot11Ssid(entry, entries[i][0]);
-            byte[] bssid = ParseDriverValue(entries[i][1]);
-            for (int b = 0; b < 6; b++) entry[40 + b] = bssid[b];
-            *(int*)(entry + 48) = 1;
-            *(int*)(entry + 56) = int.Parse(entries[i][3]);
-            *(int*)(entry + 60) = Math.Max(0, Math.Min(100, 2 * (int.Parse(entries[i][3]) + 100)));
-            *(ushort*)(entry + 88) = (ushort)(int.Parse(entries[i][4]) != 0 ? 0x11 : 0x01);
-            *(uint*)(entry + 92) = ChannelToFrequency(uint.Parse(entries[i][2].Trim())) * 1000u;
+            *(int*)list = bytes.Length;
+            *(int*)(list + 4) = entries.Count;
+            for (int i = 0; i < entries.Count; i++)
+            {
+                byte* entry = list + 8 + 360 * i;
+                SetDot11Ssid(entry, entries[i][0]);
+                byte[] bssid = ParseDriverValue(entries[i][1]);
+                for (int b = 0; b < 6; b++) entry[40 + b] = bssid[b];
+                *(int*)(entry + 48) = 1;
+                *(int*)(entry + 56) = int.Parse(entries[i][3]);
+                *(int*)(entry + 60) = Math.Max(0, Math.Min(100, 2 * (int.Parse(entries[i][3]) + 100)));
+                *(ushort*)(entry + 88) = (ushort)(int.Parse(entries[i][4]) != 0 ? 0x11 : 0x01);
+                *(uint*)(entry + 92) = ChannelToFrequency(uint.Parse(entries[i][2].Trim())) * 1000u;
+            }
         }
-        return list;
+        return bytes;
     }
 
     // WLAN_PROFILE_INFO (516 bytes): the name, then flags.
