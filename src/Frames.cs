@@ -65,6 +65,7 @@ internal partial class Module1
         AllocStringHandle((ContainerListBlock*)((byte*)frame + 132));
         CreateWnd((CWnd*)frame, map);
         if (adapter->m_irType == 4) InitWlFrame((WlAdapterFrame*)frame);
+        if (adapter->m_irType == 8) InitializeVirtualAdapter((VirtualWlAdapter*)adapter);
         return frame;
     }
 
@@ -96,12 +97,14 @@ internal partial class Module1
         pProperty.strProvider = text[3];
     }
 
-    // OID_GEN_MEDIA_CONNECT_STATUS answers 0 (connected) for an adapter of the type whose link is up.
-    internal static unsafe int IsLinkUpOfType(AdapterFrame* a, int type)
+        internal static unsafe int IsLinkUpOfType(AdapterFrame* a, int type) => oij(a) == type ? QueryAdapterValue(*(int*)((byte*)a + 144)) : 0;
+
+    // The adapter's link: 1 when OID_GEN_MEDIA_CONNECT_STATUS answers 0 (connected).
+    internal static unsafe int QueryAdapterValue(int adapter)
     {
         int status = 1;
         uint size = 4u;
-        if (oij(a) == type) QueryNonWlAdapterOid((NonWlAdapterBase*)*(int*)((byte*)a + 144), 0x00010114u, (sbyte*)&status, &size);
+        QueryNonWlAdapterOid((NonWlAdapterBase*)adapter, 0x00010114u, (sbyte*)&status, &size);
         return status == 0 ? 1 : 0;
     }
 

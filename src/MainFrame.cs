@@ -24,8 +24,38 @@ internal partial class Module1
         return a;
     }
 
+    // Settings change refreshes the frame; device changes and tray menu commands come as messages.
     internal static unsafe AFX_MSGMAP* osi() => AfxMessageMap(ref mainFrameMap, null,
-        0x840D, 1, (long)(delegate*<CMainFrame*, uint, int, int>)&OnMWNCPNamespace);
+        0x840D, 1, (long)(delegate*<CMainFrame*, uint, int, int>)&OnMWNCPNamespace,
+        0x1A, 1, (long)(delegate*<CMainFrame*, uint, int, int>)&OnFrameRefreshCommand,
+        0x219, 1, (long)(delegate*<CMainFrame*, uint, int, int>)&HandleFrameMessage,
+        0x111, 1, (long)(delegate*<CMainFrame*, uint, int, int>)&OnMainFrameCommand);
+
+    internal static unsafe void ReloadFrameData(CMainFrame* frame) => ReadCMOptions(frame);
+
+    internal static unsafe void ClearFrameData(CMainFrame* frame)
+    {
+        ReleaseOptionsInfo(&frame->m_CMOptions);
+        InitOptionsInfo(&frame->m_CMOptions);
+        for (int i = 1; i < 4; i++) ((int*)&frame->m_CMOptions)[i] = 0;
+    }
+
+    // The main frame has no visible window to lay out.
+    internal static unsafe void UpdateFrameLayout(CMainFrame* frame) { }
+
+    // The tray icon shows the frame's state.
+    internal static unsafe void ShowFrameState(CMainFrame* frame, int bShow, int bBalloon) => ouq(frame, bShow);
+
+    internal static unsafe void ProcessFrameMessage(CMainFrame* frame, int lParam)
+    {
+        fixed (char* text = "frame message " + lParam) LogDbgC(text);
+    }
+
+    // ID_APP_EXIT (0xE141) ends the message loop.
+    internal static unsafe void osw(CMainFrame* a, int lParam, int wParam)
+    {
+        if ((wParam & 0xFFFF) == 0xE141) PostQuitMessage(0);
+    }
 
     // One frame, kept in the frame vector, and one remoting object per adapter of a kind the program serves.
     internal static unsafe void CreateAdapterFrames(CMainFrame* a)

@@ -19,9 +19,9 @@ internal struct AppParam { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct WlVBase { }
 [StructLayout(LayoutKind.Explicit, Size = 88)] internal struct WlVAdapter { [FieldOffset(60)] public _GUID m_vGuid; }
 [StructLayout(LayoutKind.Sequential, Size = 128)] internal struct VirtualWlAdapter { }
-internal struct WlanSvcMonitor { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct WlanSvcMonitor { }
 [StructLayout(LayoutKind.Sequential, Size = 36)] internal struct WlanSvcMonitorWnd { }
-internal struct AutoImport { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct AutoImport { }
 [StructLayout(LayoutKind.Explicit, Size = 120)] internal struct AutoImportBaseWnd { [FieldOffset(108)] public int m_hHwRfInfoChgEvent; [FieldOffset(112)] public int m_hCmCredChgEvent; }
 [StructLayout(LayoutKind.Sequential, Size = 120)] internal struct AutoImportPerMachineWnd { }
 [StructLayout(LayoutKind.Sequential, Size = 936)] internal struct P2PController { internal enum tP2PAction { } }
@@ -44,7 +44,7 @@ internal enum tagICS_STATUS { }
 [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct Registry { }
 [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct RegistryStorage { }
 [StructLayout(LayoutKind.Sequential, Size = 20)] internal struct WConfigFile { }
-internal struct WirelessVConfig { }
+[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct WirelessVConfig { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct tagADAPTER_PARAM_VAL { }
 [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct tagCMOptionsNInfo { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct tagEXPIMPORT_INFO { }

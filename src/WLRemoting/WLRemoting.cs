@@ -120,7 +120,7 @@ namespace WLRemoting
 
     [Serializable] public class P2PDiscoverStatus { public int bInProgress; public uint statusCode; }
 
-    [Serializable] public class ChannelClassInfo { }
+    [Serializable] public class ChannelClassInfo { public int channelClass; public int channel; }
 
     [Serializable] public class P2PConfigurationInfo { }
 

@@ -78,6 +78,8 @@ internal partial class Module1
         return lpMsg->message == 0x12u ? 0 : 1;
     }
 
+    internal static void PostQuitMessage(int nExitCode) => messageQueue.Add(new tagMSG { message = 0x12u, wParam = (uint)nExitCode });
+
     internal static unsafe int DispatchMessageW(tagMSG* lpMsg) => SendMessageW((HWND__*)lpMsg->hwnd, lpMsg->message, lpMsg->wParam, lpMsg->lParam);
 
     internal static unsafe uint SetTimer(HWND__* hWnd, uint nIDEvent, uint uElapse, void* lpTimerFunc)
