@@ -75,7 +75,6 @@ internal partial class Module1
 
     internal static unsafe void oiw(AdapterFrame* a) => a->m_bConnMgrStarted = 0;
 
-
     // A request to the adapter's driver starts when no other one runs (a flag at +48).
     internal static unsafe int BeginAdapterRequest(NonWlAdapterBase* adapter) => Interlocked.CompareExchange(ref *(int*)((byte*)adapter + 48), 1, 0) == 0 ? 1 : 0;
 
