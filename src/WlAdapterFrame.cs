@@ -19,8 +19,7 @@ internal partial class Module1
     {
         var wlv = (WlVAdapter*)@new((uint)sizeof(WlVAdapter));
         int adapter = *(int*)((byte*)a + 144);
-        uint version;
-        WlanOpenHandle(2u, null, &version, (int*)((byte*)wlv + 4));
+        rcu((WlVBase*)wlv);
         *(int*)((byte*)wlv + 12) = *(int*)(adapter + 52);
         wlv->m_vGuid = *(_GUID*)(adapter + 12);
         *(int*)((byte*)a + 140) = (int)wlv;
@@ -101,9 +100,7 @@ internal partial class Module1
     // What the frame shows: connected +224, signal +196 (percent), its bars +200, noise +204; then the driver log.
     internal static unsafe void UpdateWlFrameState(WlAdapterFrame* a)
     {
-        long bssid = 0;
-        uint size = 6u;
-        *(int*)((byte*)a + 224) = WlOid(a, 0x0D010101, 0, &bssid, &size) == 0 ? 1 : 0;
+        *(int*)((byte*)a + 224) = WlQuery(a, 0x0D010101u, null, 6u) != null ? 1 : 0;
         *(int*)((byte*)a + 196) = *(int*)((byte*)a + 224) != 0 ? RssiToPercent(WlInt(a, 0x0D010206)) : 0;
         *(int*)((byte*)a + 200) = (int)GetSignalScale((uint)*(int*)((byte*)a + 196));
         *(int*)((byte*)a + 204) = WlInt(a, WL_OID_BASE + 135u);
