@@ -94,6 +94,7 @@ internal partial class Module1
     internal static unsafe void FixOneCheckBoxFocusRect(CButton* cb, uint boxImageWidth)
     {
         var margin = (tagRECT*)@new(16u);
+        *(long*)margin = ((long*)margin)[1] = 0L;
         *(int*)margin = (int)boxImageWidth;
         SetButtonTextMargin(cb, margin);
         delete(margin);

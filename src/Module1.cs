@@ -453,11 +453,11 @@ internal partial class Module1
 		bool flag = num == -1;
 		if (flag)
 		{
-			result = 0;
+			result = -1;
 		}
 		else
 		{
-			result = 1;
+			result = 0;
 		}
 		return result;
 	}

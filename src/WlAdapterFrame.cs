@@ -49,6 +49,7 @@ internal partial class Module1
         uint total = (uint)name.Length + 1u + *size;
         var buffer = (byte*)@new(total);
         for (int i = 0; i < name.Length; i++) buffer[i] = (byte)name[i];
+        buffer[name.Length] = 0;
         memmove(buffer + name.Length + 1, data, *size);
         uint result = WlOid(a, WL_OID_BASE + 262u + (uint)bSet, bSet, buffer, &total);
         if (bSet == 0) memmove(data, buffer, Math.Min(total, *size));

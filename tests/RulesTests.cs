@@ -25,6 +25,7 @@ public class RulesTests
         Assert.True(Module1.wf_chspec_malformed(0xE42A));
         Assert.True(Module1.wf_chspec_malformed(0xD0E1));
         Assert.True(Module1.wf_chspec_malformed(0xF824));
+        Assert.False(Module1.wf_chspec_malformed(0xF021));
     }
 
     [Fact]

@@ -51,14 +51,14 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Deletes an item from the list box
+	/// Retrieves the length of the text of an item in the list box
 	/// of a combo box
 	/// </summary>
 	/// <param name="nIndex"> zero-based index of the string 
-	/// to delete from the combo box's list </param>
+	/// whose length is retrieved from the combo box's list </param>
 	internal static unsafe int GetComboItemTextLength(CComboBox* cbb, uint nIndex)
 	{
-		return SendMessageW(((int*)((byte*)cbb + (uint)8 * (uint)sizeof(int)))[0], 324, nIndex, 0);
+		return SendMessageW(((int*)((byte*)cbb + (uint)8 * (uint)sizeof(int)))[0], 329, nIndex, 0);
 	}
 
 	/// <summary>
@@ -73,12 +73,12 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Retrieves the text margin of the button
+	/// Sets the text margin of the button
 	/// </summary>
-	/// <param name="pmargin"> receives the margin of the button text</param>
+	/// <param name="pmargin"> the margin of the button text</param>
 	internal static unsafe int SetButtonTextMargin(CButton* cb, tagRECT* pmargin)
 	{
-		return SendMessageW(((int*)((byte*)cb + (uint)8 * (uint)sizeof(int)))[0], 5637, 0, pmargin);
+		return SendMessageW(((int*)((byte*)cb + (uint)8 * (uint)sizeof(int)))[0], 5636, 0, pmargin);
 	}
 
 	internal static unsafe void LocalizeDialog(HWND__* hDlg, int bAssertOnTranslationFailure)
@@ -1103,7 +1103,7 @@ internal partial class Module1
 		if (bandwidth == 12288u)
 		{
 			uint low = chanspec & 15u;
-			uint high = chanspec & 240u;
+			uint high = (chanspec & 240u) >> 4;
 			return !(low < 6u && high < 6u && high > low);
 		}
 		if (bandwidth != 4096u && bandwidth != 6144u && bandwidth != 8192u && bandwidth != 10240u)
