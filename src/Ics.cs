@@ -36,8 +36,10 @@ internal partial class Module1
                 found = 1;
                 ThrowIfFailed2(get_INetSharingConfigurationForINetConnection(GetConnection(&connection), (INetSharingConfiguration**)&configuration));
                 ThrowIfFailed2(type < 0 ? DisableSharing(GetSharingConfiguration(&configuration)) : EnableSharing(GetSharingConfiguration(&configuration), type));
+                Release(GetSharingConfiguration(&configuration));
             }
             SysFreeString((int)name);
+            Release(GetConnection(&connection));
         }
         Release(GetRequiredComPointer(&connections));
         Release(GetSharingCollection(&collection));

@@ -1,6 +1,6 @@
 // Stand-in for Internet Connection Sharing (NETCONLib): the machine's connections are its adapters, each
-// with a sharing state (-1 none, 0 public, 1 private). An INetConnection or INetSharingConfiguration pointer
-// is the adapter's handle; the every-connection collection and its enumerator are handles of their own.
+// with a sharing state (-1 none, 0 public, 1 private). Each INetConnection or INetSharingConfiguration pointer,
+// the every-connection collection and its enumerator are handles of their own, closed by Release.
 using System.Collections.Generic;
 using NETCONLib;
 
@@ -23,7 +23,7 @@ internal partial class Module1
     internal static unsafe int Next(IEnumVARIANT* pEnum, INetConnection** ppConnection)
     {
         if (!(GetHandle((int)pEnum) is Queue<WirelessAdapter> connections) || connections.Count == 0) return 1;
-        *(int*)ppConnection = connections.Dequeue().handle;
+        *(int*)ppConnection = AddHandle(connections.Dequeue());
         return 0;
     }
 
@@ -36,8 +36,9 @@ internal partial class Module1
 
     internal static unsafe int get_INetSharingConfigurationForINetConnection(INetConnection* pConnection, INetSharingConfiguration** ppConfiguration)
     {
-        *(int*)ppConfiguration = (int)pConnection;
-        return GetHandle((int)pConnection) is WirelessAdapter ? 0 : -2147024809;
+        if (!(GetHandle((int)pConnection) is WirelessAdapter connection)) return -2147024809;
+        *(int*)ppConfiguration = AddHandle(connection);
+        return 0;
     }
 
     internal static unsafe int EnableSharing(INetSharingConfiguration* pConfiguration, int type)
