@@ -23,7 +23,7 @@ internal class AdapterObject : MarshalByRefObject, IAdapterObject
         AdapterFrame* pFrame = m_pFrame;
         if (pFrame != null)
         {
-            Module1.oil(pFrame, driverFileProperty);
+            Module1.GetDriverFileProperty(pFrame, driverFileProperty);
         }
         return driverFileProperty;
     }
@@ -33,7 +33,7 @@ internal class AdapterObject : MarshalByRefObject, IAdapterObject
         AdapterFrame* pFrame = m_pFrame;
         if (pFrame != null)
         {
-            return Module1.oij(pFrame);
+            return Module1.GetAdapterType(pFrame);
         }
         return -1;
     }
@@ -48,7 +48,7 @@ internal class AdapterObject : MarshalByRefObject, IAdapterObject
         AdapterFrame* pFrame = m_pFrame;
         if (pFrame != null)
         {
-            return Module1.oim(pFrame);
+            return Module1.IsEthernetLinkUp(pFrame);
         }
         return 0;
     }
@@ -58,7 +58,7 @@ internal class AdapterObject : MarshalByRefObject, IAdapterObject
         AdapterFrame* pFrame = m_pFrame;
         if (pFrame != null)
         {
-            return Module1.oin(pFrame);
+            return Module1.IsWirelessLinkUp(pFrame);
         }
         return 0;
     }
@@ -105,7 +105,7 @@ internal class AdapterObject : MarshalByRefObject, IAdapterObject
         AdapterFrame* pFrame = m_pFrame;
         if (pFrame != null)
         {
-            Module1.oiv(pFrame);
+            Module1.CMStartConnMgr(pFrame);
         }
     }
 
@@ -114,7 +114,7 @@ internal class AdapterObject : MarshalByRefObject, IAdapterObject
         AdapterFrame* pFrame = m_pFrame;
         if (pFrame != null)
         {
-            Module1.oiw(pFrame);
+            Module1.CMStopConnMgr(pFrame);
         }
     }
 
@@ -123,7 +123,7 @@ internal class AdapterObject : MarshalByRefObject, IAdapterObject
         AdapterFrame* pFrame = m_pFrame;
         if (pFrame != null)
         {
-            Module1.oix(pFrame);
+            Module1.CMConfigurationChanged(pFrame);
         }
     }
 
@@ -132,7 +132,7 @@ internal class AdapterObject : MarshalByRefObject, IAdapterObject
         AdapterFrame* pFrame = m_pFrame;
         if (pFrame != null)
         {
-            Module1.oiy(pFrame, bConnect);
+            Module1.CMConnectCurrentRule(pFrame, bConnect);
         }
     }
 
@@ -141,7 +141,7 @@ internal class AdapterObject : MarshalByRefObject, IAdapterObject
         AdapterFrame* pFrame = m_pFrame;
         if (pFrame != null)
         {
-            Module1.oiz(pFrame, bSet, bNotify);
+            Module1.CMSetConnectionTimer(pFrame, bSet, bNotify);
         }
     }
 
@@ -150,7 +150,7 @@ internal class AdapterObject : MarshalByRefObject, IAdapterObject
         AdapterFrame* pFrame = m_pFrame;
         if (pFrame != null)
         {
-            return Module1.oja(pFrame);
+            return Module1.CMGetConnectedTime(pFrame);
         }
         return 0uL;
     }
@@ -160,7 +160,7 @@ internal class AdapterObject : MarshalByRefObject, IAdapterObject
         AdapterFrame* pFrame = m_pFrame;
         if (pFrame != null)
         {
-            Module1.ojb(pFrame, pArrContainers);
+            Module1.CMRefreshUI(pFrame, pArrContainers);
         }
     }
 
@@ -184,7 +184,7 @@ internal class AdapterObject : MarshalByRefObject, IAdapterObject
         AdapterFrame* pFrame = m_pFrame;
         if (pFrame != null)
         {
-            return Module1.ojc(pFrame);
+            return Module1.CMShouldRuleBeRunOptions(pFrame);
         }
         return 0;
     }
@@ -194,7 +194,7 @@ internal class AdapterObject : MarshalByRefObject, IAdapterObject
         AdapterFrame* pFrame = m_pFrame;
         if (pFrame != null)
         {
-            return Module1.ojg(pFrame, pConnectList, pDisconnectList);
+            return Module1.CMShareConnect(pFrame, pConnectList, pDisconnectList);
         }
         return 0;
     }
@@ -204,7 +204,7 @@ internal class AdapterObject : MarshalByRefObject, IAdapterObject
         AdapterFrame* pFrame = m_pFrame;
         if (pFrame != null)
         {
-            return Module1.ojd(pFrame);
+            return Module1.CMUIVisible(pFrame);
         }
         return 0;
     }

@@ -48,22 +48,22 @@ internal partial class Module1
 
     // Shares this adapter's connection with each listed one and stops the sharing of the others listed;
     // 0 when a connection is missing.
-    internal static unsafe int ojg(AdapterFrame* a, ArrayList pConnectList, ArrayList pDisconnectList)
+    internal static unsafe int CMShareConnect(AdapterFrame* a, ArrayList pConnectList, ArrayList pDisconnectList)
     {
         var ics = (ICS*)ServerAppObject.m_pMainWnd->m_pIcs;
         var info = (ICSInfo*)@new((uint)sizeof(ICSInfo));
-        for (int i = 4; i <= 16; i += 4) uvs((NativePointerHolder*)((byte*)info + i));
+        for (int i = 4; i <= 16; i += 4) ConstructString((NativePointerHolder*)((byte*)info + i));
         AssignString((NativePointerHolder*)((byte*)info + 4), (NativePointerHolder*)(*(int*)((byte*)a + 144) + 8));
         int result = 1;
         foreach (string name in pConnectList)
         {
-            fixed (char* psz = name) uvu((NativePointerHolder*)((byte*)info + 12), psz);
+            fixed (char* psz = name) AssignString((NativePointerHolder*)((byte*)info + 12), psz);
             UpdateIcsInfo(ics, info);
             result &= *(int*)((byte*)ics + 24) >> 1;
         }
         foreach (string name in pDisconnectList)
             fixed (char* psz = name) result &= SetConnectionSharing(psz, -1);
-        for (int i = 4; i <= 16; i += 4) uvt((NativePointerHolder*)((byte*)info + i));
+        for (int i = 4; i <= 16; i += 4) DestroyString((NativePointerHolder*)((byte*)info + i));
         delete(info);
         return result;
     }

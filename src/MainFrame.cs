@@ -11,13 +11,13 @@ internal partial class Module1
     private static int mainFrameMap;
 
     // The user's admin state, the ICS helper (its info's four strings) and the connection-manager options.
-    internal static unsafe CMainFrame* osj(CMainFrame* a)
+    internal static unsafe CMainFrame* ConstructMainFrame(CMainFrame* a)
     {
         ResetVector(&a->m_vecFrames);
         a->m_bIsUserAnAdmin = IsUserAnAdmin();
         a->m_bIsUserAdminSet = 1;
         var ics = (ICS*)@new((uint)sizeof(ICS));
-        for (int i = 8; i <= 20; i += 4) uvs((NativePointerHolder*)((byte*)ics + i));
+        for (int i = 8; i <= 20; i += 4) ConstructString((NativePointerHolder*)((byte*)ics + i));
         a->m_pIcs = (int)ics;
         InitOptionsInfo(&a->m_CMOptions);
         ReadCMOptions(a);
@@ -25,7 +25,7 @@ internal partial class Module1
     }
 
     // Settings change refreshes the frame; device changes and tray menu commands come as messages.
-    internal static unsafe AFX_MSGMAP* osi() => AfxMessageMap(ref mainFrameMap, null,
+    internal static unsafe AFX_MSGMAP* GetMainFrameMessageEntries() => AfxMessageMap(ref mainFrameMap, null,
         0x840D, 1, (long)(delegate*<CMainFrame*, uint, int, int>)&OnMWNCPNamespace,
         0x1A, 1, (long)(delegate*<CMainFrame*, uint, int, int>)&OnFrameRefreshCommand,
         0x219, 1, (long)(delegate*<CMainFrame*, uint, int, int>)&HandleFrameMessage,
@@ -44,7 +44,7 @@ internal partial class Module1
     internal static unsafe void UpdateFrameLayout(CMainFrame* frame) { }
 
     // The tray icon shows the frame's state.
-    internal static unsafe void ShowFrameState(CMainFrame* frame, int bShow, int bBalloon) => ouq(frame, bShow);
+    internal static unsafe void ShowFrameState(CMainFrame* frame, int bShow, int bBalloon) => SetTrayIconVisible(frame, bShow);
 
     internal static unsafe void ProcessFrameMessage(CMainFrame* frame, int lParam)
     {
@@ -52,7 +52,7 @@ internal partial class Module1
     }
 
     // ID_APP_EXIT (0xE141) ends the message loop.
-    internal static unsafe void osw(CMainFrame* a, int lParam, int wParam)
+    internal static unsafe void ProcessMainFrameCommand(CMainFrame* a, int lParam, int wParam)
     {
         if ((wParam & 0xFFFF) == 0xE141) PostQuitMessage(0);
     }
@@ -63,12 +63,12 @@ internal partial class Module1
         for (int i = 0; ; i++)
         {
             var adapter = (AdapterBase*)@new((uint)sizeof(VirtualWlAdapter));
-            var name = uvs((NativePointerHolder*)((byte*)adapter + 8));
+            var name = ConstructString((NativePointerHolder*)((byte*)adapter + 8));
             int handle = GetAdapterEntry(i, &adapter->m_irType, name, (_GUID*)((byte*)adapter + 12));
             AdapterFrame* frame = handle != 0 ? CreateAdapterFrame(adapter, handle) : null;
             if (frame == null)
             {
-                uvt(name);
+                DestroyString(name);
                 delete(adapter);
                 if (handle == 0) return;
                 continue;
@@ -87,14 +87,14 @@ internal partial class Module1
         for (GetVectorBegin(&a->m_vecFrames, &it); NotEqualIterators((std.AdapterFrameConstIterator*)&it, (std.AdapterFrameConstIterator*)&end); IncrementIterator(&it))
         {
             var frame = (AdapterFrame*)*(int*)GetIteratorFrame(&it);
-            if (pszName != null ? CompareStrings((NativePointerHolder*)(*(int*)((byte*)frame + 144) + 8), pszName) == 0 : oij(frame) == type) return frame;
+            if (pszName != null ? CompareStrings((NativePointerHolder*)(*(int*)((byte*)frame + 144) + 8), pszName) == 0 : GetAdapterType(frame) == type) return frame;
         }
         return null;
     }
 
     internal static unsafe VirtualWlAdapterFrame* GetVirtualFrame(WlAdapterFrame* frame) => (VirtualWlAdapterFrame*)FindAdapterFrame(ServerAppObject.m_pMainWnd, null, 8);
 
-    internal static unsafe WlAdapterFrame* qld(VirtualWlAdapterFrame* a) => (WlAdapterFrame*)FindAdapterFrame(ServerAppObject.m_pMainWnd, null, 4);
+    internal static unsafe WlAdapterFrame* FindWlAdapterFrame(VirtualWlAdapterFrame* a) => (WlAdapterFrame*)FindAdapterFrame(ServerAppObject.m_pMainWnd, null, 4);
 
     // Adds (bAdd) or removes the control-panel namespace of Windows' "Manage Wireless Networks".
     internal static unsafe int OnMWNCPNamespace(CMainFrame* a, uint wParam, int bAdd)
@@ -113,7 +113,7 @@ internal partial class Module1
         return 0;
     }
 
-    internal static unsafe int oup(CMainFrame* a)
+    internal static unsafe int DoesMWNCPNamespaceExist(CMainFrame* a)
     {
         HKEY__* hKey = null;
         fixed (char* path = MWNCPNamespaceKey)
@@ -123,7 +123,7 @@ internal partial class Module1
     }
 
     // 1 when the icon was added (or removed), 0 when it already was (or was not) there.
-    internal static unsafe int ouq(CMainFrame* a, int bVisible)
+    internal static unsafe int SetTrayIconVisible(CMainFrame* a, int bVisible)
     {
         var data = new _NOTIFYICONDATAW { cbSize = (uint)sizeof(_NOTIFYICONDATAW), hWnd = ((CWnd*)a)->m_hWnd, uID = 1u };
         return Shell_NotifyIconW(bVisible != 0 ? 0u : 2u, &data);
@@ -139,8 +139,8 @@ internal partial class Module1
         fixed (char* name = cmOptionNames[0])
         {
             RegQueryValueExW((int)hKey, name, null, null, null, &size);
-            RegQueryValueExW((int)hKey, name, null, null, (byte*)uxp((hb*)&a->m_CMOptions, (int)size / 2), &size);
-            uzi((hb*)&a->m_CMOptions, -1);
+            RegQueryValueExW((int)hKey, name, null, null, (byte*)GetBuffer((CSimpleString*)&a->m_CMOptions, (int)size / 2), &size);
+            ReleaseBuffer((CSimpleString*)&a->m_CMOptions, -1);
         }
         for (int i = 1; i < 4; i++)
             fixed (char* name = cmOptionNames[i])
@@ -163,17 +163,17 @@ internal partial class Module1
         RegCloseKey((uint)hKey);
     }
 
-    internal static unsafe CMOptionsInfo ouv(CMainFrame* a)
+    internal static unsafe CMOptionsInfo GetCMOptions(CMainFrame* a)
     {
         var options = (int*)&a->m_CMOptions;
         return new CMOptionsInfo { strDefaultRule = new string((char*)options[0]), bAutoConnect = options[1], bNotify = options[2], iCheckInterval = options[3] };
     }
 
-    internal static unsafe void ouw(CMainFrame* a, CMOptionsInfo pOptions)
+    internal static unsafe void SetCMOptions(CMainFrame* a, CMOptionsInfo pOptions)
     {
         if (pOptions == null) return;
         var options = (int*)&a->m_CMOptions;
-        fixed (char* rule = pOptions.strDefaultRule) uvu((NativePointerHolder*)options, rule);
+        fixed (char* rule = pOptions.strDefaultRule) AssignString((NativePointerHolder*)options, rule);
         options[1] = pOptions.bAutoConnect;
         options[2] = pOptions.bNotify;
         options[3] = pOptions.iCheckInterval;
@@ -182,7 +182,7 @@ internal partial class Module1
 
     // Stops the sharing of the listed connections with the named adapter's; 0 for an adapter not served or a
     // connection the machine does not have.
-    internal static unsafe int ovf(CMainFrame* a, NativePointerHolder* pstrAdapterName, ArrayList pDisconnectList)
+    internal static unsafe int CMShareDisconnect(CMainFrame* a, NativePointerHolder* pstrAdapterName, ArrayList pDisconnectList)
     {
         int result = FindAdapterFrame(a, GetStringBuffer((StringBase*)pstrAdapterName), 0) != null ? 1 : 0;
         for (int i = 0; result != 0 && i < pDisconnectList.Count; i++)
@@ -191,7 +191,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe void ovh(CMainFrame* a, int bIncrement)
+    internal static unsafe void RuleEditInProgress(CMainFrame* a, int bIncrement)
     {
         if (bIncrement != 0) a->m_nRuleEditCount++;
         else if (a->m_nRuleEditCount > 0) a->m_nRuleEditCount--;

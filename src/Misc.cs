@@ -8,10 +8,10 @@ internal partial class Module1
     private static int autoImportMap, perMachineMap, wlanMonitorMap, serverAppMap;
     internal static unsafe char* timeString;
 
-    internal static unsafe AFX_MSGMAP* omy() => AfxMessageMap(ref autoImportMap, null,
-        1, 2, (long)(delegate*<AutoImportBaseWnd*, tagCREATESTRUCTW*, int>)&omz);
+    internal static unsafe AFX_MSGMAP* GetAutoImportMessageEntries() => AfxMessageMap(ref autoImportMap, null,
+        1, 2, (long)(delegate*<AutoImportBaseWnd*, tagCREATESTRUCTW*, int>)&OnCreateAutoImport);
 
-    internal static unsafe AFX_MSGMAP* onm() => AfxMessageMap(ref perMachineMap, omy(),
+    internal static unsafe AFX_MSGMAP* GetPerMachineMessageEntries() => AfxMessageMap(ref perMachineMap, GetAutoImportMessageEntries(),
         1, 2, (long)(delegate*<AutoImportPerMachineWnd*, tagCREATESTRUCTW*, int>)&OnCreatePerMachine,
         0x113, 1, (long)(delegate*<AutoImportPerMachineWnd*, uint, int, int>)&OnTimerPerMachine);
 
@@ -20,7 +20,7 @@ internal partial class Module1
 
     internal static unsafe AFX_MSGMAP* GetServerMessageEntries() => AfxMessageMap(ref serverAppMap, null);
 
-    internal static unsafe int omz(AutoImportBaseWnd* a, tagCREATESTRUCTW* lpCreateStruct)
+    internal static unsafe int OnCreateAutoImport(AutoImportBaseWnd* a, tagCREATESTRUCTW* lpCreateStruct)
     {
         if (OnCreateWindow((CWnd*)a, lpCreateStruct) == -1) return -1;
         CreateAutoImportEvents(a);
@@ -28,17 +28,17 @@ internal partial class Module1
     }
 
     // The watch: a WLAN client (+116) and a timer that looks at the change events.
-    internal static unsafe int onf(AutoImportBaseWnd* a)
+    internal static unsafe int InitAutoImport(AutoImportBaseWnd* a)
     {
         var adapter = (WlVBase*)@new((uint)sizeof(WlVBase));
-        rcu(adapter);
+        OpenWlanHandle(adapter);
         *(int*)((byte*)a + 116) = (int)adapter;
         SetTimer((HWND__*)((CWnd*)a)->m_hWnd, 1u, 1000u, null);
         return IsWatchActive(a);
     }
 
     // A signaled change event is taken and reset.
-    internal static unsafe void onh(AutoImportBaseWnd* a)
+    internal static unsafe void OnTimerAutoImport(AutoImportBaseWnd* a)
     {
         foreach (int changeEvent in new[] { a->m_hHwRfInfoChgEvent, a->m_hCmCredChgEvent })
             if (changeEvent != 0 && WaitForSingleObject(((CEvent*)changeEvent)->m_hObject, 0u) == 0) ResetEventHandle((CEvent*)changeEvent);
@@ -60,7 +60,7 @@ internal partial class Module1
     }
 
     // The monitor's window (+0).
-    internal static unsafe void prw(WlanSvcMonitor* a)
+    internal static unsafe void DestroyWlanMonitorWindow(WlanSvcMonitor* a)
     {
         var wnd = (CWnd*)*(int*)a;
         if (wnd == null) return;
@@ -68,14 +68,14 @@ internal partial class Module1
         delete(wnd);
     }
 
-    internal static unsafe void ooi(DPTProfile* a)
+    internal static unsafe void ClearProfile(DPTProfile* a)
     {
         *(int*)a = 0;
         *(int*)((byte*)a + 4) = 0;
         a->m_szProfileName[0] = '\0';
     }
 
-    internal static unsafe void oon(DPTProfile* a, char* pwsz)
+    internal static unsafe void SetProfileName(DPTProfile* a, char* pwsz)
     {
         int length = Math.Min(wcslen(pwsz), 64);
         memmove(a->m_szProfileName, pwsz, (uint)length * 2u);
@@ -86,7 +86,7 @@ internal partial class Module1
     // The file goes to the info's first string; 1 when it exists.
     internal static unsafe int SetHttpFile(Http* http, char* pFile)
     {
-        uvu((NativePointerHolder*)((byte*)http + 8), pFile);
+        AssignString((NativePointerHolder*)((byte*)http + 8), pFile);
         return File.Exists(new string(pFile)) ? 1 : 0;
     }
 
@@ -107,13 +107,13 @@ internal partial class Module1
 
     internal static int IsVista() => Environment.OSVersion.Platform == PlatformID.Win32NT && Environment.OSVersion.Version.Major >= 6 ? 1 : 0;
 
-    internal static int qzc() => Environment.Is64BitOperatingSystem ? 1 : 0;
+    internal static int Is64BitOperatingSystem() => Environment.Is64BitOperatingSystem ? 1 : 0;
 
     internal static unsafe char* GetCachedTimeString() => timeString;
 
-    internal static unsafe void rgm(WirelessVConfig* a) => *(long*)a = ((long*)a)[1] = 0L;
+    internal static unsafe void ClearWirelessConfig(WirelessVConfig* a) => *(long*)a = ((long*)a)[1] = 0L;
 
-    internal static unsafe void rgp(WirelessVConfig* a, WirelessVConfig* wconfig) => memmove(a, wconfig, (uint)sizeof(WirelessVConfig));
+    internal static unsafe void CopyWirelessConfigData(WirelessVConfig* a, WirelessVConfig* wconfig) => memmove(a, wconfig, (uint)sizeof(WirelessVConfig));
 
     // The server's configuration is a Registry object (+8 its key); a value it lacks takes the default.
     internal static unsafe uint ReadConfigValue(int config, string name, uint defaultValue)
@@ -133,7 +133,7 @@ internal partial class Module1
     internal static int ReadConfigStatus(int config) => (int)ReadConfigValue(config, "Status", 0u);
 
     // "subkey\value" under the Registry object's key (+8), as binary data; the status goes to +4.
-    internal static unsafe void qsq(Registry* a, NativePointerHolder* path, byte* pData, uint dwDataLen)
+    internal static unsafe void SetRegistryValueAt(Registry* a, NativePointerHolder* path, byte* pData, uint dwDataLen)
     {
         string text = new string(GetStringBuffer((StringBase*)path));
         int cut = text.LastIndexOf('\\');
@@ -148,7 +148,7 @@ internal partial class Module1
     }
 
     // A value of the program's key; 1 when it was read.
-    internal static unsafe int qze(int bWithSize, byte* pData, uint* pcbData, uint cbData, char* pszKey)
+    internal static unsafe int QueryServerRegistryValue(int bWithSize, byte* pData, uint* pcbData, uint cbData, char* pszKey)
     {
         HKEY__* hKey = null;
         fixed (char* path = "SOFTWARE\\Broadcom\\WLServer")

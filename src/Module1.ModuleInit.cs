@@ -61,7 +61,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     [SecurityCritical]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
-    internal static unsafe void RunModuleInit(d.LanguageSupport* a)
+    internal static unsafe void RunModuleInit(CrtImplementationDetails.LanguageSupport* a)
     {
         var flag = false;
         RuntimeHelpers.PrepareConstrainedRegions();
@@ -73,27 +73,27 @@ internal partial class Module1
             { }
             finally
             {
-                Interlocked.Increment(ref nyz);
+                Interlocked.Increment(ref loadedDomainCount);
                 flag = true;
             }
-            usi(a);
+            InitializeLanguageSupport(a);
         }
         catch (Exception ex)
         {
             if (flag)
             {
-                usn(a, ex);
+                CleanupLanguageSupport(a, ex);
             }
-            urk(GetSlotMessage((GCHandleSlot*)a), ex);
+            ThrowModuleLoadException(GetSlotMessage((GCHandleSlot*)a), ex);
         }
         catch
         {
             if (flag)
             {
-                usn(a, null);
+                CleanupLanguageSupport(a, null);
             }
 
-            urk(GetSlotMessage((GCHandleSlot*)a), null);
+            ThrowModuleLoadException(GetSlotMessage((GCHandleSlot*)a), null);
         }
     }
     #endregion
@@ -152,7 +152,7 @@ internal partial class Module1
     internal static unsafe void SetManagedValue(object value)
     {
         ManagedValueHandle = (void*)0;
-        usy(value);
+        SetLockObject(value);
     }
 
     [DebuggerStepThrough]
@@ -160,7 +160,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool HasLockObject()
     {
-        return (byte)(((usz() == null) ? 0 : 1)) != 0;
+        return (byte)(((GetLockObject() == null) ? 0 : 1)) != 0;
     }
 
     [SecurityCritical]
@@ -183,7 +183,7 @@ internal partial class Module1
         InitCount -= 1;
         if (InitCount == 0)
         {
-            uta();
+            ClearLockObject();
         }
     }
 
@@ -191,14 +191,14 @@ internal partial class Module1
     [SecurityCritical]
     internal static void EnterLock()
     {
-        Monitor.Enter(usz());
+        Monitor.Enter(GetLockObject());
     }
 
     [DebuggerStepThrough]
     [SecurityCritical]
     internal static void ExitLock()
     {
-        Monitor.Exit(usz());
+        Monitor.Exit(GetLockObject());
     }
 
     [DebuggerStepThrough]
@@ -355,9 +355,9 @@ internal partial class Module1
         if (EnsureInitialized2() == flag)
         {
             var hGlobal = Marshal.AllocHGlobal(128);
-            nzm = (delegate*<void>*)EncodePointer(hGlobal.ToPointer());
-            nzn = nzm;
-            nzl = 32u;
+            __onexitbegin_m = (delegate*<void>*)EncodePointer(hGlobal.ToPointer());
+            __onexitend_m = __onexitbegin_m;
+            __exit_list_size = 32u;
             num = 1;
         }
 
@@ -385,7 +385,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static ModuleHandle GetThisModuleHandle()
     {
-        return typeof(d.ThisModule).Module.ModuleHandle;
+        return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
     }
 
     [DebuggerStepThrough]

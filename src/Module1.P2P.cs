@@ -202,7 +202,7 @@ internal partial class Module1
     {
         *(int*)((byte*)controller + 108) = numChannels != 0 ? 1 : 0;
         *(int*)((byte*)controller + 116) = 0;
-        return qfz(controller, numChannels, channels);
+        return ApplyChannelList(controller, numChannels, channels);
     }
 
     internal static unsafe int SetChannel(P2PController* controller, int channel)
@@ -220,7 +220,7 @@ internal partial class Module1
     internal static unsafe BCMP2P_CHANNEL_CLASS GetChannelClass(P2PController* controller, int channel, ushort channelSpec)
     {
         int bandwidthFlag = (channelSpec & 0x3800) == 0x1800 ? 1 : 0;
-        return qgc(controller, channel, bandwidthFlag);
+        return GetChannelClassFor(controller, channel, bandwidthFlag);
     }
 
     internal static unsafe int GetChannelClassInfo(P2PController* controller, ushort chanspec, WLRemoting.ChannelClassInfo pChannelClassInfo)
@@ -230,7 +230,7 @@ internal partial class Module1
         int sidebandFlag = 0;
         if (bandwidthFlag != 0)
             sidebandFlag = (chanspec & 0x0700) == 0 ? 1 : 0;
-        return qge(controller, controlChannel, bandwidthFlag, sidebandFlag, pChannelClassInfo);
+        return FillChannelClassInfo(controller, controlChannel, bandwidthFlag, sidebandFlag, pChannelClassInfo);
     }
 
     internal static unsafe std.PointerVectorData* InitPointerVector(std.PointerVectorData* vector)
@@ -245,7 +245,7 @@ internal partial class Module1
     {
         if (*(int*)vector != 0)
         {
-            uxu((std._Container_base0*)vector);
+            OrphanAllIterators((std._Container_base0*)vector);
             delete(*(void**)vector);
         }
         *(int*)vector = 0;
@@ -277,7 +277,7 @@ internal partial class Module1
         {
             uint index = (uint)((int)_Val - *(int*)vector >> 2);
             if (last == *(uint*)((byte*)vector + 8))
-                qhi(vector, 1u);
+                ReservePointerVector(vector, 1u);
             ConstructPointerAt((std.PointerVectorAllocator*)((byte*)vector + 12),
                 *(BCMP2P_PERSISTENT***)((byte*)vector + 4),
                 *(BCMP2P_PERSISTENT***)vector + index);
@@ -286,7 +286,7 @@ internal partial class Module1
         else
         {
             if (last == *(uint*)((byte*)vector + 8))
-                qhi(vector, 1u);
+                ReservePointerVector(vector, 1u);
             ConstructPointerCopy((std.PointerVectorAllocator*)((byte*)vector + 12),
                 *(BCMP2P_PERSISTENT***)((byte*)vector + 4),
                 _Val);
@@ -296,7 +296,7 @@ internal partial class Module1
 
     internal static unsafe __POSITION* AddPeerInfo(PeerInfoList* list, BCMP2P_PEER_INFO* newElement)
     {
-        return vca((CPtrList*)list, (void*)newElement);
+        return AddPtrListTail((CPtrList*)list, (void*)newElement);
     }
 
     internal static unsafe BCMP2P_PERSISTENT** GetIteratorValue(std.PointerVectorIterator* iterator)
@@ -324,7 +324,7 @@ internal partial class Module1
     {
         if (*(int*)vector != 0)
         {
-            uxu((std._Container_base0*)vector);
+            OrphanAllIterators((std._Container_base0*)vector);
             delete(*(void**)vector);
         }
         *(int*)vector = 0;
@@ -424,7 +424,7 @@ internal partial class Module1
 
     internal static unsafe BCMP2P_PERSISTENT** AllocatePointers(std.PointerVectorAllocator* allocator, uint _Count)
     {
-        return qij(_Count, null);
+        return AllocatePointerBuffer(_Count, null);
     }
 
     internal static unsafe uint GetAllocatorMaxSize(std.PointerVectorAllocator* allocator)
@@ -613,22 +613,22 @@ internal partial class Module1
 
     internal static unsafe CRuntimeClass* GetRuntimeClass2()
     {
-        return oze();
+        return GetNonWlBaseRuntimeClass();
     }
 
     internal static unsafe AFX_MSGMAP* GetMessageMap(VirtualWlAdapterFrame* frame)
     {
-        return qkl();
+        return GetVirtualWlMessageEntries();
     }
 
     internal static unsafe void ClearPeerList(PeerInfoList* list)
     {
-        vdf((CPtrList*)list);
+        RemoveAllListNodes((CPtrList*)list);
     }
 
     internal static unsafe void ClearPeerChannelList(PeerChannelList* list)
     {
-        vdf((CPtrList*)list);
+        RemoveAllListNodes((CPtrList*)list);
     }
 
     internal static unsafe void FreePeerEntries(VirtualWlAdapterFrame* frame)
@@ -642,7 +642,7 @@ internal partial class Module1
             if (peerInfo != null)
                 delete((void*)peerInfo);
         }
-        vdd((CPtrList*)((byte*)frame + 204));
+        RemoveAllListNodes((CPtrList*)((byte*)frame + 204));
     }
 
     internal static unsafe void StartTimers(VirtualWlAdapterFrame* frame)
@@ -694,7 +694,7 @@ internal partial class Module1
 
     internal static unsafe int RaiseWfdEvent(VirtualWlAdapterFrame* frame, uint eventType, int eventData)
     {
-        qln(frame, (WFD_EVENT_CATEGORY)1, (WFD_EVENT_TYPE)(int)eventType, (BCMP2P_NOTIFICATION_CODE)0, eventData);
+        NotifyWfdEvent(frame, (WFD_EVENT_CATEGORY)1, (WFD_EVENT_TYPE)(int)eventType, (BCMP2P_NOTIFICATION_CODE)0, eventData);
         if (eventData != 0)
             delete((void*)eventData);
         return 1;
@@ -759,7 +759,7 @@ internal partial class Module1
 
     internal static unsafe int IsLinkReady(VirtualWlAdapterFrame* frame)
     {
-        if (qls(frame) == 0)
+        if (IsVirtualAdapterConnected(frame) == 0)
             return 0;
         if (*(int*)((byte*)frame + 164) == 0 && *(int*)((byte*)frame + 172) != 0)
             return 1;
@@ -777,7 +777,7 @@ internal partial class Module1
         {
             P2PController* controller = *(P2PController**)((byte*)frame + 152);
             if (controller != null)
-                return qdo(controller);
+                return GetP2PControllerStatus(controller);
         }
         return 0;
     }

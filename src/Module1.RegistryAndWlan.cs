@@ -60,13 +60,13 @@ internal partial class Module1
 
 	internal static unsafe _STP2P_DISCOVER_PARAM* InitializeDiscoverParam(_STP2P_DISCOVER_PARAM* a)
 	{
-		uvs((NativePointerHolder*)a);
+		ConstructString((NativePointerHolder*)a);
 		return a;
 	}
 
 	internal static unsafe void* DisposeDiscoverParam(_STP2P_DISCOVER_PARAM* a, uint b)
 	{
-		uvt((NativePointerHolder*)a);
+		DestroyString((NativePointerHolder*)a);
 		if ((b & 1u) != 0u)
 		{
 			delete((void*)a);
@@ -76,7 +76,7 @@ internal partial class Module1
 
 	internal static unsafe void ClearDiscoverParam(_STP2P_DISCOVER_PARAM* a)
 	{
-		uvt((NativePointerHolder*)a);
+		DestroyString((NativePointerHolder*)a);
 	}
 
 	internal static unsafe int PostScanMessage(VirtualWlAdapterFrame* a)
@@ -87,7 +87,7 @@ internal partial class Module1
 
 	internal static unsafe int GetBufferSize(VirtualWlAdapterFrame* a)
 	{
-		return pkh(*(int*)((IntPtr)a + 144) + 64);
+		return ReadBufferSize(*(int*)((IntPtr)a + 144) + 64);
 	}
 
 	internal static unsafe void PostOpenPortMessage(VirtualWlAdapterFrame* a, uint nPortNumber)
@@ -114,7 +114,7 @@ internal partial class Module1
 
 	internal static unsafe int SendIoctl(VirtualWlAdapterFrame* a, int bVirtual, uint dwIoctl)
 	{
-		return qpj(a, bVirtual, dwIoctl, 0u);
+		return SendIoctlWithParam(a, bVirtual, dwIoctl, 0u);
 	}
 
 	internal unsafe static int PostStringPairMessage(VirtualWlAdapterFrame* a, int bVirtual, string pstrKey, string pstrValue)
@@ -129,7 +129,7 @@ internal partial class Module1
 			{
 				if (ptr != null)
 				{
-					lParam = olc(ptr, pstrValue);
+					lParam = ConstructString(ptr, pstrValue);
 					flag = true;
 				}
 				else
@@ -152,7 +152,7 @@ internal partial class Module1
 			{
 				if (ptr2 != null)
 				{
-					wParam = olc(ptr2, pstrKey);
+					wParam = ConstructString(ptr2, pstrKey);
 					flag2 = true;
 				}
 				else
@@ -172,7 +172,7 @@ internal partial class Module1
 		}
 		else
 		{
-			WlAdapterFrame* ptr3 = qld(a);
+			WlAdapterFrame* ptr3 = FindWlAdapterFrame(a);
 			if (ptr3 != null)
 			{
 				NativePointerHolder* ptr4 = (NativePointerHolder*)(@new(4u));
@@ -182,7 +182,7 @@ internal partial class Module1
 				{
 					if (ptr4 != null)
 					{
-						lParam2 = olc(ptr4, pstrValue);
+						lParam2 = ConstructString(ptr4, pstrValue);
 						flag3 = true;
 					}
 					else
@@ -205,7 +205,7 @@ internal partial class Module1
 				{
 					if (ptr5 != null)
 					{
-						wParam2 = olc(ptr5, pstrKey);
+						wParam2 = ConstructString(ptr5, pstrKey);
 						flag4 = true;
 					}
 					else
@@ -237,14 +237,14 @@ internal partial class Module1
 		}
 		else
 		{
-			result = sdy(num + 64u);
+			result = ReadAllocatedSize(num + 64u);
 		}
 		return result;
 	}
 
 	[SecuritySafeCritical]
 	[DebuggerStepThrough]
-	internal unsafe static ayq* AllocGcHandle(ayq* a)
+	internal unsafe static P2PConfigHandleSlot* AllocGcHandle(P2PConfigHandleSlot* a)
 	{
 		GCHandle gCHandle = GCHandle.Alloc(null);
 		*(int*)a = (int)(IntPtr)gCHandle;
@@ -253,7 +253,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static void FreeGcHandle(ayq* a)
+	internal unsafe static void FreeGcHandle(P2PConfigHandleSlot* a)
 	{
 		IntPtr left = new IntPtr(*(int*)a);
 		GCHandle gCHandle = (GCHandle)left;
@@ -263,7 +263,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static ayq* SetGcHandleTarget(ayq* a, WLRemoting.P2PConfigurationInfo t)
+	internal unsafe static P2PConfigHandleSlot* SetGcHandleTarget(P2PConfigHandleSlot* a, WLRemoting.P2PConfigurationInfo t)
 	{
 		IntPtr left = new IntPtr(*(int*)a);
 		GCHandle gCHandle = (GCHandle)left;
@@ -272,7 +272,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static WLRemoting.P2PConfigurationInfo GetP2PConfigFromHandle(ayq* a)
+	internal unsafe static WLRemoting.P2PConfigurationInfo GetP2PConfigFromHandle(P2PConfigHandleSlot* a)
 	{
 		IntPtr left = new IntPtr(*(int*)a);
 		GCHandle gCHandle = (GCHandle)left;
@@ -280,14 +280,14 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal unsafe static WLRemoting.P2PConfigurationInfo ReadP2PConfigFromHandle(ayq* a)
+	internal unsafe static WLRemoting.P2PConfigurationInfo ReadP2PConfigFromHandle(P2PConfigHandleSlot* a)
 	{
 		IntPtr left = new IntPtr(*(int*)a);
 		GCHandle gCHandle = (GCHandle)left;
 		return (WLRemoting.P2PConfigurationInfo)gCHandle.Target;
 	}
 
-	internal unsafe static PRIRILIX_PEER_INFO** GetNextPeerInfo(PeerChannelList* a, __POSITION** rPosition)
+	internal unsafe static BCMP2P_PEER_INFO** GetNextPeerInfo(PeerChannelList* a, __POSITION** rPosition)
 	{
 		CPtrList.CNode* ptr = *(CPtrList.CNode**)rPosition;
 		if (ptr == null)
@@ -295,7 +295,7 @@ internal partial class Module1
 			AfxThrowInvalidArgException();
 		}
 		*(int*)rPosition = *(int*)ptr;
-		return (PRIRILIX_PEER_INFO**)((IntPtr)ptr + 8);
+		return (BCMP2P_PEER_INFO**)((IntPtr)ptr + 8);
 	}
 
 	internal static unsafe IAtlStringMgr* GetStringManager2()
@@ -328,7 +328,7 @@ internal partial class Module1
 		}
 		else
 		{
-			result = ihf;
+			result = defaultRegistryView;
 		}
 		return result;
 	}
@@ -345,7 +345,7 @@ internal partial class Module1
 			}
 			else
 			{
-				num2 = ihf;
+				num2 = defaultRegistryView;
 			}
 			int num3 = RegOpenKeyExW(*(int*)((IntPtr)reg + 8), null, 0u, num2 | 983103u, (HKEY__**)((IntPtr)a + 8));
 			*(int*)((IntPtr)a + 4) = num3;
@@ -425,21 +425,21 @@ internal partial class Module1
 
 	internal static unsafe void SetRegistryStringValue(Registry* a, HKEY__* hKey, char* name, NativePointerHolder* value)
 	{
-		int num = uvr((hb*)value);
-		*(int*)((IntPtr)a + 4) = RegSetValueExW(hKey, name, 0u, 1u, (byte*)uvp((hb*)value), (uint)(num * 2 + 2));
+		int num = GetStringLength((CSimpleString*)value);
+		*(int*)((IntPtr)a + 4) = RegSetValueExW(hKey, name, 0u, 1u, (byte*)GetStringChars((CSimpleString*)value), (uint)(num * 2 + 2));
 	}
 
 	internal static unsafe void SetRegistryStringValueAt(Registry* a, NativePointerHolder* path, NativePointerHolder* value)
 	{
-		int num = uvr((hb*)value);
-		char* pData = uxp((hb*)value, num);
-		qsq(a, path, (byte*)pData, (uint)(num * 2 + 2));
-		uzi((hb*)value, num);
+		int num = GetStringLength((CSimpleString*)value);
+		char* pData = GetBuffer((CSimpleString*)value, num);
+		SetRegistryValueAt(a, path, (byte*)pData, (uint)(num * 2 + 2));
+		ReleaseBuffer((CSimpleString*)value, num);
 	}
 
 	internal static unsafe void SetRegistryBinaryValue(Registry* a, NativePointerHolder* path, CByteArray* value)
 	{
-		qsq(a, path, *(byte**)((IntPtr)value + 4), (uint)(*(int*)((IntPtr)value + 8)));
+		SetRegistryValueAt(a, path, *(byte**)((IntPtr)value + 4), (uint)(*(int*)((IntPtr)value + 8)));
 	}
 
 	internal static unsafe void SetRegistryBinaryValue(Registry* a, HKEY__* hKey, char* vName, byte* pData, uint dwDataLen)
@@ -545,13 +545,13 @@ internal partial class Module1
 
 	internal unsafe static void ConvertByteToTString(byte* pBuffer, int nChars, NativePointerHolder* strOutput)
 	{
-		uvq((hb*)strOutput);
+		EmptyString((CSimpleString*)strOutput);
 		if (nChars > 0)
 		{
-			char* ptr = vdq((hb*)strOutput, nChars + 1);
+			char* ptr = GetBufferSetLength((CSimpleString*)strOutput, nChars + 1);
 			MultiByteToWideChar(0u, 0u, (sbyte*)pBuffer, nChars, ptr, nChars);
 			ptr[nChars] = '\0';
-			uzi((hb*)strOutput, -1);
+			ReleaseBuffer((CSimpleString*)strOutput, -1);
 		}
 	}
 
@@ -571,21 +571,21 @@ internal partial class Module1
 
 	internal static void EnsureInitialized()
 	{
-		if (iod == 0)
+		if (is64BitChecked == 0)
 		{
-			iod = 1;
-			ioo = qzc();
+			is64BitChecked = 1;
+			is64BitOperatingSystem = Is64BitOperatingSystem();
 		}
 	}
 
 	internal static unsafe int QueryRegistryValueWithSize(byte* pData, uint* pcbData, uint cbData, char* pszKey)
 	{
-		return qze(1, pData, pcbData, cbData, pszKey);
+		return QueryServerRegistryValue(1, pData, pcbData, cbData, pszKey);
 	}
 
 	internal static unsafe int QueryRegistryValue(byte* pData, uint* pcbData, char* pszKey)
 	{
-		return qze(0, pData, pcbData, (uint)(*(int*)pcbData), pszKey);
+		return QueryServerRegistryValue(0, pData, pcbData, (uint)(*(int*)pcbData), pszKey);
 	}
 
 	internal static unsafe void RegisterExitHandlerRav()
@@ -676,7 +676,7 @@ internal partial class Module1
 
 	internal static unsafe int IsAdapterEnabled(WlVAdapter* a)
 	{
-		return (sad((WlAdapterBase*)a) != 0) ? 1 : 0;
+		return (IsAdapterRadioOn((WlAdapterBase*)a) != 0) ? 1 : 0;
 	}
 
 	internal static uint GetPhyTypeCategory(_DOT11_PHY_TYPE dot11PhyType)
@@ -737,11 +737,11 @@ internal partial class Module1
 	{
 		WlVAdapter* ptr = (WlVAdapter*)((IntPtr)a - 8);
 		int num = IsAdapterHandleOpen((WlVBase*)ptr);
-		if (num == 0 && rcu((WlVBase*)ptr) == 0)
+		if (num == 0 && OpenWlanHandle((WlVBase*)ptr) == 0)
 		{
 			return 0;
 		}
-		int result = sce((WlAdapterBase*)a);
+		int result = IsAdapterRadioOn((WlAdapterBase*)a);
 		if (num == 0)
 		{
 			CloseAdapterHandle((WlVBase*)ptr);
@@ -756,7 +756,7 @@ internal partial class Module1
 
 	internal static unsafe void SetMapValue(CMapStringToPtr* a, char* key, void* newValue)
 	{
-		*(void**)veg(a, key) = newValue;
+		*(void**)GetMapValueSlot(a, key) = newValue;
 	}
 
 	internal static unsafe __POSITION* GetMapStartPosition(CMapStringToPtr* a)
@@ -774,28 +774,28 @@ internal partial class Module1
 		_atexit_m((delegate*<void>)(&rgc));
 	}
 
-	internal static unsafe void ClearStringMap(uv* a)
+	internal static unsafe void ClearStringMap(AdapterParamMap* a)
 	{
-		vej((CMapStringToPtr*)a);
+		RemoveAllMapEntries((CMapStringToPtr*)a);
 	}
 
 	internal static unsafe WirelessVConfig* AssignWirelessConfig(WirelessVConfig* a, WirelessVConfig* wconfig)
 	{
 		if ((IntPtr)a != (IntPtr)wconfig)
 		{
-			rgp(a, wconfig);
+			CopyWirelessConfigData(a, wconfig);
 		}
 		return a;
 	}
 
 	internal unsafe static void ResetWirelessConfig(WirelessVConfig* a)
 	{
-		rgm(a);
+		ClearWirelessConfig(a);
 	}
 
 	internal static unsafe void* DisposeAdapterParamVal(tagADAPTER_PARAM_VAL* a, uint b)
 	{
-		uvt((NativePointerHolder*)a);
+		DestroyString((NativePointerHolder*)a);
 		if ((b & 1u) != 0u)
 		{
 			delete((void*)a);
@@ -805,25 +805,25 @@ internal partial class Module1
 
 	internal static unsafe void ClearAdapterParamVal(tagADAPTER_PARAM_VAL* a)
 	{
-		uvt((NativePointerHolder*)a);
+		DestroyString((NativePointerHolder*)a);
 	}
 
 	internal static unsafe tagADAPTER_PARAM_VAL* InitAdapterParamVal(tagADAPTER_PARAM_VAL* a)
 	{
-		uvs((NativePointerHolder*)a);
+		ConstructString((NativePointerHolder*)a);
 		return a;
 	}
 
 	internal static unsafe WirelessVConfig* CopyWirelessConfig(WirelessVConfig* a, WirelessVConfig* wconfig)
 	{
-		rgp(a, wconfig);
+		CopyWirelessConfigData(a, wconfig);
 		return a;
 	}
 
 	internal unsafe static void SetStorageIdentifiers(RegistryStorage* a, char* pstrAdapter, sbyte* pstrSid)
 	{
-		uvu((NativePointerHolder*)((IntPtr)a + 8), pstrAdapter);
-		uvu((NativePointerHolder*)((IntPtr)a + 12), pstrSid);
+		AssignString((NativePointerHolder*)((IntPtr)a + 8), pstrAdapter);
+		AssignString((NativePointerHolder*)((IntPtr)a + 12), pstrSid);
 	}
 
 	internal static unsafe int ReadStorageConfig(RegistryStorage* a, WirelessVConfig* wconfig)
@@ -838,23 +838,23 @@ internal partial class Module1
 
 	internal unsafe static void SetConfigFileNames(WConfigFile* a, char* pstrFilename, char* pstrAppRegPath)
 	{
-		uvu((NativePointerHolder*)((IntPtr)a + 12), pstrFilename);
-		uvu((NativePointerHolder*)((IntPtr)a + 16), pstrAppRegPath);
+		AssignString((NativePointerHolder*)((IntPtr)a + 12), pstrFilename);
+		AssignString((NativePointerHolder*)((IntPtr)a + 16), pstrAppRegPath);
 	}
 
-	internal static unsafe int LookupStringMapValue(uv* a, char* key, tagADAPTER_PARAM_VAL** rValue)
+	internal static unsafe int LookupStringMapValue(AdapterParamMap* a, char* key, tagADAPTER_PARAM_VAL** rValue)
 	{
-		return vef((CMapStringToPtr*)a, key, (void**)rValue);
+		return LookupMapValue((CMapStringToPtr*)a, key, (void**)rValue);
 	}
 
-	internal static unsafe void GetNextStringMapEntry(uv* a, __POSITION** rPosition, NativePointerHolder* rKey, tagADAPTER_PARAM_VAL** rValue)
+	internal static unsafe void GetNextStringMapEntry(AdapterParamMap* a, __POSITION** rPosition, NativePointerHolder* rKey, tagADAPTER_PARAM_VAL** rValue)
 	{
-		vei((CMapStringToPtr*)a, rPosition, rKey, (void**)rValue);
+		GetNextMapAssoc((CMapStringToPtr*)a, rPosition, rKey, (void**)rValue);
 	}
 
 	internal static unsafe char* wcsstr(char* _Str, char* _SubStr)
 	{
-		return vhk(_Str, _SubStr);
+		return FindWideString(_Str, _SubStr);
 	}
 
 	internal unsafe static int GetByteArraySize2(CByteArray* a)
@@ -1017,7 +1017,7 @@ internal partial class Module1
 		{
 			nSize = -1;
 		}
-		char* lpValue = (char*)uzh((uint)nSize);
+		char* lpValue = (char*)AllocateBuffer((uint)nSize);
 		sbyte* ptr2;
 		if (*(byte*)lpsz != 0)
 		{
@@ -1047,7 +1047,7 @@ internal partial class Module1
 	internal unsafe static sbyte* GetMultiByteString(char* lpsz)
 	{
 		int num = WideCharToMultiByte(0u, 0u, lpsz, -1, null, 0, null, null);
-		sbyte* ptr = (sbyte*)uzh((uint)num);
+		sbyte* ptr = (sbyte*)AllocateBuffer((uint)num);
 		WideCharToMultiByte(0u, 0u, lpsz, -1, ptr, num, null, null);
 		return ptr;
 	}
@@ -1074,19 +1074,19 @@ internal partial class Module1
 		return (void**)(*(int*)((IntPtr)a + 4) + 8);
 	}
 
-	internal static unsafe void RegisterExitHandlerRnn()
+	internal static unsafe void RegisterAppLogCleanup()
 	{
-		_atexit_m((delegate*<void>)(&rnn));
+		_atexit_m((delegate*<void>)(&DestroyAppLogStatics));
 	}
 
 	internal unsafe static void WaitForSignal()
 	{
-		WaitForSingleObject(*(int*)((IntPtr)jce + 4), uint.MaxValue);
+		WaitForSingleObject(*(int*)((IntPtr)appLogEvent + 4), uint.MaxValue);
 	}
 
 	internal unsafe static void SignalEvent()
 	{
-		SetEvent(*(int*)((IntPtr)jce + 4));
+		SetEvent(*(int*)((IntPtr)appLogEvent + 4));
 	}
 
 	internal static unsafe void SetLogFile(char* lpszLogFile, int bEnhanced, char* lpszPrefix)
@@ -1096,7 +1096,7 @@ internal partial class Module1
 	internal static unsafe void DisposeAllEntries()
 	{
 		WaitForSignal();
-		__POSITION* ptr = (__POSITION*)*(int*)((IntPtr)jbo + 4);
+		__POSITION* ptr = (__POSITION*)*(int*)((IntPtr)appLogList + 4);
 		while (ptr != null)
 		{
 			CPtrList.CNode* ptr2 = (CPtrList.CNode*)ptr;
@@ -1104,36 +1104,36 @@ internal partial class Module1
 			NativePointerHolder* ptr3 = (NativePointerHolder*)*(int*)((IntPtr)ptr2 + 8);
 			if (ptr3 != null)
 			{
-				uvt(ptr3);
+				DestroyString(ptr3);
 				delete((void*)ptr3);
 			}
 		}
-		vdd((CPtrList*)jbo);
-		uvq((hb*)jbs);
+		RemoveAllListNodes((CPtrList*)appLogList);
+		EmptyString((CSimpleString*)appLogText);
 		SignalEvent();
 	}
 
 	internal static unsafe void LogDbgC(char* inStr)
 	{
-		uvz(inStr);
+		AppendAppLog(inStr);
 	}
 
-	internal static unsafe __POSITION* AddToList(bqp* a, NativePointerHolder* newElement)
+	internal static unsafe __POSITION* AddToList(StringPtrList* a, NativePointerHolder* newElement)
 	{
-		return vca((CPtrList*)a, (void*)newElement);
+		return AddPtrListTail((CPtrList*)a, (void*)newElement);
 	}
 
-	internal static unsafe NativePointerHolder** GetListHeadAddress(bqq* a)
+	internal static unsafe NativePointerHolder** GetListHeadAddress(StringPtrQueue* a)
 	{
 		return (NativePointerHolder**)(*(int*)((IntPtr)a + 4) + 8);
 	}
 
-	internal static unsafe NativePointerHolder* RemoveListHead(bqq* a)
+	internal static unsafe NativePointerHolder* RemoveListHead(StringPtrQueue* a)
 	{
-		return (NativePointerHolder*)ves((CPtrList*)a);
+		return (NativePointerHolder*)RemovePtrListHead((CPtrList*)a);
 	}
 
-	internal static unsafe NativePointerHolder** GetNextListEntry(bqq* a, __POSITION** rPosition)
+	internal static unsafe NativePointerHolder** GetNextListEntry(StringPtrQueue* a, __POSITION** rPosition)
 	{
 		CPtrList.CNode* ptr = *(CPtrList.CNode**)rPosition;
 		if (ptr == null)
@@ -1144,14 +1144,14 @@ internal partial class Module1
 		return (NativePointerHolder**)((IntPtr)ptr + 8);
 	}
 
-	internal static unsafe void ClearList(bqq* a)
+	internal static unsafe void ClearList(StringPtrQueue* a)
 	{
-		vdf((CPtrList*)a);
+		RemoveAllListNodes((CPtrList*)a);
 	}
 
-	internal unsafe static void ClearPtrList(bqp* a)
+	internal unsafe static void ClearPtrList(StringPtrList* a)
 	{
-		vdf((CPtrList*)a);
+		RemoveAllListNodes((CPtrList*)a);
 	}
 
 	internal static unsafe void RegisterExitHandlerRps()
@@ -1171,11 +1171,11 @@ internal partial class Module1
 
 	internal static unsafe CFont* GetFontFromHandle(HFONT__* hFont)
 	{
-		return (CFont*)vfc((void*)hFont);
+		return (CFont*)GdiObjectFromHandle((void*)hFont);
 	}
 
 	internal unsafe static CMenu* GetSubMenuAt(CMenu* a, int nPos)
 	{
-		return vfa(GetSubMenu(*(int*)((IntPtr)a + 4), nPos));
+		return MenuFromHandle(GetSubMenu(*(int*)((IntPtr)a + 4), nPos));
 	}
 }

@@ -608,9 +608,9 @@ internal partial class Module1
 	/// <summary>
 	/// Registers a function to be called at process termination
 	/// </summary>
-	internal static unsafe void RegisterAtExitTaskSki()
+	internal static unsafe void RegisterDriverLogCleanup()
 	{
-		_atexit_m(&RunAtExitTaskSki);
+		_atexit_m(&DestroyDriverLogStatics);
 	}
 
 	internal static unsafe void WaitForCompletionEvent()
@@ -641,7 +641,7 @@ internal partial class Module1
 			NativePointerHolder* holder = (NativePointerHolder*)*(int*)((byte*)node + (uint)2 * (uint)sizeof(int));
 			if(holder != null)
 			{
-				DestroyNativePointerHolder(holder);
+				DestroyString(holder);
 				delete(holder);
 			}
 		}
@@ -713,7 +713,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void EmptyLogRecordQueue(LogRecordPtrQueue* list)
 	{
-		ClearPtrList((CPtrList*)list);
+		RemoveAllListNodes((CPtrList*)list);
 	}
 	
 	/// <summary>
@@ -721,7 +721,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void EmptyLogRecordList(LogRecordPtrList* list)
 	{
-		ClearPtrList((CPtrList*)list);
+		RemoveAllListNodes((CPtrList*)list);
 	}
 
 	/// <summary>

@@ -209,13 +209,13 @@ internal partial class Module1
 	[SpecialName]
 	internal unsafe static CArchive* AssignArchive(CArchive* a, CArchive* arSrc)
 	{
-		uvs((NativePointerHolder*)&a->m_strFileName);
+		ConstructString((NativePointerHolder*)&a->m_strFileName);
 		return a;
 	}
 
 	internal unsafe static void ReadExact(CArchive* a, void* lpBuf, uint nCount)
 	{
-		uint num = uwa(a, lpBuf, nCount);
+		uint num = ReadArchive(a, lpBuf, nCount);
 		bool flag = num != nCount;
 		if (flag)
 		{
@@ -336,7 +336,7 @@ internal partial class Module1
 
 	internal unsafe static int OnCreateWindow(CWnd* a, tagCREATESTRUCTW* lpCreateStruct)
 	{
-		return uwh(a);
+		return DefaultOnCreate(a);
 	}
 
 	internal unsafe static void DoDataExchange(CWnd* a, CDataExchange* pDX)
@@ -404,7 +404,7 @@ internal partial class Module1
 
 	internal unsafe static void DestroyRuntimeError(runtime_error* a)
 	{
-		uwr((exception*)a);
+		DestroyStdException((exception*)a);
 	}
 
 	[SpecialName]
@@ -412,18 +412,18 @@ internal partial class Module1
 	{
 		int ptr = _Right->ptr;
 		a->ptr = ptr;
-		uvo(ptr);
+		LocaleIncref(ptr);
 		return a;
 	}
 
 	internal unsafe static void DestroySystemError(system_error* a)
 	{
-		uwr((exception*)a);
+		DestroyStdException((exception*)a);
 	}
 
 	internal unsafe static void DestroyIosFailure(ios_base.failure* a)
 	{
-		uwr((exception*)a);
+		DestroyStdException((exception*)a);
 	}
 
 	internal unsafe static AdapterInfo* GetAdapterInfo(AdapterBase* a)
@@ -438,18 +438,18 @@ internal partial class Module1
 
 	internal unsafe static CRuntimeClass* GetRuntimeClass()
 	{
-		return uwe();
+		return GetWndRuntimeClass();
 	}
 
 	internal unsafe static AFX_MSGMAP* GetFrameMessageMap(AdapterFrame* a)
 	{
-		return ohy();
+		return GetAdapterMessageEntries();
 	}
 
 	internal unsafe static int OnCreateAdapter(AdapterFrame* a, tagCREATESTRUCTW* lpCreateStruct)
 	{
 		int result;
-		int num = uwh((CWnd*)a);
+		int num = DefaultOnCreate((CWnd*)a);
 		bool flag = num == -1;
 		if (flag)
 		{
@@ -561,7 +561,7 @@ internal partial class Module1
 		a->_Myres = 7U;
 		a->_Mysize = 0U;
 		a->_Bx._Buf[0] = '\0';
-		oke(a, _Right, 0U, uint.MaxValue);
+		AssignStringBuffer(a, _Right, 0U, uint.MaxValue);
 		return a;
 	}
 
@@ -708,7 +708,7 @@ internal partial class Module1
 
 	internal unsafe static char* AllocateChars(EmptyNativeTypeB* a, uint _Count)
 	{
-		return old(_Count, 0);
+		return AllocateCharBuffer(_Count, 0);
 	}
 
 	internal unsafe static uint GetMaxAllocSize(EmptyNativeTypeB* a)
@@ -753,7 +753,7 @@ internal partial class Module1
 					num2 = num;
 				}
 				uint num3 = num2 * 24U;
-				uwb(ar, ptr, num3);
+				WriteArchive(ar, ptr, num3);
 				num -= num2;
 				ptr = (ShareData*)((byte*)ptr + (nint)num3);
 			}
@@ -775,7 +775,7 @@ internal partial class Module1
 				}
 				uint num6 = num5 * 24U;
 				uint num7 = num6;
-				bool flag3 = uwa(ar, ptr2, num7) != num7;
+				bool flag3 = ReadArchive(ar, ptr2, num7) != num7;
 				if (flag3)
 				{
 					AfxThrowArchiveException(3, null);
@@ -814,7 +814,7 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* GetAutoImportMessageMap(AutoImportBaseWnd* a)
 	{
-		return omy();
+		return GetAutoImportMessageEntries();
 	}
 
 	internal unsafe static int CreateAutoImportEvents(AutoImportBaseWnd* a)
@@ -829,7 +829,7 @@ internal partial class Module1
 			{
 				if (ptr != null)
 				{
-					ptr2 = uxd(ptr, 0, 1, 0, null);
+					ptr2 = ConstructEvent(ptr, 0, 1, 0, null);
 				}
 				else
 				{
@@ -848,7 +848,7 @@ internal partial class Module1
 			{
 				if (ptr4 != null)
 				{
-					ptr5 = uxd(ptr4, 0, 1, 0, null);
+					ptr5 = ConstructEvent(ptr4, 0, 1, 0, null);
 				}
 				else
 				{
@@ -884,13 +884,13 @@ internal partial class Module1
 
 	internal unsafe static AFX_MSGMAP* GetPerMachineMessageMap(AutoImportPerMachineWnd* a)
 	{
-		return onm();
+		return GetPerMachineMessageEntries();
 	}
 
 	internal unsafe static int OnCreatePerMachine(AutoImportPerMachineWnd* a, tagCREATESTRUCTW* lpCreateStruct)
 	{
 		int num = -1;
-		bool flag = omz((AutoImportBaseWnd*)a, lpCreateStruct) != -1;
+		bool flag = OnCreateAutoImport((AutoImportBaseWnd*)a, lpCreateStruct) != -1;
 		if (flag)
 		{
 			num = ~num;
@@ -900,12 +900,12 @@ internal partial class Module1
 
 	internal unsafe static int InitPerMachine(AutoImportPerMachineWnd* a)
 	{
-		return onf((AutoImportBaseWnd*)a);
+		return InitAutoImport((AutoImportBaseWnd*)a);
 	}
 
 	internal unsafe static int OnTimerPerMachine(AutoImportPerMachineWnd* a, uint b, int h)
 	{
-		onh((AutoImportBaseWnd*)a);
+		OnTimerAutoImport((AutoImportBaseWnd*)a);
 		return 1;
 	}
 
@@ -972,7 +972,7 @@ internal partial class Module1
 
 	internal unsafe static char* wcschr(char* _Str, [MarshalAs(UnmanagedType.U2)] char _Ch)
 	{
-		return vhg(_Str, _Ch);
+		return FindWideChar(_Str, _Ch);
 	}
 
 	internal unsafe static CBstr* InitEmptyBstr(CBstr* a)
@@ -1059,7 +1059,7 @@ internal partial class Module1
 		a->m_hInstance = (int)ptr;
 		*(short*)a->m_szProfileName = 0;
 		ResetProfile(a);
-		oon(a, pwsz);
+		SetProfileName(a, pwsz);
 		return a;
 	}
 
@@ -1069,7 +1069,7 @@ internal partial class Module1
 
 	internal unsafe static void ResetProfile(DPTProfile* a)
 	{
-		ooi(a);
+		ClearProfile(a);
 	}
 
 	internal unsafe static int IsProfileNameValid(DPTProfile* a)
@@ -1126,20 +1126,20 @@ internal partial class Module1
 	internal unsafe static void DateParse(NativePointerHolder* strDate, char* delimiter, NativePointerHolder* strMonth, NativePointerHolder* strDay, NativePointerHolder* strYear)
 	{
 		int index = 0;
-		char* ptr = wcstok(uvp((hb*)strDate), delimiter);
+		char* ptr = wcstok(GetStringChars((CSimpleString*)strDate), delimiter);
 		while (ptr != null)
 		{
 			if (index == 0)
 			{
-				uvu(strMonth, ptr);
+				AssignString(strMonth, ptr);
 			}
 			else if (index == 1)
 			{
-				uvu(strDay, ptr);
+				AssignString(strDay, ptr);
 			}
 			else if (index == 2)
 			{
-				uvu(strYear, ptr);
+				AssignString(strYear, ptr);
 			}
 			ptr = wcstok(null, delimiter);
 			index++;
@@ -1172,7 +1172,7 @@ internal partial class Module1
 
 	internal unsafe static void ValidateWnd(CWnd* a, uint nIDEvent)
 	{
-		uwh(a);
+		DefaultOnCreate(a);
 	}
 
 	internal unsafe static int GetServerFlags(ServerApp* a)
@@ -1182,12 +1182,12 @@ internal partial class Module1
 
 	internal static void SetAppExiting(int bAppIsExiting)
 	{
-		gaf = bAppIsExiting;
+		appExiting = bAppIsExiting;
 	}
 
 	internal static int IsAppExiting()
 	{
-		return gaf;
+		return appExiting;
 	}
 
 	internal unsafe static int GetServerCount(ServerApp* a)
@@ -1227,7 +1227,7 @@ internal partial class Module1
 		{
 			if (ptr != null)
 			{
-				ptr2 = osj(ptr);
+				ptr2 = ConstructMainFrame(ptr);
 			}
 			else
 			{
@@ -1244,17 +1244,17 @@ internal partial class Module1
 
 	internal unsafe static CRuntimeClass* GetMainFrameRuntimeClass()
 	{
-		return uye();
+		return GetFrameWndRuntimeClass();
 	}
 
 	internal unsafe static AFX_MSGMAP* GetMainFrameMessageMap(CMainFrame* a)
 	{
-		return osi();
+		return GetMainFrameMessageEntries();
 	}
 
 	internal unsafe static void* DeleteWlanMonitor(WlanSvcMonitor* a, uint b)
 	{
-		prw(a);
+		DestroyWlanMonitorWindow(a);
 		bool flag = (b & 1U) != 0U;
 		if (flag)
 		{
@@ -1265,7 +1265,7 @@ internal partial class Module1
 
 	internal unsafe static void OnWlanNotification(_L2_NOTIFICATION_DATA* pNotification, void* pClientContext)
 	{
-		bool flag = gaf == 0 && pClientContext != null;
+		bool flag = appExiting == 0 && pClientContext != null;
 		if (flag)
 		{
 			HWND__* ptr = (HWND__*)((CWnd*)pClientContext)->m_hWnd;
@@ -1280,7 +1280,7 @@ internal partial class Module1
 
 	internal unsafe static int OnMainFrameCommand(CMainFrame* a, uint b, int h)
 	{
-		osw(a, h, (int)b);
+		ProcessMainFrameCommand(a, h, (int)b);
 		return 1;
 	}
 
@@ -1290,7 +1290,7 @@ internal partial class Module1
 
 	internal unsafe static void* DeleteStringBuffer(NativePointerHolder* a, uint b)
 	{
-		uvt(a);
+		DestroyString(a);
 		bool flag = (b & 1U) != 0U;
 		if (flag)
 		{

@@ -5,9 +5,9 @@ using WLRemoting;
 
 internal partial class Module1
 {
-    internal static unsafe void ConstructAvailNet(void* net) => uvs((NativePointerHolder*)((byte*)net + 8));
+    internal static unsafe void ConstructAvailNet(void* net) => ConstructString((NativePointerHolder*)((byte*)net + 8));
 
-    internal static unsafe void DestroyAvailNet(void* net) => uvt((NativePointerHolder*)((byte*)net + 8));
+    internal static unsafe void DestroyAvailNet(void* net) => DestroyString((NativePointerHolder*)((byte*)net + 8));
 
     internal static unsafe void AssignDPTNode(DPTNode* node, DPTNode* rhs) => memmove(node, rhs, 36u);
 
@@ -36,7 +36,7 @@ internal partial class Module1
         for (int i = 0; i < list->dwNumberOfItems; i++)
         {
             byte* entry = (byte*)list + 8 + 360 * i;
-            fixed (char* ssid = Encoding.ASCII.GetString(entry + 4, *(int*)entry)) uvu((NativePointerHolder*)((byte*)net + 8), ssid);
+            fixed (char* ssid = Encoding.ASCII.GetString(entry + 4, *(int*)entry)) AssignString((NativePointerHolder*)((byte*)net + 8), ssid);
             *(int*)((byte*)net + 12) = (*(ushort*)(entry + 88) & 0x10) != 0 ? 1 : 0;
             *((sbyte*)net + 16) = (sbyte)*(int*)(entry + 56);
             memmove((byte*)net + 24, entry + 40, 6u);

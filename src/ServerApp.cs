@@ -37,16 +37,16 @@ internal partial class Module1
     }
 
     // LogDbgC: the line goes to the console and into the app log, under the app-log event.
-    internal static unsafe void uvz(char* inStr)
+    internal static unsafe void AppendAppLog(char* inStr)
     {
         Console.WriteLine(new string(inStr));
         WaitForSignal();
-        AddToList((bqp*)jbo, uvu(uvs((ATL.NativePointerHolder*)@new(4u)), inStr));
-        int length = uvr((hb*)jbs), count = wcslen(inStr);
-        char* text = uxp((hb*)jbs, length + count + 1);
+        AddToList((StringPtrList*)appLogList, AssignString(ConstructString((ATL.NativePointerHolder*)@new(4u)), inStr));
+        int length = GetStringLength((CSimpleString*)appLogText), count = wcslen(inStr);
+        char* text = GetBuffer((CSimpleString*)appLogText, length + count + 1);
         memmove(text + length, inStr, (uint)count * 2u);
         text[length + count] = '\n';
-        uzi((hb*)jbs, length + count + 1);
+        ReleaseBuffer((CSimpleString*)appLogText, length + count + 1);
         SignalEvent();
     }
 }

@@ -45,22 +45,22 @@ internal class ServerAppObject : MarshalByRefObject, IServerAppObject
 
     public virtual unsafe int DoesMWNCPNamespaceExist()
     {
-        return Module1.oup(m_pMainWnd);
+        return Module1.DoesMWNCPNamespaceExist(m_pMainWnd);
     }
 
     public virtual unsafe int SetTrayIconVisible(int bVisib)
     {
-        return Module1.ouq(m_pMainWnd, bVisib);
+        return Module1.SetTrayIconVisible(m_pMainWnd, bVisib);
     }
 
     public virtual unsafe CMOptionsInfo GetCMOptions()
     {
-        return Module1.ouv(m_pMainWnd);
+        return Module1.GetCMOptions(m_pMainWnd);
     }
 
     public virtual unsafe void SetCMOptions(CMOptionsInfo pOptions)
     {
-        Module1.ouw(m_pMainWnd, pOptions);
+        Module1.SetCMOptions(m_pMainWnd, pOptions);
     }
 
     public virtual unsafe int CMShareDisconnect(string pstrAdapterName, ArrayList pDisconnectList)
@@ -74,7 +74,7 @@ internal class ServerAppObject : MarshalByRefObject, IServerAppObject
             {
                 if (ptr != null)
                 {
-                    result = Module1.olc(ptr, pstrAdapterName);
+                    result = Module1.ConstructString(ptr, pstrAdapterName);
                     flag = true;
                 }
                 else
@@ -90,7 +90,7 @@ internal class ServerAppObject : MarshalByRefObject, IServerAppObject
                     Module1.delete((void*)ptr);
                 }
             }
-            return Module1.ovf(m_pMainWnd, result, pDisconnectList);
+            return Module1.CMShareDisconnect(m_pMainWnd, result, pDisconnectList);
         }
         return 0;
     }
@@ -99,7 +99,7 @@ internal class ServerAppObject : MarshalByRefObject, IServerAppObject
     {
         if (m_pMainWnd != null)
         {
-            Module1.ovh(m_pMainWnd, bIncrement);
+            Module1.RuleEditInProgress(m_pMainWnd, bIncrement);
         }
     }
 
@@ -128,7 +128,7 @@ internal class ServerAppObject : MarshalByRefObject, IServerAppObject
                 }
             }
             adapterObject.m_pFrame = null;
-            switch ((uint)(Module1.oij(pFrame) - 2))
+            switch ((uint)(Module1.GetAdapterType(pFrame) - 2))
             {
                 case 0u:
                     (adapterObject as EthAdapterObject).m_pEthFrame = null;
@@ -150,7 +150,7 @@ internal class ServerAppObject : MarshalByRefObject, IServerAppObject
     public static unsafe void AddAdapterObject(AdapterFrame* pFrame)
     {
         AdapterObject adapterObject;
-        switch ((uint)(Module1.oij(pFrame) - 2))
+        switch ((uint)(Module1.GetAdapterType(pFrame) - 2))
         {
             case 0u:
                 adapterObject = new EthAdapterObject { m_pEthFrame = (EthAdapterFrame*)pFrame };

@@ -2,22 +2,22 @@ using ATL;
 
 internal partial class Module1
 {
-    internal static int gaf;
+    internal static int appExiting;
     internal static int itemCount;
     internal static int listRequired;
     internal static int secondaryCount;
     internal static int tertiaryCount;
     internal static int jve;
-    internal static uint ihf;
-    internal static int iod;
-    internal static int ioo;
-    internal static int nyz;
-    internal static uint nzl;
-    internal static unsafe delegate*<void>* nzm;
-    internal static unsafe delegate*<void>* nzn;
-    internal static unsafe CPtrList* jbo;
-    internal static unsafe NativePointerHolder* jbs;
-    internal static unsafe CEvent* jce;
+    internal static uint defaultRegistryView;
+    internal static int is64BitChecked;
+    internal static int is64BitOperatingSystem;
+    internal static int loadedDomainCount;
+    internal static uint __exit_list_size;
+    internal static unsafe delegate*<void>* __onexitbegin_m;
+    internal static unsafe delegate*<void>* __onexitend_m;
+    internal static unsafe CPtrList* appLogList;
+    internal static unsafe NativePointerHolder* appLogText;
+    internal static unsafe CEvent* appLogEvent;
     internal static unsafe CPtrList* logSourceList;
     internal static unsafe NativePointerHolder* logSourceData;
     internal static unsafe CPtrList* logTargetList;
@@ -27,35 +27,35 @@ internal partial class Module1
     // The app log: the lines of LogDbgC, its text, and the event that guards them (signaled when free).
     internal static unsafe void InitAppLogStatics()
     {
-        jbo = (CPtrList*)@new(28u);
-        jbs = uvs((NativePointerHolder*)@new(4u));
-        jce = uxd((CEvent*)@new(8u), 1, 0, 0, null);
-        RegisterExitHandlerRnn();
+        appLogList = (CPtrList*)@new(28u);
+        appLogText = ConstructString((NativePointerHolder*)@new(4u));
+        appLogEvent = ConstructEvent((CEvent*)@new(8u), 1, 0, 0, null);
+        RegisterAppLogCleanup();
     }
 
-    internal static unsafe void rnn()
+    internal static unsafe void DestroyAppLogStatics()
     {
         DisposeAllEntries();
-        uvt(jbs);
-        CloseHandle((uint)jce->m_hObject);
+        DestroyString(appLogText);
+        CloseHandle((uint)appLogEvent->m_hObject);
     }
 
     // The driver log: source lines and the driver's log records, their texts, and the event that guards them.
     internal static unsafe void InitDriverLogStatics()
     {
         logSourceList = (CPtrList*)@new(28u);
-        logSourceData = uvs((NativePointerHolder*)@new(4u));
+        logSourceData = ConstructString((NativePointerHolder*)@new(4u));
         logTargetList = (CPtrList*)@new(28u);
-        logTargetData = uvs((NativePointerHolder*)@new(4u));
-        completionEvent = uxd((CEvent*)@new(8u), 1, 0, 0, null);
-        RegisterAtExitTaskSki();
+        logTargetData = ConstructString((NativePointerHolder*)@new(4u));
+        completionEvent = ConstructEvent((CEvent*)@new(8u), 1, 0, 0, null);
+        RegisterDriverLogCleanup();
     }
 
-    internal static unsafe void RunAtExitTaskSki()
+    internal static unsafe void DestroyDriverLogStatics()
     {
         ReleaseLogBuffers();
-        uvt(logSourceData);
-        uvt(logTargetData);
+        DestroyString(logSourceData);
+        DestroyString(logTargetData);
         CloseHandle((uint)completionEvent->m_hObject);
     }
 

@@ -15,9 +15,9 @@ internal partial class Module1
         wireless[5] = bVirtual;
     }
 
-    internal static unsafe int pkh(int adapter) => *(int*)(adapter + 12);
+    internal static unsafe int ReadBufferSize(int adapter) => *(int*)(adapter + 12);
 
-    internal static unsafe int sdy(uint adapter) => *(int*)(adapter + 16u);
+    internal static unsafe int ReadAllocatedSize(uint adapter) => *(int*)(adapter + 16u);
 
     // The adapter's last error code (+44).
     internal static unsafe uint GetNonWlAdapterStatus(NonWlAdapterBase* adapter) => *(uint*)((byte*)adapter + 44);
@@ -38,41 +38,38 @@ internal partial class Module1
 
     internal static unsafe int GetWlAdapterFlags(WlAdapterBase* adapter) => IsAdapterFlagSet(*(int*)((byte*)adapter + 4));
 
-    // Ownership goes back to the WLAN service while the adapter is enabled.
-    internal static unsafe int sce(WlAdapterBase* adapter) => sad(adapter);
-
     // The controller's BCMP2P status (+68).
-    internal static unsafe int qdo(P2PController* controller) => *(int*)((byte*)controller + 68);
+    internal static unsafe int GetP2PControllerStatus(P2PController* controller) => *(int*)((byte*)controller + 68);
 
     // The first channel of the list becomes the controller's channel.
-    internal static unsafe int qfz(P2PController* controller, int numChannels, BCMP2P_CHANNEL* channels)
+    internal static unsafe int ApplyChannelList(P2PController* controller, int numChannels, BCMP2P_CHANNEL* channels)
     {
         if (numChannels > 0) SetChannel(controller, *(int*)((byte*)channels + 4));
         return 1;
     }
 
     // The 802.11 operating class: 81/82 at 2.4 GHz (83 at 40 MHz), 115, 118, 121, 124 at 5 GHz (one more at 40 MHz).
-    internal static unsafe BCMP2P_CHANNEL_CLASS qgc(P2PController* controller, int channel, int is40MHz)
+    internal static unsafe BCMP2P_CHANNEL_CLASS GetChannelClassFor(P2PController* controller, int channel, int is40MHz)
     {
         int channelClass = channel <= 13 ? 81 : channel == 14 ? 82 : channel <= 48 ? 115 : channel <= 64 ? 118 : channel <= 144 ? 121 : 124;
         return (BCMP2P_CHANNEL_CLASS)(is40MHz != 0 && channel != 14 ? channelClass + (channel <= 13 ? 2 : 1) : channelClass);
     }
 
-    internal static unsafe int qge(P2PController* controller, int ctlch, int is40MHz, int isLowerSideband, ChannelClassInfo pChannelClassInfo)
+    internal static unsafe int FillChannelClassInfo(P2PController* controller, int ctlch, int is40MHz, int isLowerSideband, ChannelClassInfo pChannelClassInfo)
     {
         pChannelClassInfo.channel = ctlch;
-        pChannelClassInfo.channelClass = (int)qgc(controller, ctlch, is40MHz);
+        pChannelClassInfo.channelClass = (int)GetChannelClassFor(controller, ctlch, is40MHz);
         return 1;
     }
 
     // The Wi-Fi Direct event goes to the log.
-    internal static unsafe void qln(VirtualWlAdapterFrame* a, WFD_EVENT_CATEGORY category, WFD_EVENT_TYPE type, BCMP2P_NOTIFICATION_CODE code, int data)
+    internal static unsafe void NotifyWfdEvent(VirtualWlAdapterFrame* a, WFD_EVENT_CATEGORY category, WFD_EVENT_TYPE type, BCMP2P_NOTIFICATION_CODE code, int data)
     {
         fixed (char* text = "WFD event " + (int)category + " " + (int)type + " " + (int)code) LogDbgC(text);
     }
 
     // The virtual adapter's link (OID_GEN_MEDIA_CONNECT_STATUS 0).
-    internal static unsafe int qls(VirtualWlAdapterFrame* a)
+    internal static unsafe int IsVirtualAdapterConnected(VirtualWlAdapterFrame* a)
     {
         int status = 1;
         uint size = 4u;
@@ -80,9 +77,9 @@ internal partial class Module1
     }
 
     // A wl set command through the physical adapter's frame.
-    internal static unsafe int qpj(VirtualWlAdapterFrame* a, int bVirtual, uint dwIoctl, uint dwParam)
+    internal static unsafe int SendIoctlWithParam(VirtualWlAdapterFrame* a, int bVirtual, uint dwIoctl, uint dwParam)
     {
-        WlAdapterFrame* frame = qld(a);
+        WlAdapterFrame* frame = FindWlAdapterFrame(a);
         return frame != null && WlSet(frame, WL_OID_BASE + dwIoctl, null, (int)dwParam) == 0 ? 1 : 0;
     }
 }

@@ -19,7 +19,7 @@ internal partial class Module1
     {
         var wlv = (WlVAdapter*)@new((uint)sizeof(WlVAdapter));
         int adapter = *(int*)((byte*)a + 144);
-        rcu((WlVBase*)wlv);
+        OpenWlanHandle((WlVBase*)wlv);
         *(int*)((byte*)wlv + 12) = *(int*)(adapter + 52);
         wlv->m_vGuid = *(_GUID*)(adapter + 12);
         *(int*)((byte*)a + 140) = (int)wlv;
@@ -123,7 +123,7 @@ internal partial class Module1
             }
             AddLogRecordTail((LogRecordPtrList*)logTargetList, record);
             fixed (char* line = "event " + *(ushort*)((byte*)record + 6) + " status " + *(int*)((byte*)record + 8) + " reason " + *(int*)((byte*)record + 12))
-                AddToList((bqp*)logSourceList, uvu(uvs((NativePointerHolder*)@new(4u)), line));
+                AddToList((StringPtrList*)logSourceList, AssignString(ConstructString((NativePointerHolder*)@new(4u)), line));
             ForwardLogRecord(a, record);
         }
         SignalCompletionEvent();
@@ -135,7 +135,7 @@ internal partial class Module1
     internal static unsafe int IsRadioEnabled(WlAdapterFrame* a) => GetRadioState(a) == 0 ? 1 : 0;
 
     // A wireless adapter also needs its radio on.
-    internal static unsafe int CMShouldRuleBeRunOptions(WlAdapterFrame* a) => ojc((AdapterFrame*)a) != 0 && IsRadioEnabled(a) != 0 ? 1 : 0;
+    internal static unsafe int CMShouldRuleBeRunOptions(WlAdapterFrame* a) => CMShouldRuleBeRunOptions((AdapterFrame*)a) != 0 && IsRadioEnabled(a) != 0 ? 1 : 0;
 
     internal static unsafe void GetStatistics(WlAdapterFrame* a, Statistics stats)
     {
@@ -248,10 +248,10 @@ internal partial class Module1
     internal static unsafe int GetAdapterSessionId(int adapter) => *(int*)(adapter + 4);
 
     // Enabled while the radio is on (WLC_GET_RADIO through the driver's handle at +4).
-    internal static unsafe int sad(WlAdapterBase* adapter) => AdapterValue(*(int*)((byte*)adapter + 4), WL_OID_BASE + 37u) == 0 ? 1 : 0;
+    internal static unsafe int IsAdapterRadioOn(WlAdapterBase* adapter) => AdapterValue(*(int*)((byte*)adapter + 4), WL_OID_BASE + 37u) == 0 ? 1 : 0;
 
     // A WLAN client handle at +4: 1 when the WLAN service gave one.
-    internal static unsafe int rcu(WlVBase* adapter)
+    internal static unsafe int OpenWlanHandle(WlVBase* adapter)
     {
         uint version;
         return WlanOpenHandle(2u, null, &version, (int*)((byte*)adapter + 4)) == 0u ? 1 : 0;

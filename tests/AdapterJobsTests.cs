@@ -82,7 +82,7 @@ public unsafe class AdapterJobsTests
         Assert.Equal(0uL, wired.CMGetConnectedTime());
         wired.CMConnectCurrentRule(1);
         Assert.InRange(wired.CMGetConnectedTime(), 0uL, 1uL);
-        Assert.NotEqual(0, Module1.GetListCount(Module1.jbo));
+        Assert.NotEqual(0, Module1.GetListCount(Module1.appLogList));
     }
 
     [Fact]

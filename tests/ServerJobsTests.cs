@@ -91,10 +91,10 @@ public unsafe class ServerJobsTests
     [Fact]
     public void ClearsTheAppLogThatTheProgramFilled()
     {
-        Assert.NotEqual(0, Module1.GetListCount(Module1.jbo));
+        Assert.NotEqual(0, Module1.GetListCount(Module1.appLogList));
         server.ClearAppLogList();
-        Assert.Equal(0, Module1.GetListCount(Module1.jbo));
-        Assert.Equal(0, Module1.uvr((hb*)Module1.jbs));
+        Assert.Equal(0, Module1.GetListCount(Module1.appLogList));
+        Assert.Equal(0, Module1.GetStringLength((CSimpleString*)Module1.appLogText));
     }
 
     [Fact]

@@ -139,7 +139,7 @@ public unsafe class WirelessQueryTests
         }
         finally
         {
-            Module1.rcu(adapter);
+            Module1.OpenWlanHandle(adapter);
         }
         Assert.Equal(2, wireless.GetPreferredNetworks().Length);
     }

@@ -13,13 +13,13 @@ namespace ATL
         [SpecialName]
         public static unsafe void CopyFrom(NativePointerHolder* a, NativePointerHolder* b)
         {
-            Module1.uvs(a, b);
+            Module1.ConstructString(a, b);
         }
 
         [SpecialName]
         public static unsafe void Release(NativePointerHolder* a)
         {
-            Module1.uvt(a);
+            Module1.DestroyString(a);
         }
     }
 }

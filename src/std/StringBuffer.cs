@@ -22,7 +22,7 @@ namespace std
             *(int*)((byte*)a + 20) = 7;
             *(int*)((byte*)a + 16) = 0;
             *(short*)a = 0;
-            Module1.oke(a, b, 0u, uint.MaxValue);
+            Module1.AssignStringBuffer(a, b, 0u, uint.MaxValue);
         }
 
         [SpecialName]

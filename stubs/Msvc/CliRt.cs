@@ -10,28 +10,28 @@ internal partial class Module1
 
     static unsafe Module1()
     {
-        d.LanguageSupport languageSupport;
+        CrtImplementationDetails.LanguageSupport languageSupport;
         AllocHandleSlot((GCHandleSlot*)&languageSupport);
         RunModuleInit(&languageSupport);
         FreeHandleSlot((GCHandleSlot*)&languageSupport);
     }
 
     // LanguageSupport::_Initialize: the native initializers of the module's static objects.
-    internal static unsafe void usi(d.LanguageSupport* a)
+    internal static unsafe void InitializeLanguageSupport(CrtImplementationDetails.LanguageSupport* a)
     {
         InitAppLogStatics();
         InitDriverLogStatics();
     }
 
-    internal static unsafe void usn(d.LanguageSupport* a, Exception ex) => RunAtExitList();
+    internal static unsafe void CleanupLanguageSupport(CrtImplementationDetails.LanguageSupport* a, Exception ex) => RunAtExitList();
 
-    internal static void urk(string message, Exception inner) => throw new Exception(message, inner);
+    internal static void ThrowModuleLoadException(string message, Exception inner) => throw new Exception(message, inner);
 
-    internal static void usy(object value) => moduleLockObject = value;
+    internal static void SetLockObject(object value) => moduleLockObject = value;
 
-    internal static object usz() => moduleLockObject;
+    internal static object GetLockObject() => moduleLockObject;
 
-    internal static void uta() => moduleLockObject = null;
+    internal static void ClearLockObject() => moduleLockObject = null;
 
     internal static unsafe int _atexit_m(delegate*<void> func)
     {

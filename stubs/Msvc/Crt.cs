@@ -59,13 +59,13 @@ internal partial class Module1
 
     internal static unsafe void delete(int p) => delete((void*)p);
 
-    internal static unsafe void* uzh(uint size) => @new(size);
+    internal static unsafe void* AllocateBuffer(uint size) => @new(size);
 
-    internal static unsafe char* old(uint _Count, int hint) => (char*)@new(_Count * 2);
+    internal static unsafe char* AllocateCharBuffer(uint _Count, int hint) => (char*)@new(_Count * 2);
 
     internal static unsafe AdapterFrame** AllocateFrameBuffer(uint _Count, AdapterFrame** hint) => (AdapterFrame**)@new(_Count * 4);
 
-    internal static unsafe BCMP2P_PERSISTENT** qij(uint _Count, BCMP2P_PERSISTENT** hint) => (BCMP2P_PERSISTENT**)@new(_Count * 4);
+    internal static unsafe BCMP2P_PERSISTENT** AllocatePointerBuffer(uint _Count, BCMP2P_PERSISTENT** hint) => (BCMP2P_PERSISTENT**)@new(_Count * 4);
 
     internal static unsafe void ___CxxCallUnwindDelDtor(delegate*<void*, void> pfnDelDtor, void* pThis) => pfnDelDtor(pThis);
 
@@ -84,7 +84,7 @@ internal partial class Module1
         return 0;
     }
 
-    internal static unsafe char* vhg(char* _Str, char _Ch)
+    internal static unsafe char* FindWideChar(char* _Str, char _Ch)
     {
         for (; ; _Str++)
         {
@@ -103,7 +103,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe char* vhk(char* _Str, char* _SubStr)
+    internal static unsafe char* FindWideString(char* _Str, char* _SubStr)
     {
         for (; ; _Str++)
         {
@@ -136,10 +136,10 @@ internal partial class Module1
     {
         char* p = _Str != null ? _Str : wcstokNext;
         if (p == null) return null;
-        while (*p != '\0' && vhg(_Delim, *p) != null) p++;
+        while (*p != '\0' && FindWideChar(_Delim, *p) != null) p++;
         if (*p == '\0') return wcstokNext = null;
         char* token = p;
-        while (*p != '\0' && vhg(_Delim, *p) == null) p++;
+        while (*p != '\0' && FindWideChar(_Delim, *p) == null) p++;
         wcstokNext = *p != '\0' ? p + 1 : null;
         *p = '\0';
         return token;

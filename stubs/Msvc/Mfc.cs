@@ -96,7 +96,7 @@ internal partial class Module1
         return 0;
     }
 
-    internal static unsafe int uwh(CWnd* a) => 0;
+    internal static unsafe int DefaultOnCreate(CWnd* a) => 0;
 
     internal static unsafe int OnCreateBase(CWnd* a) => 0;
 
@@ -105,7 +105,7 @@ internal partial class Module1
         if (slot == 0)
         {
             int* runtimeClass = (int*)@new(20u);
-            olc((NativePointerHolder*)runtimeClass, name);
+            ConstructString((NativePointerHolder*)runtimeClass, name);
             runtimeClass[4] = (int)pBaseClass;
             slot = (int)runtimeClass;
         }
@@ -114,9 +114,9 @@ internal partial class Module1
 
     private static int cwndClass, cframeWndClass, cwinAppClass;
 
-    internal static unsafe CRuntimeClass* uwe() => AfxRuntimeClass(ref cwndClass, "CWnd", null);
+    internal static unsafe CRuntimeClass* GetWndRuntimeClass() => AfxRuntimeClass(ref cwndClass, "CWnd", null);
 
-    internal static unsafe CRuntimeClass* uye() => AfxRuntimeClass(ref cframeWndClass, "CFrameWnd", uwe());
+    internal static unsafe CRuntimeClass* GetFrameWndRuntimeClass() => AfxRuntimeClass(ref cframeWndClass, "CFrameWnd", GetWndRuntimeClass());
 
     internal static unsafe CRuntimeClass* GetWinAppRuntimeClass() => AfxRuntimeClass(ref cwinAppClass, "CWinApp", null);
 
@@ -146,9 +146,9 @@ internal partial class Module1
 
     internal static unsafe CFont* FontFromHandle(int hFont) => (CFont*)AfxFromHandle(hFont);
 
-    internal static unsafe void* vfc(void* hFont) => AfxFromHandle((int)hFont);
+    internal static unsafe void* GdiObjectFromHandle(void* hFont) => AfxFromHandle((int)hFont);
 
-    internal static unsafe CMenu* vfa(HMENU__* hMenu) => (CMenu*)AfxFromHandle((int)hMenu);
+    internal static unsafe CMenu* MenuFromHandle(HMENU__* hMenu) => (CMenu*)AfxFromHandle((int)hMenu);
 
     internal static void AfxThrowInvalidArgException() => throw new ArgumentException();
 
@@ -193,42 +193,36 @@ internal partial class Module1
         return n;
     }
 
-    internal static unsafe NativePointerHolder* uvs(NativePointerHolder* a)
+    internal static unsafe NativePointerHolder* ConstructString(NativePointerHolder* a)
     {
         *(int*)a = 0;
         CStringAlloc(a, 0);
         return a;
     }
 
-    internal static unsafe NativePointerHolder* uvs(NativePointerHolder* a, NativePointerHolder* strSrc)
+    internal static unsafe NativePointerHolder* ConstructString(NativePointerHolder* a, NativePointerHolder* strSrc)
     {
         *(int*)a = 0;
-        return CStringSet(a, (char*)*(int*)strSrc, uvr((hb*)strSrc));
+        return CStringSet(a, (char*)*(int*)strSrc, GetStringLength((CSimpleString*)strSrc));
     }
 
-    internal static unsafe NativePointerHolder* ConstructString(NativePointerHolder* a) => uvs(a);
-
-    internal static unsafe NativePointerHolder* olc(NativePointerHolder* a, string str)
+    internal static unsafe NativePointerHolder* ConstructString(NativePointerHolder* a, string str)
     {
         *(int*)a = 0;
         fixed (char* psz = str) return CStringSet(a, psz, str == null ? 0 : str.Length);
     }
 
-    internal static unsafe void uvt(NativePointerHolder* a)
+    internal static unsafe void DestroyString(NativePointerHolder* a)
     {
         if (*(int*)a != 0) delete((int*)*(int*)a - 2);
         *(int*)a = 0;
     }
 
-    internal static unsafe void DestroyString(NativePointerHolder* a) => uvt(a);
+    internal static unsafe NativePointerHolder* AssignString(NativePointerHolder* a, char* pszSrc) => CStringSet(a, pszSrc, wcslen(pszSrc));
 
-    internal static unsafe void DestroyNativePointerHolder(NativePointerHolder* a) => uvt(a);
+    internal static unsafe NativePointerHolder* AssignString(NativePointerHolder* a, sbyte* pszSrc) => ConstructString(a, pszSrc == null ? "" : new string(pszSrc));
 
-    internal static unsafe NativePointerHolder* uvu(NativePointerHolder* a, char* pszSrc) => CStringSet(a, pszSrc, wcslen(pszSrc));
-
-    internal static unsafe NativePointerHolder* uvu(NativePointerHolder* a, sbyte* pszSrc) => olc(a, pszSrc == null ? "" : new string(pszSrc));
-
-    internal static unsafe NativePointerHolder* AssignString(NativePointerHolder* a, NativePointerHolder* strSrc) => a == strSrc ? a : CStringSet(a, (char*)*(int*)strSrc, uvr((hb*)strSrc));
+    internal static unsafe NativePointerHolder* AssignString(NativePointerHolder* a, NativePointerHolder* strSrc) => a == strSrc ? a : CStringSet(a, (char*)*(int*)strSrc, GetStringLength((CSimpleString*)strSrc));
 
     internal static unsafe NativePointerHolder* AssignNativePointerHolder(NativePointerHolder* a, NativePointerHolder* strSrc) => AssignString(a, strSrc);
 
@@ -240,19 +234,19 @@ internal partial class Module1
 
     internal static unsafe char* GetStringData(SimpleStringHolder* a) => (char*)*(int*)a;
 
-    internal static unsafe char* uvp(hb* a) => (char*)*(int*)a;
+    internal static unsafe char* GetStringChars(CSimpleString* a) => (char*)*(int*)a;
 
-    internal static unsafe int uvr(hb* a) => ((int*)*(int*)a)[-2];
+    internal static unsafe int GetStringLength(CSimpleString* a) => ((int*)*(int*)a)[-2];
 
-    internal static unsafe void uvq(hb* a) => uzi(a, 0);
+    internal static unsafe void EmptyString(CSimpleString* a) => ReleaseBuffer(a, 0);
 
-    internal static unsafe void ReleaseStringData(SimpleStringHolder* a) => uzi((hb*)a, 0);
+    internal static unsafe void ReleaseStringData(SimpleStringHolder* a) => ReleaseBuffer((CSimpleString*)a, 0);
 
-    internal static unsafe char* uxp(hb* a, int nMinBufferLength) => CStringAlloc((NativePointerHolder*)a, nMinBufferLength);
+    internal static unsafe char* GetBuffer(CSimpleString* a, int nMinBufferLength) => CStringAlloc((NativePointerHolder*)a, nMinBufferLength);
 
-    internal static unsafe char* vdq(hb* a, int nMinBufferLength) => CStringAlloc((NativePointerHolder*)a, nMinBufferLength);
+    internal static unsafe char* GetBufferSetLength(CSimpleString* a, int nMinBufferLength) => CStringAlloc((NativePointerHolder*)a, nMinBufferLength);
 
-    internal static unsafe void uzi(hb* a, int nNewLength)
+    internal static unsafe void ReleaseBuffer(CSimpleString* a, int nNewLength)
     {
         char* chars = (char*)*(int*)a;
         if (nNewLength == -1) nNewLength = wcslen(chars);
@@ -261,7 +255,7 @@ internal partial class Module1
     }
 
     // CPtrList: +4 head, +8 tail, +12 count; a node holds pNext +0, pPrev +4, data +8.
-    internal static unsafe __POSITION* vca(CPtrList* a, void* newElement)
+    internal static unsafe __POSITION* AddPtrListTail(CPtrList* a, void* newElement)
     {
         int* list = (int*)a;
         int* node = (int*)@new(12u);
@@ -274,9 +268,7 @@ internal partial class Module1
         return (__POSITION*)node;
     }
 
-    internal static unsafe __POSITION* AddPtrListTail(CPtrList* a, void* newElement) => vca(a, newElement);
-
-    internal static unsafe void* ves(CPtrList* a)
+    internal static unsafe void* RemovePtrListHead(CPtrList* a)
     {
         int* list = (int*)a;
         int* node = (int*)list[1];
@@ -290,9 +282,7 @@ internal partial class Module1
         return data;
     }
 
-    internal static unsafe void* RemovePtrListHead(CPtrList* a) => ves(a);
-
-    internal static unsafe void vdd(CPtrList* a)
+    internal static unsafe void RemoveAllListNodes(CPtrList* a)
     {
         int* list = (int*)a;
         for (int node = list[1]; node != 0;)
@@ -304,12 +294,6 @@ internal partial class Module1
         list[1] = list[2] = list[3] = 0;
     }
 
-    internal static unsafe void RemoveAllListNodes(CPtrList* a) => vdd(a);
-
-    internal static unsafe void vdf(CPtrList* a) => vdd(a);
-
-    internal static unsafe void ClearPtrList(CPtrList* a) => vdd(a);
-
     // CMapStringToPtr: +4 first association, +12 count; an association holds pNext +0, key +4, value +8.
     private static unsafe int* MapLookup(CMapStringToPtr* a, char* key)
     {
@@ -318,7 +302,7 @@ internal partial class Module1
         return null;
     }
 
-    internal static unsafe int vef(CMapStringToPtr* a, char* key, void** rValue)
+    internal static unsafe int LookupMapValue(CMapStringToPtr* a, char* key, void** rValue)
     {
         int* assoc = MapLookup(a, key);
         if (assoc == null) return 0;
@@ -326,13 +310,13 @@ internal partial class Module1
         return 1;
     }
 
-    internal static unsafe void** veg(CMapStringToPtr* a, char* key)
+    internal static unsafe void** GetMapValueSlot(CMapStringToPtr* a, char* key)
     {
         int* assoc = MapLookup(a, key);
         if (assoc == null)
         {
             assoc = (int*)@new(16u);
-            uvu(uvs((NativePointerHolder*)(assoc + 1)), key);
+            AssignString(ConstructString((NativePointerHolder*)(assoc + 1)), key);
             assoc[0] = *(int*)((byte*)a + 4);
             *(int*)((byte*)a + 4) = (int)assoc;
             *(int*)((byte*)a + 12) += 1;
@@ -340,7 +324,7 @@ internal partial class Module1
         return (void**)(assoc + 2);
     }
 
-    internal static unsafe void vei(CMapStringToPtr* a, __POSITION** rNextPosition, NativePointerHolder* rKey, void** rValue)
+    internal static unsafe void GetNextMapAssoc(CMapStringToPtr* a, __POSITION** rNextPosition, NativePointerHolder* rKey, void** rValue)
     {
         int* assoc = (int)*rNextPosition == -1 ? (int*)*(int*)((byte*)a + 4) : (int*)*rNextPosition;
         AssignString(rKey, (NativePointerHolder*)(assoc + 1));
@@ -348,12 +332,12 @@ internal partial class Module1
         *rNextPosition = (__POSITION*)assoc[0];
     }
 
-    internal static unsafe void vej(CMapStringToPtr* a)
+    internal static unsafe void RemoveAllMapEntries(CMapStringToPtr* a)
     {
         for (int* assoc = (int*)*(int*)((byte*)a + 4); assoc != null;)
         {
             int* next = (int*)assoc[0];
-            uvt((NativePointerHolder*)(assoc + 1));
+            DestroyString((NativePointerHolder*)(assoc + 1));
             delete(assoc);
             assoc = next;
         }
@@ -418,7 +402,7 @@ internal partial class Module1
     internal static unsafe void SetDPTNodeArraySize(DPTNodeArray* a, int nNewSize, int nGrowBy) => SetArraySize(a, nNewSize, 36u, null, null);
 
     // CArchive: +24 m_nMode (bit 0 = load), +32 buffer start, +36 current position, +40 buffer end.
-    internal static unsafe uint uwa(CArchive* a, void* lpBuf, uint nMax)
+    internal static unsafe uint ReadArchive(CArchive* a, void* lpBuf, uint nMax)
     {
         int* ar = (int*)a;
         uint n = Math.Min(nMax, (uint)(ar[10] - ar[9]));
@@ -427,7 +411,7 @@ internal partial class Module1
         return n;
     }
 
-    internal static unsafe void uwb(CArchive* a, void* lpBuf, uint nMax)
+    internal static unsafe void WriteArchive(CArchive* a, void* lpBuf, uint nMax)
     {
         int* ar = (int*)a;
         if (ar[9] + nMax > ar[10])
@@ -444,10 +428,6 @@ internal partial class Module1
         ar[9] += (int)nMax;
     }
 
-    internal static unsafe uint ReadArchive(CArchive* a, uint* lpBuf, uint nMax) => uwa(a, lpBuf, nMax);
-
-    internal static unsafe void WriteArchive(CArchive* a, uint* lpBuf, uint nMax) => uwb(a, lpBuf, nMax);
-
     internal static unsafe uint ReadArchiveCount(CArchive* a)
     {
         ushort wCount = 0;
@@ -461,8 +441,8 @@ internal partial class Module1
     internal static unsafe void WriteArchiveCount(CArchive* a, uint dwCount)
     {
         ushort wCount = (ushort)Math.Min(dwCount, 0xFFFFu);
-        uwb(a, &wCount, 2u);
-        if (wCount == 0xFFFF) uwb(a, &dwCount, 4u);
+        WriteArchive(a, &wCount, 2u);
+        if (wCount == 0xFFFF) WriteArchive(a, &dwCount, 4u);
     }
 
     internal static unsafe int LockSingleLock(CSingleLock* p0)
@@ -471,7 +451,7 @@ internal partial class Module1
         return *(int*)((byte*)p0 + 8);
     }
 
-    internal static unsafe CEvent* uxd(CEvent* a, int bInitiallyOwn, int bManualReset, int lpszName, void* lpsaAttribute)
+    internal static unsafe CEvent* ConstructEvent(CEvent* a, int bInitiallyOwn, int bManualReset, int lpszName, void* lpsaAttribute)
     {
         a->m_hObject = (int)CreateEventW(lpsaAttribute, bManualReset, bInitiallyOwn, null);
         return a;

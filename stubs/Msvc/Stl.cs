@@ -4,14 +4,14 @@ using System;
 
 internal partial class Module1
 {
-    internal static unsafe std.StringBuffer* oke(std.StringBuffer* a, std.StringBuffer* _Right, uint _Roff, uint _Count)
+    internal static unsafe std.StringBuffer* AssignStringBuffer(std.StringBuffer* a, std.StringBuffer* _Right, uint _Roff, uint _Count)
     {
         if (_Right->_Mysize < _Roff) throw new ArgumentOutOfRangeException(nameof(_Roff));
         uint count = Math.Min(_Count, _Right->_Mysize - _Roff);
         char* source = (8u <= _Right->_Myres ? (char*)_Right->_Bx._Ptr : (char*)_Right) + _Roff;
         if (a->_Myres < count)
         {
-            char* buffer = old(count + 1u, 0);
+            char* buffer = AllocateCharBuffer(count + 1u, 0);
             memmove(buffer, source, count * 2u);
             if (8u <= a->_Myres) delete(a->_Bx._Ptr);
             a->_Bx._Ptr = (int)buffer;
@@ -42,7 +42,7 @@ internal partial class Module1
         if (GetVectorCapacity(vector) < size) ReallocateIntVector((int*)vector, CalculateGrowth(vector, size));
     }
 
-    internal static unsafe void qhi(std.PointerVectorData* vector, uint _Count)
+    internal static unsafe void ReservePointerVector(std.PointerVectorData* vector, uint _Count)
     {
         uint size = GetVectorSize(vector) + _Count;
         if (GetVectorCapacity(vector) < size) ReallocateIntVector((int*)vector, GrowCapacity(vector, size));
@@ -50,16 +50,16 @@ internal partial class Module1
 
     internal static unsafe void OrphanIterators(std._Container_base0* a) { }
 
-    internal static unsafe void uxu(std._Container_base0* a) { }
+    internal static unsafe void OrphanAllIterators(std._Container_base0* a) { }
 
     // locale::_Locimp::_Incref: the reference count follows the facet's vtable.
-    internal static unsafe void uvo(int ptr)
+    internal static unsafe void LocaleIncref(int ptr)
     {
         if (ptr != 0) ((int*)ptr)[1]++;
     }
 
     // exception: +4 what-string, +8 whether it is owned.
-    internal static unsafe void uwr(std.exception* a)
+    internal static unsafe void DestroyStdException(std.exception* a)
     {
         if (*(int*)((byte*)a + 8) != 0) delete(*(int*)((byte*)a + 4));
     }

@@ -46,11 +46,11 @@ internal struct __POSITION { }
 [StructLayout(LayoutKind.Sequential, Size = 24)] internal struct CComCriticalSection { }
 internal struct CAtlReleaseManagedClassFactories { }
 internal struct IAtlStringMgr { }
-[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct hb { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct CSimpleString { }
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct StringBase { }
-internal struct uv { }
-internal struct bqp { }
-internal struct bqq { }
+internal struct AdapterParamMap { }
+internal struct StringPtrList { }
+internal struct StringPtrQueue { }
 internal struct PeerInfoList { }
 internal struct PeerChannelList { }
 internal struct LogRecordPtrList { }
@@ -64,14 +64,14 @@ internal struct IEnumVARIANT { }
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct GCHandleSlot { }
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct GcHandleSlot { }
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ContainerListBlock { }
-[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ayq { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct P2PConfigHandleSlot { }
 
 namespace ATL
 {
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct SimpleStringHolder { }
 }
 
-namespace d
+namespace CrtImplementationDetails
 {
     [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct LanguageSupport { }
     internal struct ThisModule { }

@@ -88,8 +88,8 @@ internal partial class Module1
         if (index >= wirelessAdapters.Count) return 0;
         WirelessAdapter entry = wirelessAdapters[index];
         *pType = entry.type;
-        uvt(pName);
-        olc(pName, entry.name);
+        DestroyString(pName);
+        ConstructString(pName, entry.name);
         *(Guid*)pGuid = entry.guid;
         return entry.handle;
     }
@@ -98,8 +98,8 @@ internal partial class Module1
     internal static unsafe int GetAdapterDriverInfo(int hAdapter, string property, NativePointerHolder* pValue)
     {
         if (!(GetHandle(hAdapter) is WirelessAdapter adapter) || !adapter.driver.TryGetValue(property, out string value)) return 0;
-        uvt(pValue);
-        olc(pValue, value);
+        DestroyString(pValue);
+        ConstructString(pValue, value);
         return 1;
     }
 

@@ -7,4 +7,3 @@ internal struct BCMP2P_PEER_INFO { }
 internal enum BCMP2P_CHANNEL_CLASS { }
 internal enum BCMP2P_NOTIFICATION_CODE { }
 internal enum BCMP2P_STATUS { }
-internal struct PRIRILIX_PEER_INFO { }
