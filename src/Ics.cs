@@ -25,17 +25,17 @@ internal partial class Module1
         InitNullComPointer(&connections, 0);
         InitNullConnectionPointer(&connection, 0);
         InitSharingManager(&configuration, 0);
-        ThrowIfFailed2(get_EnumEveryConnection((INetSharingEveryConnectionCollection**)&collection));
-        ThrowIfFailed2(get__NewEnum(GetSharingCollection(&collection), (IEnumVARIANT**)&connections));
+        CheckError(get_EnumEveryConnection((INetSharingEveryConnectionCollection**)&collection));
+        CheckError(get__NewEnum(GetSharingCollection(&collection), (IEnumVARIANT**)&connections));
         while (Next(GetRequiredComPointer(&connections), (INetConnection**)&connection) == 0)
         {
             char* name = null;
-            ThrowIfFailed2(get_Name(GetRequiredConnection(&connection), &name));
+            CheckError(get_Name(GetRequiredConnection(&connection), &name));
             if (new string(name) == new string(pszName))
             {
                 found = 1;
-                ThrowIfFailed2(get_INetSharingConfigurationForINetConnection(GetConnection(&connection), (INetSharingConfiguration**)&configuration));
-                ThrowIfFailed2(type < 0 ? DisableSharing(GetSharingConfiguration(&configuration)) : EnableSharing(GetSharingConfiguration(&configuration), type));
+                CheckError(get_INetSharingConfigurationForINetConnection(GetConnection(&connection), (INetSharingConfiguration**)&configuration));
+                CheckError(type < 0 ? DisableSharing(GetSharingConfiguration(&configuration)) : EnableSharing(GetSharingConfiguration(&configuration), type));
                 Release(GetSharingConfiguration(&configuration));
             }
             SysFreeString((int)name);

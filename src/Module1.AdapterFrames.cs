@@ -611,7 +611,7 @@ internal partial class Module1
         *(int*)((nint)ics + 72) = 0;
         EndIcsUpdate(ics);
     }
-    internal static void ThrowIfFailed2(int hr)
+    internal static void CheckError(int hr)
     {
         if (hr < 0) _com_issue_error(hr);
     }

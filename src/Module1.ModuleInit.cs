@@ -234,7 +234,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     [SecurityCritical]
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool EnsureInitialized2()
+    internal static bool EnsureInitialized()
     {
         BeginInitialization();
         return HasLockObject();
@@ -352,7 +352,7 @@ internal partial class Module1
     {
         var flag = true;
         var num = 0;
-        if (EnsureInitialized2() == flag)
+        if (EnsureInitialized() == flag)
         {
             var hGlobal = Marshal.AllocHGlobal(128);
             __onexitbegin_m = (delegate*<void>*)EncodePointer(hGlobal.ToPointer());
@@ -369,7 +369,7 @@ internal partial class Module1
     internal static unsafe int _initatexit_app_domain()
     {
         var flag = true;
-        if (EnsureInitialized2() == flag)
+        if (EnsureInitialized() == flag)
         {
             var hGlobal = Marshal.AllocHGlobal(128);
             __onexitbegin_app_domain = (delegate*<void>*)EncodePointer(hGlobal.ToPointer());

@@ -569,7 +569,7 @@ internal partial class Module1
 		_atexit_m((delegate*<void>)(&qyz));
 	}
 
-	internal static void EnsureInitialized()
+	internal static void InitIs64BitOperatingSystem()
 	{
 		if (is64BitChecked == 0)
 		{

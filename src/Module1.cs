@@ -28,7 +28,7 @@ internal partial class Module1
 		return (char*)memmove((void*)_S1, (void*)_S2, _N << 1);
 	}
 
-	internal static void ThrowIfFailed(int hr)
+	internal static void AtlThrow(int hr)
 	{
 		if (hr == -2147024882)
 		{
@@ -63,7 +63,7 @@ internal partial class Module1
 		{
 			return a;
 		}
-		ThrowIfFailed(-2147024882);
+		AtlThrow(-2147024882);
 		return a;
 	}
 
@@ -95,7 +95,7 @@ internal partial class Module1
 		{
 			a->vt = 10;
 			*(int*)((byte*)a + 8) = (int)num;
-			ThrowIfFailed((int)num);
+			AtlThrow((int)num);
 		}
 		return a;
 	}
@@ -113,7 +113,7 @@ internal partial class Module1
 		{
 			a->vt = 10;
 			*(int*)((byte*)a + 8) = (int)num;
-			ThrowIfFailed((int)num);
+			AtlThrow((int)num);
 		}
 	}
 
