@@ -36,7 +36,7 @@ internal partial class Module1
         DestroyString((NativePointerHolder*)info);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)info);
+            delete(info);
         }
         return (void*)info;
     }
@@ -157,7 +157,7 @@ internal partial class Module1
     }
     internal static unsafe void DeallocateFrames(std.AdapterFrameAllocator* allocator, AdapterFrame** _Ptr, uint count)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
     internal static unsafe std.AdapterFrameConstIterator* InitConstIterator(std.AdapterFrameConstIterator* iterator, AdapterFrame** _Parg, std._Container_base0* _Pvector) { *(int*)iterator = (int)_Parg; return iterator; }
     internal static unsafe std.AdapterFrameConstIterator* IncrementConstIterator(std.AdapterFrameConstIterator* iterator) { *(int*)iterator = *(int*)iterator + 4; return iterator; }
@@ -178,7 +178,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                delete((void*)target, (void*)_Pdest);
+                delete(target, _Pdest);
             }
         }
     }
@@ -195,7 +195,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                delete((void*)target, (void*)target);
+                delete(target, target);
             }
         }
     }
@@ -225,7 +225,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                delete((void*)target, (void*)target);
+                delete(target, target);
             }
         }
     }
@@ -243,7 +243,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                delete((void*)target, (void*)_Ptr);
+                delete(target, _Ptr);
             }
         }
     }
@@ -278,7 +278,7 @@ internal partial class Module1
         {
             if (!constructed)
             {
-                delete((void*)target, (void*)target);
+                delete(target, target);
             }
         }
     }
@@ -469,7 +469,7 @@ internal partial class Module1
         DestroyAutoImport(import);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)import);
+            delete(import);
         }
         return (void*)import;
     }
@@ -515,7 +515,7 @@ internal partial class Module1
         DestroyString((NativePointerHolder*)info);
         if ((flags & 1u) != 0u)
         {
-            delete((void*)info);
+            delete(info);
         }
         return (void*)info;
     }

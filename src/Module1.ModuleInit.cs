@@ -151,7 +151,7 @@ internal partial class Module1
     [SecurityCritical]
     internal static unsafe void SetManagedValue(object value)
     {
-        ManagedValueHandle = (void*)0;
+        ManagedValueHandle = null;
         SetLockObject(value);
     }
 
@@ -160,7 +160,7 @@ internal partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool HasLockObject()
     {
-        return (byte)(((GetLockObject() == null) ? 0 : 1)) != 0;
+        return GetLockObject() != null;
     }
 
     [SecurityCritical]
@@ -417,7 +417,7 @@ internal partial class Module1
 
     internal static unsafe void RegisterAtExitHandler()
     {
-        _atexit_m((delegate*<void>)&uut);
+        _atexit_m(&uut);
     }
 
     internal static unsafe int WaitSyncObject(CSyncObject* a, int b, int* h)

@@ -403,7 +403,7 @@ internal partial class Module1
 
     internal static unsafe void DeallocatePointers(std.PointerVectorAllocator* allocator, BCMP2P_PERSISTENT** _Ptr, uint count)
     {
-        delete((void*)_Ptr);
+        delete(_Ptr);
     }
 
     internal static unsafe std.PointerVectorConstIterator* InitConstIterator(std.PointerVectorConstIterator* iterator, BCMP2P_PERSISTENT** _Parg, std._Container_base0* _Pvector)
@@ -450,7 +450,7 @@ internal partial class Module1
         finally
         {
             if (!done)
-                delete((void*)savedDest, (void*)_Pdest);
+                delete(savedDest, _Pdest);
         }
     }
 
@@ -467,7 +467,7 @@ internal partial class Module1
         finally
         {
             if (!done)
-                delete((void*)savedDest, (void*)_Pdest);
+                delete(savedDest, _Pdest);
         }
     }
 
@@ -501,7 +501,7 @@ internal partial class Module1
         finally
         {
             if (!done)
-                delete((void*)savedPtr, (void*)_Ptr);
+                delete(savedPtr, _Ptr);
         }
     }
 
@@ -523,7 +523,7 @@ internal partial class Module1
         finally
         {
             if (!done)
-                delete((void*)savedPtr, (void*)_Ptr);
+                delete(savedPtr, _Ptr);
         }
     }
 
@@ -567,7 +567,7 @@ internal partial class Module1
         finally
         {
             if (!done)
-                delete((void*)savedPtr, (void*)_Ptr);
+                delete(savedPtr, _Ptr);
         }
     }
 
@@ -640,7 +640,7 @@ internal partial class Module1
             position = *(__POSITION**)position;
             BCMP2P_PEER_INFO* peerInfo = *(BCMP2P_PEER_INFO**)((byte*)node + 8);
             if (peerInfo != null)
-                delete((void*)peerInfo);
+                delete(peerInfo);
         }
         RemoveAllListNodes((CPtrList*)((byte*)frame + 204));
     }
@@ -696,7 +696,7 @@ internal partial class Module1
     {
         NotifyWfdEvent(frame, (WFD_EVENT_CATEGORY)1, (WFD_EVENT_TYPE)(int)eventType, (BCMP2P_NOTIFICATION_CODE)0, eventData);
         if (eventData != 0)
-            delete((void*)eventData);
+            delete(eventData);
         return 1;
     }
 

@@ -69,7 +69,7 @@ internal partial class Module1
 		DestroyString((NativePointerHolder*)a);
 		if ((b & 1u) != 0u)
 		{
-			delete((void*)a);
+			delete(a);
 		}
 		return (void*)a;
 	}
@@ -142,7 +142,7 @@ internal partial class Module1
 			{
 				if (!flag)
 				{
-					delete((void*)ptr);
+					delete(ptr);
 				}
 			}
 			NativePointerHolder* ptr2 = (NativePointerHolder*)(@new(4u));
@@ -165,7 +165,7 @@ internal partial class Module1
 			{
 				if (!flag2)
 				{
-					delete((void*)ptr2);
+					delete(ptr2);
 				}
 			}
 			result = PostMessageW(*(int*)((IntPtr)a + 32), 33834u, (uint)wParam, (int)lParam);
@@ -195,7 +195,7 @@ internal partial class Module1
 				{
 					if (!flag3)
 					{
-						delete((void*)ptr4);
+						delete(ptr4);
 					}
 				}
 				NativePointerHolder* ptr5 = (NativePointerHolder*)(@new(4u));
@@ -218,7 +218,7 @@ internal partial class Module1
 				{
 					if (!flag4)
 					{
-						delete((void*)ptr5);
+						delete(ptr5);
 					}
 				}
 				result = PostMessageW(*(int*)((IntPtr)ptr3 + 32), 33834u, (uint)wParam2, (int)lParam2);
@@ -310,7 +310,7 @@ internal partial class Module1
 
 	internal static unsafe void RegisterExitHandlerQrz()
 	{
-		_atexit_m((delegate*<void>)(&qrz));
+		_atexit_m(&qrz);
 	}
 
 	internal static unsafe void SetRegistryView(Registry* a, uint view)
@@ -335,7 +335,7 @@ internal partial class Module1
 
 	internal unsafe static Registry* OpenRegistryKey(Registry* a, Registry* reg)
 	{
-		if ((IntPtr)a != (IntPtr)reg)
+		if (a != reg)
 		{
 			uint num = (uint)(*(int*)((IntPtr)a + 20));
 			uint num2;
@@ -525,7 +525,7 @@ internal partial class Module1
 
 	internal static unsafe void RegisterExitHandlerQuj()
 	{
-		_atexit_m((delegate*<void>)(&quj));
+		_atexit_m(&quj);
 	}
 
 	internal static unsafe int PingHost(CBasePing* a, char* pstrHost)
@@ -540,7 +540,7 @@ internal partial class Module1
 
 	internal static unsafe void RegisterExitHandlerQwe()
 	{
-		_atexit_m((delegate*<void>)(&qwe));
+		_atexit_m(&qwe);
 	}
 
 	internal unsafe static void ConvertByteToTString(byte* pBuffer, int nChars, NativePointerHolder* strOutput)
@@ -557,7 +557,7 @@ internal partial class Module1
 
 	internal static unsafe void RegisterExitHandlerQxm()
 	{
-		_atexit_m((delegate*<void>)(&qxm));
+		_atexit_m(&qxm);
 	}
 
 	internal static unsafe void DisposeException(CException* a)
@@ -566,7 +566,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterExitHandlerQyz()
 	{
-		_atexit_m((delegate*<void>)(&qyz));
+		_atexit_m(&qyz);
 	}
 
 	internal static void InitIs64BitOperatingSystem()
@@ -590,12 +590,12 @@ internal partial class Module1
 
 	internal static unsafe void RegisterExitHandlerRav()
 	{
-		_atexit_m((delegate*<void>)(&rav));
+		_atexit_m(&rav);
 	}
 
 	internal static unsafe void RegisterExitHandlerRcp()
 	{
-		_atexit_m((delegate*<void>)(&rcp));
+		_atexit_m(&rcp);
 	}
 
 	internal static unsafe void SetAdapterErrorCode(AdapterBase* a, uint dwErrCode)
@@ -771,7 +771,7 @@ internal partial class Module1
 
 	internal static unsafe void RegisterExitHandlerRgc()
 	{
-		_atexit_m((delegate*<void>)(&rgc));
+		_atexit_m(&rgc);
 	}
 
 	internal static unsafe void ClearStringMap(AdapterParamMap* a)
@@ -781,7 +781,7 @@ internal partial class Module1
 
 	internal static unsafe WirelessVConfig* AssignWirelessConfig(WirelessVConfig* a, WirelessVConfig* wconfig)
 	{
-		if ((IntPtr)a != (IntPtr)wconfig)
+		if (a != wconfig)
 		{
 			CopyWirelessConfigData(a, wconfig);
 		}
@@ -798,7 +798,7 @@ internal partial class Module1
 		DestroyString((NativePointerHolder*)a);
 		if ((b & 1u) != 0u)
 		{
-			delete((void*)a);
+			delete(a);
 		}
 		return (void*)a;
 	}
@@ -864,7 +864,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterExitHandlerRix()
 	{
-		_atexit_m((delegate*<void>)(&rix));
+		_atexit_m(&rix);
 	}
 
 	internal static unsafe HMENU__* GetMenuHandle(CMenu* a)
@@ -1040,7 +1040,7 @@ internal partial class Module1
 	{
 		if (lpsz != null)
 		{
-			delete((void*)lpsz);
+			delete(lpsz);
 		}
 	}
 
@@ -1056,7 +1056,7 @@ internal partial class Module1
 	{
 		if (lpsz != null)
 		{
-			delete((void*)lpsz);
+			delete(lpsz);
 		}
 	}
 
@@ -1066,7 +1066,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterExitHandlerRkp()
 	{
-		_atexit_m((delegate*<void>)(&rkp));
+		_atexit_m(&rkp);
 	}
 
 	internal static unsafe void** GetListHeadPointer(CPtrList* a)
@@ -1076,7 +1076,7 @@ internal partial class Module1
 
 	internal static unsafe void RegisterAppLogCleanup()
 	{
-		_atexit_m((delegate*<void>)(&DestroyAppLogStatics));
+		_atexit_m(&DestroyAppLogStatics);
 	}
 
 	internal unsafe static void WaitForSignal()
@@ -1105,7 +1105,7 @@ internal partial class Module1
 			if (ptr3 != null)
 			{
 				DestroyString(ptr3);
-				delete((void*)ptr3);
+				delete(ptr3);
 			}
 		}
 		RemoveAllListNodes((CPtrList*)appLogList);
@@ -1156,7 +1156,7 @@ internal partial class Module1
 
 	internal static unsafe void RegisterExitHandlerRps()
 	{
-		_atexit_m((delegate*<void>)(&rps));
+		_atexit_m(&rps);
 	}
 
 	internal static unsafe HWND__* GetNextWindow(HWND__* hWnd, uint nDirection)
@@ -1166,7 +1166,7 @@ internal partial class Module1
 
 	internal static unsafe void RegisterExitHandlerRrb()
 	{
-		_atexit_m((delegate*<void>)(&rrb));
+		_atexit_m(&rrb);
 	}
 
 	internal static unsafe CFont* GetFontFromHandle(HFONT__* hFont)

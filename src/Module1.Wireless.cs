@@ -10,7 +10,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe CFont* GetWindowFont(CWnd* hWnd)
 	{
-		return (CFont*)FontFromHandle(SendMessageW(((int*)((byte*)hWnd + (uint)8 * (uint)sizeof(int)))[0], 49, 0, 0));
+		return (CFont*)FontFromHandle(SendMessageW(*(int*)((byte*)hWnd + 32), 49, 0, 0));
 	}
 
 	/// <summary>
@@ -18,27 +18,27 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void GetWindowClientRect(CWnd* hWnd, tagRECT* lpRect)
 	{
-		GetClientRect(((int*)((byte*)hWnd + (uint)8 * (uint)sizeof(int)))[0], lpRect);
+		GetClientRect(*(int*)((byte*)hWnd + 32), lpRect);
 	}
 
 	internal static unsafe CDC* GetWindowDC(CWnd* hWnd)
 	{
-		return DCFromHandle(GetDC(((int*)((byte*)hWnd + (uint)8 * (uint)sizeof(int)))[0]));
+		return DCFromHandle(GetDC(*(int*)((byte*)hWnd + 32)));
 	}
 
 	internal static unsafe int ReleaseWindowDC(CWnd* hWnd, CDC* pDC)
 	{
-		return ReleaseDC(((int*)((byte*)hWnd + (uint)8 * (uint)sizeof(int)))[0], ((int*)((byte*)pDC + (uint)1 * (uint)sizeof(int)))[0]);
+		return ReleaseDC(*(int*)((byte*)hWnd + 32), *(int*)((byte*)pDC + 4));
 	}
 
 	internal static unsafe CWnd* GetRelatedWindow(CWnd* hWnd, uint nFlag)
 	{
-		return WindowFromHandle(GetWindow(((int*)((byte*)hWnd + (uint)8 * (uint)sizeof(int)))[0], nFlag));
+		return WindowFromHandle(GetWindow(*(int*)((byte*)hWnd + 32), nFlag));
 	}
 
 	internal static unsafe CWnd* GetWindowByCommand(CWnd* hWnd, uint nCmd)
 	{
-		return WindowFromHandle(GetWindow(((int*)((byte*)hWnd + (uint)8 * (uint)sizeof(int)))[0], nCmd));
+		return WindowFromHandle(GetWindow(*(int*)((byte*)hWnd + 32), nCmd));
 	}
 
 	/// <summary>
@@ -47,7 +47,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe int GetComboItemCount(CComboBox* cbb)
 	{
-		return SendMessageW(((int*)((byte*)cbb + (uint)8 * (uint)sizeof(int)))[0], 326, 0, 0);
+		return SendMessageW(*(int*)((byte*)cbb + 32), 326, 0, 0);
 	}
 
 	/// <summary>
@@ -58,7 +58,7 @@ internal partial class Module1
 	/// whose length is retrieved from the combo box's list </param>
 	internal static unsafe int GetComboItemTextLength(CComboBox* cbb, uint nIndex)
 	{
-		return SendMessageW(((int*)((byte*)cbb + (uint)8 * (uint)sizeof(int)))[0], 329, nIndex, 0);
+		return SendMessageW(*(int*)((byte*)cbb + 32), 329, nIndex, 0);
 	}
 
 	/// <summary>
@@ -69,7 +69,7 @@ internal partial class Module1
 	/// <param name="lpszString"> string to insert </param>
 	internal static unsafe int InsertComboItem(CComboBox* cbb, int nIndex, char* lpszString)
 	{
-		return SendMessageW(((int*)((byte*)cbb + (uint)8 * (uint)sizeof(int)))[0], 330, (uint)nIndex, lpszString);
+		return SendMessageW(*(int*)((byte*)cbb + 32), 330, (uint)nIndex, lpszString);
 	}
 
 	/// <summary>
@@ -78,7 +78,7 @@ internal partial class Module1
 	/// <param name="pmargin"> the margin of the button text</param>
 	internal static unsafe int SetButtonTextMargin(CButton* cb, tagRECT* pmargin)
 	{
-		return SendMessageW(((int*)((byte*)cb + (uint)8 * (uint)sizeof(int)))[0], 5636, 0, pmargin);
+		return SendMessageW(*(int*)((byte*)cb + 32), 5636, 0, pmargin);
 	}
 
 	internal static unsafe void LocalizeDialog(HWND__* hDlg, int bAssertOnTranslationFailure)
@@ -86,7 +86,7 @@ internal partial class Module1
 		CWnd* wnd_of_hDlg;
 		
 		wnd_of_hDlg = WindowFromHandle(hDlg);
-		if (wnd_of_hDlg != null && ((int*)((byte*)wnd_of_hDlg + (uint)8 * (uint)sizeof(int)))[0] != 0)
+		if (wnd_of_hDlg != null && *(int*)((byte*)wnd_of_hDlg + 32) != 0)
 			LocalizeDialog(wnd_of_hDlg, bAssertOnTranslationFailure);
 	}
 
@@ -99,7 +99,7 @@ internal partial class Module1
 	{
 		CWnd* wnd_Child;
 
-		wnd_Child = WindowFromHandle(GetWindow(((int*)((byte*)pWnd + (uint)8 * (uint)sizeof(int)))[0], 5)); // GW_CHILD = 5
+		wnd_Child = WindowFromHandle(GetWindow(*(int*)((byte*)pWnd + 32), 5)); // GW_CHILD = 5
 		if (wnd_Child != null)
 		{
 			while(true)
@@ -107,7 +107,7 @@ internal partial class Module1
 				int hWndChild;
 
 				if (wnd_Child != null)
-					hWndChild = ((int*)((byte*)wnd_Child + (uint)8 * (uint)sizeof(int)))[0];
+					hWndChild = *(int*)((byte*)wnd_Child + 32);
 				else
 					hWndChild = 0;
 
@@ -118,7 +118,7 @@ internal partial class Module1
 					FixOneCheckBoxFocusRect((CButton*)GetDialogItem(pWnd, wCtrlId), boxImageWidth);
 				}
 				
-				wnd_Child = WindowFromHandle(GetWindow(((int*)((byte*)wnd_Child + (uint)8 * (uint)sizeof(int)))[0], 2));	// GW_HWNDNEXT = 2
+				wnd_Child = WindowFromHandle(GetWindow(*(int*)((byte*)wnd_Child + 32), 2));	// GW_HWNDNEXT = 2
 				if (wnd_Child == null)
 					break;
 			}
@@ -174,7 +174,7 @@ internal partial class Module1
 		int result = 55;
 		if(BeginAdapterRequest((NonWlAdapterBase*)adapter) != 0)
 		{
-			result = (int)VirtualAdapterIoctl(((int*)((byte*)adapter + 52))[0], Oid, (byte*)pResults, nbytes);
+			result = (int)VirtualAdapterIoctl(*(int*)((byte*)adapter + 52), Oid, (byte*)pResults, nbytes);
 			EndAdapterRequest((NonWlAdapterBase*)adapter);
 		}
 		return (uint)result;
@@ -249,7 +249,7 @@ internal partial class Module1
 	/// <param name="adapterIR"> pointer to AdapterIR</param>
 	internal static unsafe int GetAdapterIRValue(AdapterIR* adapterIR)
 	{
-		return ((int*)((byte*)adapterIR + 8))[0];
+		return *(int*)((byte*)adapterIR + 8);
 	}
 
 	/// <summary>
@@ -321,9 +321,9 @@ internal partial class Module1
 	/// <param name="nIndex"> index to be used </param>
 	internal static unsafe uint* GetDWordElementRef(CDWordArray* array, int nIndex)
 	{
-		if (nIndex >= 0 && nIndex < ((int*)((byte*)array + (uint)2 * (uint)sizeof(int)))[0])
+		if (nIndex >= 0 && nIndex < *(int*)((byte*)array + 8))
 		{
-			return (uint*)(nIndex * 4 + ((int*)((byte*)array + (uint)1 * (uint)sizeof(int)))[0]);
+			return (uint*)(nIndex * 4 + *(int*)((byte*)array + 4));
 		}
 		AfxThrowInvalidArgException();
 		return null;
@@ -335,9 +335,9 @@ internal partial class Module1
 	/// <param name="nIndex"> index of the element </param>
 	internal static unsafe uint* GetDWordElementAddress(CDWordArray* array, int nIndex)
 	{
-		if (nIndex >= 0 && nIndex < ((int*)((byte*)array + (uint)2 * (uint)sizeof(int)))[0])
+		if (nIndex >= 0 && nIndex < *(int*)((byte*)array + 8))
 		{
-			return (uint*)(nIndex * 4 + ((int*)((byte*)array + (uint)1 * (uint)sizeof(int)))[0]);
+			return (uint*)(nIndex * 4 + *(int*)((byte*)array + 4));
 		}
 		AfxThrowInvalidArgException();
 		return null;
@@ -436,7 +436,7 @@ internal partial class Module1
 	internal static unsafe int HasWlAdapterFlag(WlAdapterBase* adapter)
 	{
 		int result;
-		if(IsAdapterFlagSet(((int*)((byte*)adapter + (uint)1 * (uint)sizeof(int)))[0]) != 0)
+		if(IsAdapterFlagSet(*(int*)((byte*)adapter + 4)) != 0)
 		{
 			result = 1;
 		}
@@ -460,7 +460,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe int AddAvailNet(AvailNetArray* array, CAvailNet* newElement)
 	{
-		int snew = ((int*)((byte*)array + (uint)2 * (uint)sizeof(int)))[0];
+		int snew = *(int*)((byte*)array + 8);
 		InsertAvailNetAt(array, snew, newElement);
 		return snew;
 	}
@@ -478,7 +478,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe int AddDPTNode(DPTNodeArray* array, DPTNode* newElement)
 	{
-		int snew = ((int*)((byte*)array + (uint)2 * (uint)sizeof(int)))[0];
+		int snew = *(int*)((byte*)array + 8);
 		InsertDPTNodeAt(array, snew, newElement);
 		return snew;
 	}
@@ -495,11 +495,11 @@ internal partial class Module1
 		{
 			AfxThrowInvalidArgException();
 		}
-		if (nIndex >= ((int*)((byte*)array + (uint)2 * (uint)sizeof(int)))[0])
+		if (nIndex >= *(int*)((byte*)array + 8))
 		{
 			SetAvailNetArraySize(array, (nIndex + 1), -1);
 		}
-		AssignAvailNet((CAvailNet*)(nIndex * 100 + ((int*)((byte*)array + (uint)1 * (uint)sizeof(int)))[0]), newElement);
+		AssignAvailNet((CAvailNet*)(nIndex * 100 + *(int*)((byte*)array + 4)), newElement);
 	}
 
 	/// <summary>
@@ -514,11 +514,11 @@ internal partial class Module1
 		{
 			AfxThrowInvalidArgException();
 		}
-		if (nIndex >= ((int*)((byte*)array + (uint)2 * (uint)sizeof(int)))[0])
+		if (nIndex >= *(int*)((byte*)array + 8))
 		{
 			SetDPTNodeArraySize(array, (nIndex + 1), -1);
 		}
-		AssignDPTNode((DPTNode*)(nIndex * 36 + ((int*)((byte*)array + (uint)1 * (uint)sizeof(int)))[0]), newElement);
+		AssignDPTNode((DPTNode*)(nIndex * 36 + *(int*)((byte*)array + 4)), newElement);
 	}
 
 	/// <summary>
@@ -599,7 +599,7 @@ internal partial class Module1
 		int result = 55;
 		if(BeginAdapterRequest(adapter) != 0)
 		{
-			result = (int)AdapterIoctl(((int*)((byte*)adapter + (uint)13 * (uint)sizeof(int)))[0], Oid, (byte*)pResults, nbytes);
+			result = (int)AdapterIoctl(*(int*)((byte*)adapter + 52), Oid, (byte*)pResults, nbytes);
 			EndAdapterRequest(adapter);
 		}
 		return (uint)result;
@@ -615,12 +615,12 @@ internal partial class Module1
 
 	internal static unsafe void WaitForCompletionEvent()
 	{
-		WaitForSingleObject(((int*)((byte*)completionEvent + (uint)1 * (uint)sizeof(int)))[0], uint.MaxValue);
+		WaitForSingleObject(*(int*)((byte*)completionEvent + 4), uint.MaxValue);
 	}
 
 	internal static unsafe void SignalCompletionEvent()
 	{
-		SetEvent(((int*)((byte*)completionEvent + (uint)1 * (uint)sizeof(int)))[0]);
+		SetEvent(*(int*)((byte*)completionEvent + 4));
 	}
 
 	/// <summary>
@@ -633,12 +633,12 @@ internal partial class Module1
 		__POSITION* rPosition;
 		CPtrList.CNode* node;
 
-		rPosition = (__POSITION*)*(int*)((byte*)logSourceList + (uint)1 * (uint)sizeof(int));
+		rPosition = (__POSITION*)*(int*)((byte*)logSourceList + 4);
 		while(rPosition != null)
 		{
 			node = (CPtrList.CNode*)rPosition;
 			rPosition = (__POSITION*)*(int*)node;
-			NativePointerHolder* holder = (NativePointerHolder*)*(int*)((byte*)node + (uint)2 * (uint)sizeof(int));
+			NativePointerHolder* holder = (NativePointerHolder*)*(int*)((byte*)node + 8);
 			if(holder != null)
 			{
 				DestroyString(holder);
@@ -649,12 +649,12 @@ internal partial class Module1
 		RemoveAllListNodes((CPtrList*)logSourceList);
 		ReleaseStringData((ATL.SimpleStringHolder*)logSourceData);
 
-		rPosition = (__POSITION*)*(int*)((byte*)logTargetList + (uint)1 * (uint)sizeof(int));
+		rPosition = (__POSITION*)*(int*)((byte*)logTargetList + 4);
 		while(rPosition != null)
 		{
 			node = (CPtrList.CNode*)rPosition;
 			rPosition = (__POSITION*)*(int*)node;
-			log_record* record = (log_record*)*(int*)((byte*)node + (uint)2 * (uint)sizeof(int));
+			log_record* record = (log_record*)*(int*)((byte*)node + 8);
 			if(record != null)
 			{
 				delete(record);
@@ -680,7 +680,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe log_record** GetLogRecordHeadSlot(LogRecordPtrQueue* list)
 	{
-		return (log_record**)(((int*)((byte*)list + (uint)1 * (uint)sizeof(int)))[0] + 8);
+		return (log_record**)(*(int*)((byte*)list + 4) + 8);
 	}
 
 	/// <summary>
@@ -805,7 +805,7 @@ internal partial class Module1
 	/// <param name="net"> pointer to CAvailNet</param>
 	internal static unsafe int GetAvailNetFlags(CAvailNet* net)
 	{
-		return ((int*)((byte*)net + (uint)3 * (uint)sizeof(int)))[0];
+		return *(int*)((byte*)net + 12);
 	}
 
 	/// <summary>
@@ -814,7 +814,7 @@ internal partial class Module1
 	/// <param name="net"> pointer to CAvailNet</param>
 	internal static unsafe int GetAvailNetNoisePercent(CAvailNet* net)
 	{
-		return RssiValueToPercent(((int*)((byte*)net + (uint)5 * (uint)sizeof(int)))[0]);
+		return RssiValueToPercent(*(int*)((byte*)net + 20));
 	}
 
 	/// <summary>
@@ -839,7 +839,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe uint GetAvailNetTimestamp(CAvailNet* net)
 	{
-		return (uint)((int*)((byte*)net + (uint)21 * (uint)sizeof(int)))[0];
+		return (uint)*(int*)((byte*)net + 84);
 	}
 
 	/// <summary>
@@ -847,7 +847,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe ushort GetAvailNetCapability(CAvailNet* net)
 	{
-		return ((ushort*)((byte*)net + (uint)22 * (uint)sizeof(int)))[0];
+		return *(ushort*)((byte*)net + 88);
 	}
 
 	/// <summary>
@@ -872,7 +872,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe int GetUIntArrayCount(UIntArray* array)
 	{
-		return ((int*)((byte*)array + (uint)2 * (uint)sizeof(int)))[0];
+		return *(int*)((byte*)array + 8);
 	}
 
 	/// <summary>
@@ -881,7 +881,7 @@ internal partial class Module1
 	/// <param name="newElement"> element added in the array </param>
 	internal static unsafe int AppendUIntArrayValue(UIntArray* array, uint newElement)
 	{
-		int snew = ((int*)((byte*)array + (uint)2 * (uint)sizeof(int)))[0];
+		int snew = *(int*)((byte*)array + 8);
 		SetUIntArrayAtGrow(array, snew, newElement);
 		return snew;
 	}
@@ -894,14 +894,14 @@ internal partial class Module1
 	{
 		if (array != src)
 		{
-			SetUIntArraySize(array, ((int*)((byte*)src + (uint)2 * (uint)sizeof(int)))[0], -1);
+			SetUIntArraySize(array, *(int*)((byte*)src + 8), -1);
 			int count;
 			uint* m_pData__src;
 			uint* m_pData__a;
 			
-			count = ((int*)((byte*)src + (uint)2 * (uint)sizeof(int)))[0];
-			m_pData__src = *(uint**)((byte*)src + (uint)1 * (uint)sizeof(int));
-			m_pData__a = *(uint**)((byte*)array + (uint)1 * (uint)sizeof(int));
+			count = *(int*)((byte*)src + 8);
+			m_pData__src = *(uint**)((byte*)src + 4);
+			m_pData__a = *(uint**)((byte*)array + 4);
 			if(count != 0)
 			{
 				if(m_pData__a == null || m_pData__src == null)
@@ -924,9 +924,9 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe uint* GetUIntArrayElementPtr(UIntArray* array, int nIndex)
 	{
-		if (nIndex >= 0 && nIndex < ((int*)((byte*)array + (uint)2 * (uint)sizeof(int)))[0])
+		if (nIndex >= 0 && nIndex < *(int*)((byte*)array + 8))
 		{
-			return (uint*)(nIndex * 4 + ((int*)((byte*)array + (uint)1 * (uint)sizeof(int)))[0]);
+			return (uint*)(nIndex * 4 + *(int*)((byte*)array + 4));
 		}
 		AfxThrowInvalidArgException();
 		return null;
@@ -938,9 +938,9 @@ internal partial class Module1
 	/// <param name="ar"> archive to write to or read from </param>
 	internal static unsafe void SerializeUIntArray(UIntArray* array, CArchive* ar)
 	{
-		if ((((int*)((byte*)ar + (uint)6 * (uint)sizeof(int)))[0] & 1) == 0)
+		if ((*(int*)((byte*)ar + 24) & 1) == 0)
 		{
-			WriteArchiveCount(ar, (uint)((int*)((byte*)array + (uint)2 * (uint)sizeof(int)))[0]);
+			WriteArchiveCount(ar, (uint)*(int*)((byte*)array + 8));
 		}
 		else
 		{
@@ -949,7 +949,7 @@ internal partial class Module1
 			count = ReadArchiveCount(ar);
 			SetUIntArraySize(array, (int)count, -1);
 		}
-		WriteUIntElements(ar, *(uint**)((byte*)array + (uint)1 * (uint)sizeof(int)), ((int*)((byte*)array + (uint)2 * (uint)sizeof(int)))[0]);
+		WriteUIntElements(ar, *(uint**)((byte*)array + 4), *(int*)((byte*)array + 8));
 	}
 
 	/// <summary>
@@ -958,9 +958,9 @@ internal partial class Module1
 	/// <param name="nIndex"> index of the element </param>
 	internal static unsafe uint* GetUIntArrayElementRef(UIntArray* array, int nIndex)
 	{
-		if (nIndex >= 0 && nIndex < ((int*)((byte*)array + (uint)2 * (uint)sizeof(int)))[0])
+		if (nIndex >= 0 && nIndex < *(int*)((byte*)array + 8))
 		{
-			return (uint*)(nIndex * 4 + ((int*)((byte*)array + (uint)1 * (uint)sizeof(int)))[0]);
+			return (uint*)(nIndex * 4 + *(int*)((byte*)array + 4));
 		}
 		AfxThrowInvalidArgException();
 		return null;
@@ -1001,7 +1001,7 @@ internal partial class Module1
 		uint* data = pElements;
 		uint n32BitNumBytes;
 
-		if ((((int*)((byte*)ar + (uint)6 * (uint)sizeof(int)))[0] & 1) == 0)
+		if ((*(int*)((byte*)ar + 24) & 1) == 0)
 		{
 			while (count > 0)
 			{
@@ -1222,7 +1222,7 @@ internal partial class Module1
 
 	internal static unsafe int ResetEventHandle(CEvent* ev)
 	{
-		return ResetEvent(((int*)((byte*)ev + (uint)1 * (uint)sizeof(int)))[0]);
+		return ResetEvent(*(int*)((byte*)ev + 4));
 	}
 
 	internal static unsafe uint SeedRandomFromTime(void* pParams)

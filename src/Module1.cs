@@ -70,8 +70,7 @@ internal partial class Module1
 	internal unsafe static char* CopyBstrToString(CComBSTR* a)
 	{
 		uint bstr = (uint)a->m_str;
-		bool flag = bstr == 0;
-		if (flag)
+		if (bstr == 0)
 		{
 			return null;
 		}
@@ -90,8 +89,7 @@ internal partial class Module1
 	{
 		a->vt = 0;
 		uint num = (uint)VariantCopy((tagVARIANT*)a, (tagVARIANT*)varSrc);
-		bool flag = (num & 2147483648U) > 0U;
-		if (flag)
+		if ((num & 2147483648U) > 0U)
 		{
 			a->vt = 10;
 			*(int*)((byte*)a + 8) = (int)num;
@@ -108,8 +106,7 @@ internal partial class Module1
 	internal unsafe static void CopyVariantOrThrow(CComVariant* a, tagVARIANT* pSrc)
 	{
 		uint num = (uint)VariantCopy((tagVARIANT*)a, pSrc);
-		bool flag = (num & 2147483648U) > 0U;
-		if (flag)
+		if ((num & 2147483648U) > 0U)
 		{
 			a->vt = 10;
 			*(int*)((byte*)a + 8) = (int)num;
@@ -155,8 +152,7 @@ internal partial class Module1
 	internal unsafe static NativePointerHolder* GetNextString(CStringList* a, __POSITION** rPosition)
 	{
 		CStringList.CNode* ptr = (CStringList.CNode*)((void*)(*rPosition));
-		bool flag = ptr == null;
-		if (flag)
+		if (ptr == null)
 		{
 			AfxThrowInvalidArgException();
 		}
@@ -216,8 +212,7 @@ internal partial class Module1
 	internal unsafe static void ReadExact(CArchive* a, void* lpBuf, uint nCount)
 	{
 		uint num = ReadArchive(a, lpBuf, nCount);
-		bool flag = num != nCount;
-		if (flag)
+		if (num != nCount)
 		{
 			AfxThrowArchiveException(3, null);
 		}
@@ -257,7 +252,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterExitCleanup()
 	{
-		_atexit_m((delegate*<void>)(&ogb));
+		_atexit_m(&ogb);
 	}
 
 	[SpecialName]
@@ -304,8 +299,7 @@ internal partial class Module1
 	internal unsafe static HWND__* GetSafeHwnd(CWnd* a)
 	{
 		HWND__* result;
-		bool flag = a == null;
-		if (flag)
+		if (a == null)
 		{
 			result = null;
 		}
@@ -389,8 +383,7 @@ internal partial class Module1
 
 	internal unsafe static void BindIterator(_Iterator_base12* a, _Container_base12* _Parent)
 	{
-		bool flag = _Parent != null;
-		if (flag)
+		if (_Parent != null)
 		{
 			*(int*)a = *(int*)_Parent;
 		}
@@ -450,8 +443,7 @@ internal partial class Module1
 	{
 		int result;
 		int num = DefaultOnCreate((CWnd*)a);
-		bool flag = num == -1;
-		if (flag)
+		if (num == -1)
 		{
 			result = -1;
 		}
@@ -465,8 +457,7 @@ internal partial class Module1
 	internal unsafe static void NotifyInitialized(AdapterFrame* a, int bInitialized)
 	{
 		HWND__* ptr;
-		bool flag = a == null;
-		if (flag)
+		if (a == null)
 		{
 			ptr = null;
 		}
@@ -475,11 +466,9 @@ internal partial class Module1
 			HWND__* ptr2 = (HWND__*)a->m_hWnd;
 			ptr = ptr2;
 		}
-		bool flag2 = IsWindow(ptr) != 0;
-		if (flag2)
+		if (IsWindow(ptr) != 0)
 		{
-			bool flag3 = bInitialized != 0;
-			if (flag3)
+			if (bInitialized != 0)
 			{
 				SendMessageW((HWND__*)a->m_hWnd, 33806U, 0U, bInitialized);
 			}
@@ -497,8 +486,7 @@ internal partial class Module1
 
 	internal unsafe static void SetPolicyInfo(AdapterFrame* a, CMCurrentPolicyInfo pInfo)
 	{
-		bool flag = pInfo != null;
-		if (flag)
+		if (pInfo != null)
 		{
 			ClearPolicyInfo(a);
 			GcHandleSlot* policy = (GcHandleSlot*)((byte*)a + 124);
@@ -532,12 +520,10 @@ internal partial class Module1
 	internal unsafe static void ClearPolicyInfo(AdapterFrame* a)
 	{
 		GcHandleSlot* ptr = (GcHandleSlot*)((byte*)a + 124);
-		bool flag = GetHandleTarget(ptr) != null;
-		if (flag)
+		if (GetHandleTarget(ptr) != null)
 		{
 			IDisposable disposable = GetHandleTarget(ptr) as IDisposable;
-			bool flag2 = disposable != null;
-			if (flag2)
+			if (disposable != null)
 			{
 				disposable.Dispose();
 			}
@@ -548,8 +534,7 @@ internal partial class Module1
 	internal unsafe static void ClearNames(AdapterFrame* a)
 	{
 		ContainerListBlock* ptr = (ContainerListBlock*)((byte*)a + 132);
-		bool flag = GetStringHandleTarget(ptr) != null;
-		if (flag)
+		if (GetStringHandleTarget(ptr) != null)
 		{
 			SetStringHandleTarget(ptr, null);
 		}
@@ -567,10 +552,9 @@ internal partial class Module1
 
 	internal unsafe static void ReleaseString(StringBuffer* a)
 	{
-		bool flag = 8U <= a->_Myres;
-		if (flag)
+		if (8U <= a->_Myres)
 		{
-			delete((void*)a->_Bx._Ptr);
+			delete(a->_Bx._Ptr);
 		}
 		a->_Myres = 7U;
 		a->_Mysize = 0U;
@@ -698,7 +682,7 @@ internal partial class Module1
 
 	internal unsafe static void DeallocateChars(EmptyNativeTypeB* a, char* _Ptr, uint __unnamed001)
 	{
-		delete((void*)_Ptr);
+		delete(_Ptr);
 	}
 
 	internal unsafe static uint GetMaxStringSize(StringBuffer* a)
@@ -731,13 +715,11 @@ internal partial class Module1
 
 	internal unsafe static void SerializeShareData(CArchive* ar, ShareData* pElements, int nCount)
 	{
-		bool flag = nCount != 0 && pElements == null;
-		if (flag)
+		if (nCount != 0 && pElements == null)
 		{
 			AfxThrowInvalidArgException();
 		}
-		bool flag2 = (ar->m_nMode & 1) == 0;
-		if (flag2)
+		if ((ar->m_nMode & 1) == 0)
 		{
 			uint num = (uint)nCount;
 			ShareData* ptr = pElements;
@@ -775,8 +757,7 @@ internal partial class Module1
 				}
 				uint num6 = num5 * 24U;
 				uint num7 = num6;
-				bool flag3 = ReadArchive(ar, ptr2, num7) != num7;
-				if (flag3)
+				if (ReadArchive(ar, ptr2, num7) != num7)
 				{
 					AfxThrowArchiveException(3, null);
 					break;
@@ -799,7 +780,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterEventCleanup()
 	{
-		_atexit_m((delegate*<void>)(&omr));
+		_atexit_m(&omr);
 	}
 
 	internal unsafe static int SignalEvent(CEvent* a)
@@ -820,8 +801,7 @@ internal partial class Module1
 	internal unsafe static int CreateAutoImportEvents(AutoImportBaseWnd* a)
 	{
 		int result = 0;
-		bool flag = a->m_hHwRfInfoChgEvent == 0;
-		if (flag)
+		if (a->m_hHwRfInfoChgEvent == 0)
 		{
 			CEvent* ptr = (CEvent*)@new(8U);
 			CEvent* ptr2;
@@ -870,8 +850,7 @@ internal partial class Module1
 	{
 		WlVBase* adapter = (WlVBase*)(*(int*)((byte*)a + 116));
 		int result;
-		bool flag = adapter != null && IsAdapterHandleOpen(adapter) != 0;
-		if (flag)
+		if (adapter != null && IsAdapterHandleOpen(adapter) != 0)
 		{
 			result = 1;
 		}
@@ -890,8 +869,7 @@ internal partial class Module1
 	internal unsafe static int OnCreatePerMachine(AutoImportPerMachineWnd* a, tagCREATESTRUCTW* lpCreateStruct)
 	{
 		int num = -1;
-		bool flag = OnCreateAutoImport((AutoImportBaseWnd*)a, lpCreateStruct) != -1;
-		if (flag)
+		if (OnCreateAutoImport((AutoImportBaseWnd*)a, lpCreateStruct) != -1)
 		{
 			num = ~num;
 		}
@@ -913,8 +891,7 @@ internal partial class Module1
 	{
 		char* src = _Source;
 		char* ptr = _Dest;
-		bool flag = *ptr != '\0';
-		if (flag)
+		if (*ptr != '\0')
 		{
 			do
 			{
@@ -924,8 +901,7 @@ internal partial class Module1
 		}
 		char ch = *_Source;
 		*ptr = ch;
-		bool flag2 = ch != '\0';
-		if (flag2)
+		if (ch != '\0')
 		{
 			long offset = ptr - _Source;
 			do
@@ -944,8 +920,7 @@ internal partial class Module1
 		char* ptr = *_Dest;
 		char* src = _Source;
 		char* ptr2 = ptr;
-		bool flag = *ptr2 != '\0';
-		if (flag)
+		if (*ptr2 != '\0')
 		{
 			do
 			{
@@ -955,8 +930,7 @@ internal partial class Module1
 		}
 		char ch = *_Source;
 		*ptr2 = ch;
-		bool flag2 = ch != '\0';
-		if (flag2)
+		if (ch != '\0')
 		{
 			long offset = ptr2 - _Source;
 			do
@@ -989,8 +963,7 @@ internal partial class Module1
 
 	internal unsafe static void FreeBstr(CBstr* a)
 	{
-		bool flag = a->m_bstr != 0;
-		if (flag)
+		if (a->m_bstr != 0)
 		{
 			SysFreeString(a->m_bstr);
 		}
@@ -1085,8 +1058,7 @@ internal partial class Module1
 				ptr++;
 			}
 			uint num = (uint)(ptr - name);
-			bool flag2 = num < 8U || num > 64U;
-			if (flag2)
+			if (num < 8U || num > 64U)
 			{
 				result = 0;
 				return result;
@@ -1113,7 +1085,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterStringCleanup()
 	{
-		_atexit_m((delegate*<void>)(&oqc));
+		_atexit_m(&oqc);
 	}
 
 	internal unsafe static HINSTANCE__* AfxGetResourceHandle()
@@ -1148,7 +1120,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterCleanupHook()
 	{
-		_atexit_m((delegate*<void>)(&ork));
+		_atexit_m(&ork);
 	}
 
 	internal unsafe static HINSTANCE__* AfxGetInstanceHandle()
@@ -1255,23 +1227,20 @@ internal partial class Module1
 	internal unsafe static void* DeleteWlanMonitor(WlanSvcMonitor* a, uint b)
 	{
 		DestroyWlanMonitorWindow(a);
-		bool flag = (b & 1U) != 0U;
-		if (flag)
+		if ((b & 1U) != 0U)
 		{
-			delete((void*)a);
+			delete(a);
 		}
 		return (void*)a;
 	}
 
 	internal unsafe static void OnWlanNotification(_L2_NOTIFICATION_DATA* pNotification, void* pClientContext)
 	{
-		bool flag = appExiting == 0 && pClientContext != null;
-		if (flag)
+		if (appExiting == 0 && pClientContext != null)
 		{
 			HWND__* ptr = (HWND__*)((CWnd*)pClientContext)->m_hWnd;
 			int num = IsWindow(ptr);
-			bool flag2 = num != 0;
-			if (flag2)
+			if (num != 0)
 			{
 				SendMessageW((HWND__*)((CWnd*)pClientContext)->m_hWnd, 33798U, 0U, (int)pNotification);
 			}
@@ -1291,10 +1260,9 @@ internal partial class Module1
 	internal unsafe static void* DeleteStringBuffer(NativePointerHolder* a, uint b)
 	{
 		DestroyString(a);
-		bool flag = (b & 1U) != 0U;
-		if (flag)
+		if ((b & 1U) != 0U)
 		{
-			delete((void*)a);
+			delete(a);
 		}
 		return (void*)a;
 	}

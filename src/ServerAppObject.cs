@@ -87,7 +87,7 @@ internal class ServerAppObject : MarshalByRefObject, IServerAppObject
             {
                 if (!flag)
                 {
-                    Module1.delete((void*)ptr);
+                    Module1.delete(ptr);
                 }
             }
             return Module1.CMShareDisconnect(m_pMainWnd, result, pDisconnectList);
