@@ -9,7 +9,7 @@ using ATL;
 
 internal partial class Module1
 {
-	internal unsafe static void* PlacementNew(uint __unnamed000, void* _Where)
+	internal unsafe static void* PlacementNew(uint size, void* _Where)
 	{
 		return _Where;
 	}
@@ -680,7 +680,7 @@ internal partial class Module1
 		*(short*)((byte*)ptr + (_Newsize << 1)) = 0;
 	}
 
-	internal unsafe static void DeallocateChars(EmptyNativeTypeB* a, char* _Ptr, uint __unnamed001)
+	internal unsafe static void DeallocateChars(EmptyNativeTypeB* a, char* _Ptr, uint count)
 	{
 		delete(_Ptr);
 	}
