@@ -616,9 +616,9 @@ internal partial class Module1
         if (hr < 0) _com_issue_error(hr);
     }
     [System.Runtime.CompilerServices.SpecialName]
-    internal static unsafe _bstr_t* AssignBstr(_bstr_t* target, _bstr_t* s)
+    internal static unsafe _bstr_t* AssignBstr(_bstr_t* target, _bstr_t* source)
     {
-        int data = *(int*)s;
+        int data = *(int*)source;
         *(int*)target = data;
         if (data != 0) { InterlockedIncrement((int*)((nint)data + 8)); }
         return target;

@@ -53,7 +53,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged)]
     [DllImport("KERNEL32.dll", EntryPoint = "InitializeCriticalSectionAndSpinCount", CallingConvention = CallingConvention.StdCall, SetLastError = true)]
     [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe int InitializeCriticalSectionAndSpinCount(_RTL_CRITICAL_SECTION* p0, uint p1);
+    internal static extern unsafe int InitializeCriticalSectionAndSpinCount(_RTL_CRITICAL_SECTION* criticalSection, uint spinCount);
     #endregion
 
     #region Module init methods
@@ -63,7 +63,7 @@ internal partial class Module1
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     internal static unsafe void RunModuleInit(CrtImplementationDetails.LanguageSupport* a)
     {
-        var flag = false;
+        var domainCountIncremented = false;
         RuntimeHelpers.PrepareConstrainedRegions();
         try
         {
@@ -74,13 +74,13 @@ internal partial class Module1
             finally
             {
                 Interlocked.Increment(ref loadedDomainCount);
-                flag = true;
+                domainCountIncremented = true;
             }
             InitializeLanguageSupport(a);
         }
         catch (Exception ex)
         {
-            if (flag)
+            if (domainCountIncremented)
             {
                 CleanupLanguageSupport(a, ex);
             }
@@ -88,7 +88,7 @@ internal partial class Module1
         }
         catch
         {
-            if (flag)
+            if (domainCountIncremented)
             {
                 CleanupLanguageSupport(a, null);
             }
@@ -104,8 +104,8 @@ internal partial class Module1
     [SecuritySafeCritical]
     internal static unsafe GCHandleSlot* AllocHandleSlot(GCHandleSlot* a)
     {
-        var intPtr = (IntPtr)GCHandle.Alloc(null, GCHandleType.Normal);
-        *(int*)a = (int)intPtr.ToPointer();
+        var handle = (IntPtr)GCHandle.Alloc(null, GCHandleType.Normal);
+        *(int*)a = (int)handle.ToPointer();
         return a;
     }
 
@@ -120,11 +120,11 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe GCHandleSlot* SetSlotMessage(GCHandleSlot* a, string t)
+    internal static unsafe GCHandleSlot* SetSlotMessage(GCHandleSlot* a, string message)
     {
         var handle = new IntPtr(*(int*)a);
         var slotHandle = (GCHandle)handle;
-        slotHandle.Target = t;
+        slotHandle.Target = message;
         return a;
     }
 
@@ -254,17 +254,17 @@ internal partial class Module1
     internal static unsafe int _atexit_helper(delegate*<void> func, uint* __pexit_list_size, delegate*<void>** __ponexitend_e, delegate*<void>** __ponexitbegin_e)
     {
         var flag = true;
-        delegate*<void>* ptr3;
-        delegate*<void>* ptr4;
-        uint num;
-        uint num2;
-        int @int;
-        IntPtr value;
-        IntPtr value2;
-        uint num3;
-        IntPtr value3;
-        uint num4;
-        int num5;
+        delegate*<void>* listBegin;
+        delegate*<void>* listEnd;
+        uint listBytes;
+        uint growBytes;
+        int usedBytes;
+        IntPtr newSize;
+        IntPtr oldList;
+        uint listSize;
+        IntPtr reallocated;
+        uint growCount;
+        int returnCode;
         delegate*<void> result = null;
         if (func == null)
         {
@@ -276,55 +276,55 @@ internal partial class Module1
             {
                 try
                 {
-                    ptr3 = (delegate*<void>*)DecodePointer(*__ponexitbegin_e);
-                    ptr4 = (delegate*<void>*)DecodePointer(*__ponexitend_e);
-                    @int = (int)((byte*)ptr4 - (byte*)ptr3);
-                    if (*__pexit_list_size - 1u < (uint)@int >> 2)
+                    listBegin = (delegate*<void>*)DecodePointer(*__ponexitbegin_e);
+                    listEnd = (delegate*<void>*)DecodePointer(*__ponexitend_e);
+                    usedBytes = (int)((byte*)listEnd - (byte*)listBegin);
+                    if (*__pexit_list_size - 1u < (uint)usedBytes >> 2)
                     {
                         try
                         {
-                            num = *__pexit_list_size * 4u;
-                            if (num < 2048u)
+                            listBytes = *__pexit_list_size * 4u;
+                            if (listBytes < 2048u)
                             {
-                                num2 = num;
+                                growBytes = listBytes;
                             }
                             else
                             {
-                                num2 = 2048u;
+                                growBytes = 2048u;
                             }
-                            value = new IntPtr((int)(num + num2));
-                            value2 = new IntPtr((void*)ptr3);
-                            value3 = Marshal.ReAllocHGlobal(value2, value);
-                            IntPtr intPtr = value3;
-                            ptr4 = (delegate*<void>*)((byte*)intPtr.ToPointer() + @int);
-                            ptr3 = (delegate*<void>*)intPtr.ToPointer();
-                            num3 = *__pexit_list_size;
-                            if (512u < num3)
+                            newSize = new IntPtr((int)(listBytes + growBytes));
+                            oldList = new IntPtr((void*)listBegin);
+                            reallocated = Marshal.ReAllocHGlobal(oldList, newSize);
+                            IntPtr newList = reallocated;
+                            listEnd = (delegate*<void>*)((byte*)newList.ToPointer() + usedBytes);
+                            listBegin = (delegate*<void>*)newList.ToPointer();
+                            listSize = *__pexit_list_size;
+                            if (512u < listSize)
                             {
-                                num4 = 512u;
+                                growCount = 512u;
                             }
                             else
                             {
-                                num4 = num3;
+                                growCount = listSize;
                             }
-                            *__pexit_list_size = num3 + num4;
+                            *__pexit_list_size = listSize + growCount;
                         }
                         catch (OutOfMemoryException)
                         {
-                            value = new IntPtr((int)(*__pexit_list_size * 4 + 8));
-                            value2 = new IntPtr((void*)ptr3);
-                            value3 = Marshal.ReAllocHGlobal(value2, value);
-                            IntPtr intPtr2 = value3;
-                            ptr4 = (delegate*<void>*)(((byte*)intPtr2.ToPointer() - (byte*)ptr3) + (byte*)ptr4);
-                            ptr3 = (delegate*<void>*)intPtr2.ToPointer();
+                            newSize = new IntPtr((int)(*__pexit_list_size * 4 + 8));
+                            oldList = new IntPtr((void*)listBegin);
+                            reallocated = Marshal.ReAllocHGlobal(oldList, newSize);
+                            IntPtr newList = reallocated;
+                            listEnd = (delegate*<void>*)(((byte*)newList.ToPointer() - (byte*)listBegin) + (byte*)listEnd);
+                            listBegin = (delegate*<void>*)newList.ToPointer();
                             *__pexit_list_size += 4;
                         }
                     }
-                    *ptr4 = func;
-                    ptr4 = (delegate*<void>*)((byte*)ptr4 + 4);
+                    *listEnd = func;
+                    listEnd = (delegate*<void>*)((byte*)listEnd + 4);
                     result = func;
-                    *__ponexitbegin_e = (delegate*<void>*)EncodePointer((void*)ptr3);
-                    *__ponexitend_e = (delegate*<void>*)EncodePointer((void*)ptr4);
+                    *__ponexitbegin_e = (delegate*<void>*)EncodePointer((void*)listBegin);
+                    *__ponexitend_e = (delegate*<void>*)EncodePointer((void*)listEnd);
                 }
                 catch (OutOfMemoryException)
                 { }
@@ -337,13 +337,13 @@ internal partial class Module1
             {
                 return -1;
             }
-            num5 = 0;
+            returnCode = 0;
         }
         else
         {
-            num5 = -1;
+            returnCode = -1;
         }
-        return num5;
+        return returnCode;
     }
 
     [DebuggerStepThrough]
@@ -351,17 +351,17 @@ internal partial class Module1
     internal static unsafe int _initatexit_m()
     {
         var flag = true;
-        var num = 0;
+        var result = 0;
         if (EnsureInitialized() == flag)
         {
             var hGlobal = Marshal.AllocHGlobal(128);
             __onexitbegin_m = (delegate*<void>*)EncodePointer(hGlobal.ToPointer());
             __onexitend_m = __onexitbegin_m;
             __exit_list_size = 32u;
-            num = 1;
+            result = 1;
         }
 
-        return num;
+        return result;
     }
 
     [DebuggerStepThrough]
@@ -398,18 +398,18 @@ internal partial class Module1
         return (delegate*<void*>)functionPointer.ToPointer();
     }
 
-    internal static int HRESULT_FROM_WIN32(uint x)
+    internal static int HRESULT_FROM_WIN32(uint win32Error)
     {
-        uint num2;
-        if ((int)x <= 0)
+        uint hresult;
+        if ((int)win32Error <= 0)
         {
-            num2 = x;
+            hresult = win32Error;
         }
         else
         {
-            num2 = (x & 65535u) | 2147942400u;
+            hresult = (win32Error & 65535u) | 2147942400u;
         }
-        return (int)num2;
+        return (int)hresult;
     }
     #endregion
 
@@ -434,15 +434,15 @@ internal partial class Module1
     {
         if (InitializeCriticalSectionAndSpinCount((_RTL_CRITICAL_SECTION*)((byte*)a + 8), 0u) == 0)
         {
-            var num = GetLastError();
+            var lastError = GetLastError();
             uint result;
-            if ((int)num <= 0)
+            if ((int)lastError <= 0)
             {
-                result = num;
+                result = lastError;
             }
             else
             {
-                result = (num & 65535u) | 2147942400u;
+                result = (lastError & 65535u) | 2147942400u;
             }
             return (int)result;
         }

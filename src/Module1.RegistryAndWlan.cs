@@ -19,12 +19,12 @@ internal partial class Module1
 	internal unsafe static uint GetActiveSignalValue(VirtualWlAdapterFrame* a)
 	{
 		uint result = uint.MaxValue;
-		int num = *(int*)((IntPtr)a + 164);
-		bool active = num == 0;
-		if (num == 1)
+		int state = *(int*)((IntPtr)a + 164);
+		bool active = state == 0;
+		if (state == 1)
 		{
-			int num2 = *(int*)((IntPtr)a + 168);
-			active = num2 == 1 || num2 == 2;
+			int subState = *(int*)((IntPtr)a + 168);
+			active = subState == 1 || subState == 2;
 		}
 		if (active && *(int*)((IntPtr)a + 152) != 0)
 		{
@@ -36,13 +36,13 @@ internal partial class Module1
 	internal unsafe static int GetAdapterIndex(VirtualWlAdapterFrame* a)
 	{
 		int result = 0;
-		int num = *(int*)((IntPtr)a + 164);
-		if (num == 0 || (num == 1 && *(int*)((IntPtr)a + 168) == 1))
+		int state = *(int*)((IntPtr)a + 164);
+		if (state == 0 || (state == 1 && *(int*)((IntPtr)a + 168) == 1))
 		{
-			uint num2 = (uint)(*(int*)((IntPtr)a + 152));
-			if (num2 != 0u)
+			uint controller = (uint)(*(int*)((IntPtr)a + 152));
+			if (controller != 0u)
 			{
-				result = IsDhcpOn((P2PController*)num2);
+				result = IsDhcpOn((P2PController*)controller);
 			}
 		}
 		return result;
@@ -64,10 +64,10 @@ internal partial class Module1
 		return a;
 	}
 
-	internal static unsafe void* DisposeDiscoverParam(_STP2P_DISCOVER_PARAM* a, uint b)
+	internal static unsafe void* DisposeDiscoverParam(_STP2P_DISCOVER_PARAM* a, uint flags)
 	{
 		DestroyString((NativePointerHolder*)a);
-		if ((b & 1u) != 0u)
+		if ((flags & 1u) != 0u)
 		{
 			delete(a);
 		}
@@ -122,106 +122,106 @@ internal partial class Module1
 		int result = 0;
 		if (bVirtual != 0)
 		{
-			NativePointerHolder* ptr = (NativePointerHolder*)(@new(4u));
-			bool flag = false;
+			NativePointerHolder* valueString = (NativePointerHolder*)(@new(4u));
+			bool valueConstructed = false;
 			NativePointerHolder* lParam;
 			try
 			{
-				if (ptr != null)
+				if (valueString != null)
 				{
-					lParam = ConstructString(ptr, pstrValue);
-					flag = true;
+					lParam = ConstructString(valueString, pstrValue);
+					valueConstructed = true;
 				}
 				else
 				{
 					lParam = null;
-					flag = true;
+					valueConstructed = true;
 				}
 			}
 			finally
 			{
-				if (!flag)
+				if (!valueConstructed)
 				{
-					delete(ptr);
+					delete(valueString);
 				}
 			}
-			NativePointerHolder* ptr2 = (NativePointerHolder*)(@new(4u));
-			bool flag2 = false;
+			NativePointerHolder* keyString = (NativePointerHolder*)(@new(4u));
+			bool keyConstructed = false;
 			NativePointerHolder* wParam;
 			try
 			{
-				if (ptr2 != null)
+				if (keyString != null)
 				{
-					wParam = ConstructString(ptr2, pstrKey);
-					flag2 = true;
+					wParam = ConstructString(keyString, pstrKey);
+					keyConstructed = true;
 				}
 				else
 				{
 					wParam = null;
-					flag2 = true;
+					keyConstructed = true;
 				}
 			}
 			finally
 			{
-				if (!flag2)
+				if (!keyConstructed)
 				{
-					delete(ptr2);
+					delete(keyString);
 				}
 			}
 			result = PostMessageW(*(int*)((IntPtr)a + 32), 33834u, (uint)wParam, (int)lParam);
 		}
 		else
 		{
-			WlAdapterFrame* ptr3 = FindWlAdapterFrame(a);
-			if (ptr3 != null)
+			WlAdapterFrame* adapterFrame = FindWlAdapterFrame(a);
+			if (adapterFrame != null)
 			{
-				NativePointerHolder* ptr4 = (NativePointerHolder*)(@new(4u));
-				bool flag3 = false;
-				NativePointerHolder* lParam2;
+				NativePointerHolder* valueString = (NativePointerHolder*)(@new(4u));
+				bool valueConstructed = false;
+				NativePointerHolder* lParam;
 				try
 				{
-					if (ptr4 != null)
+					if (valueString != null)
 					{
-						lParam2 = ConstructString(ptr4, pstrValue);
-						flag3 = true;
+						lParam = ConstructString(valueString, pstrValue);
+						valueConstructed = true;
 					}
 					else
 					{
-						lParam2 = null;
-						flag3 = true;
+						lParam = null;
+						valueConstructed = true;
 					}
 				}
 				finally
 				{
-					if (!flag3)
+					if (!valueConstructed)
 					{
-						delete(ptr4);
+						delete(valueString);
 					}
 				}
-				NativePointerHolder* ptr5 = (NativePointerHolder*)(@new(4u));
-				bool flag4 = false;
-				NativePointerHolder* wParam2;
+				NativePointerHolder* keyString = (NativePointerHolder*)(@new(4u));
+				bool keyConstructed = false;
+				NativePointerHolder* wParam;
 				try
 				{
-					if (ptr5 != null)
+					if (keyString != null)
 					{
-						wParam2 = ConstructString(ptr5, pstrKey);
-						flag4 = true;
+						wParam = ConstructString(keyString, pstrKey);
+						keyConstructed = true;
 					}
 					else
 					{
-						wParam2 = null;
-						flag4 = true;
+						wParam = null;
+						keyConstructed = true;
 					}
 				}
 				finally
 				{
-					if (!flag4)
+					if (!keyConstructed)
 					{
-						delete(ptr5);
+						delete(keyString);
 					}
 				}
-				result = PostMessageW(*(int*)((IntPtr)ptr3 + 32), 33834u, (uint)wParam2, (int)lParam2);
+				result = PostMessageW(*(int*)((IntPtr)adapterFrame + 32), 33834u, (uint)wParam, (int)lParam);
 			}
 		}
 		return result;
@@ -229,15 +229,15 @@ internal partial class Module1
 
 	internal static unsafe int GetAllocatedSize(VirtualWlAdapterFrame* a)
 	{
-		uint num = (uint)(*(int*)((IntPtr)a + 144));
+		uint virtualAdapter = (uint)(*(int*)((IntPtr)a + 144));
 		int result;
-		if (num == 0u)
+		if (virtualAdapter == 0u)
 		{
 			result = 0;
 		}
 		else
 		{
-			result = ReadAllocatedSize(num + 64u);
+			result = ReadAllocatedSize(virtualAdapter + 64u);
 		}
 		return result;
 	}
@@ -255,47 +255,47 @@ internal partial class Module1
 	[SecurityCritical]
 	internal unsafe static void FreeGcHandle(P2PConfigHandleSlot* a)
 	{
-		IntPtr left = new IntPtr(*(int*)a);
-		GCHandle gCHandle = (GCHandle)left;
+		IntPtr rawHandle = new IntPtr(*(int*)a);
+		GCHandle gCHandle = (GCHandle)rawHandle;
 		gCHandle.Free();
 		*(int*)a = 0;
 	}
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal unsafe static P2PConfigHandleSlot* SetGcHandleTarget(P2PConfigHandleSlot* a, WLRemoting.P2PConfigurationInfo t)
+	internal unsafe static P2PConfigHandleSlot* SetGcHandleTarget(P2PConfigHandleSlot* a, WLRemoting.P2PConfigurationInfo configInfo)
 	{
-		IntPtr left = new IntPtr(*(int*)a);
-		GCHandle gCHandle = (GCHandle)left;
-		gCHandle.Target = t;
+		IntPtr rawHandle = new IntPtr(*(int*)a);
+		GCHandle gCHandle = (GCHandle)rawHandle;
+		gCHandle.Target = configInfo;
 		return a;
 	}
 
 	[SecuritySafeCritical]
 	internal unsafe static WLRemoting.P2PConfigurationInfo GetP2PConfigFromHandle(P2PConfigHandleSlot* a)
 	{
-		IntPtr left = new IntPtr(*(int*)a);
-		GCHandle gCHandle = (GCHandle)left;
+		IntPtr rawHandle = new IntPtr(*(int*)a);
+		GCHandle gCHandle = (GCHandle)rawHandle;
 		return (WLRemoting.P2PConfigurationInfo)gCHandle.Target;
 	}
 
 	[SecuritySafeCritical]
 	internal unsafe static WLRemoting.P2PConfigurationInfo ReadP2PConfigFromHandle(P2PConfigHandleSlot* a)
 	{
-		IntPtr left = new IntPtr(*(int*)a);
-		GCHandle gCHandle = (GCHandle)left;
+		IntPtr rawHandle = new IntPtr(*(int*)a);
+		GCHandle gCHandle = (GCHandle)rawHandle;
 		return (WLRemoting.P2PConfigurationInfo)gCHandle.Target;
 	}
 
 	internal unsafe static BCMP2P_PEER_INFO** GetNextPeerInfo(PeerChannelList* a, __POSITION** rPosition)
 	{
-		CPtrList.CNode* ptr = *(CPtrList.CNode**)rPosition;
-		if (ptr == null)
+		CPtrList.CNode* node = *(CPtrList.CNode**)rPosition;
+		if (node == null)
 		{
 			AfxThrowInvalidArgException();
 		}
-		*(int*)rPosition = *(int*)ptr;
-		return (BCMP2P_PEER_INFO**)((IntPtr)ptr + 8);
+		*(int*)rPosition = *(int*)node;
+		return (BCMP2P_PEER_INFO**)((IntPtr)node + 8);
 	}
 
 	internal static unsafe IAtlStringMgr* GetStringManager2()
@@ -320,11 +320,11 @@ internal partial class Module1
 
 	internal static unsafe uint GetRegistryView(Registry* a)
 	{
-		uint num = (uint)(*(int*)((IntPtr)a + 20));
+		uint view = (uint)(*(int*)((IntPtr)a + 20));
 		uint result;
-		if (num != 0u)
+		if (view != 0u)
 		{
-			result = num;
+			result = view;
 		}
 		else
 		{
@@ -337,19 +337,19 @@ internal partial class Module1
 	{
 		if (a != reg)
 		{
-			uint num = (uint)(*(int*)((IntPtr)a + 20));
-			uint num2;
-			if (num != 0u)
+			uint view = (uint)(*(int*)((IntPtr)a + 20));
+			uint effectiveView;
+			if (view != 0u)
 			{
-				num2 = num;
+				effectiveView = view;
 			}
 			else
 			{
-				num2 = defaultRegistryView;
+				effectiveView = defaultRegistryView;
 			}
-			int num3 = RegOpenKeyExW(*(int*)((IntPtr)reg + 8), null, 0u, num2 | 983103u, (HKEY__**)((IntPtr)a + 8));
-			*(int*)((IntPtr)a + 4) = num3;
-			if (num3 != 0)
+			int status = RegOpenKeyExW(*(int*)((IntPtr)reg + 8), null, 0u, effectiveView | 983103u, (HKEY__**)((IntPtr)a + 8));
+			*(int*)((IntPtr)a + 4) = status;
+			if (status != 0)
 			{
 				CloseRegistryHandles(a);
 			}
@@ -359,49 +359,49 @@ internal partial class Module1
 
 	internal static unsafe uint CopyPathSegment(char* path, char** next, char* buf, uint* bufsize)
 	{
-		char* ptr = path;
+		char* segmentEnd = path;
 		*next = path;
 		if (*(ushort*)path != 0)
 		{
-			ushort num = *(ushort*)path;
-			while (num != 92)
+			ushort character = *(ushort*)path;
+			while (character != 92)
 			{
-				ptr++;
-				num = *(ushort*)ptr;
-				if (num == 0)
+				segmentEnd++;
+				character = *(ushort*)segmentEnd;
+				if (character == 0)
 				{
 					break;
 				}
 			}
 		}
-		uint num2 = (uint)(ptr - path) + 1u;
+		uint requiredSize = (uint)(segmentEnd - path) + 1u;
 		uint result;
-		if (num2 > *bufsize)
+		if (requiredSize > *bufsize)
 		{
-			*bufsize = num2;
+			*bufsize = requiredSize;
 			result = 234u;
 		}
 		else
 		{
-			int num3 = 0;
-			char* ptr2 = path;
-			if (path < ptr)
+			int index = 0;
+			char* source = path;
+			if (path < segmentEnd)
 			{
 				do
 				{
-					buf[num3] = *ptr2;
-					num3++;
-					ptr2++;
+					buf[index] = *source;
+					index++;
+					source++;
 				}
-				while (ptr2 < ptr);
+				while (source < segmentEnd);
 			}
-			buf[num3] = '\0';
-			*bufsize = (uint)(num3 + 1);
-			if (*ptr != '\0')
+			buf[index] = '\0';
+			*bufsize = (uint)(index + 1);
+			if (*segmentEnd != '\0')
 			{
-				ptr++;
+				segmentEnd++;
 			}
-			*next = ptr;
+			*next = segmentEnd;
 			result = 0u;
 		}
 		return result;
@@ -409,32 +409,32 @@ internal partial class Module1
 
 	internal unsafe static void CloseRegistryHandles(Registry* a)
 	{
-		uint num = (uint)(*(int*)((IntPtr)a + 12));
-		if (num != 0u)
+		uint eventHandle = (uint)(*(int*)((IntPtr)a + 12));
+		if (eventHandle != 0u)
 		{
-			CloseHandle(num);
+			CloseHandle(eventHandle);
 			*(int*)((IntPtr)a + 12) = 0;
 		}
-		uint num2 = (uint)(*(int*)((IntPtr)a + 8));
-		if (num2 != 0u)
+		uint keyHandle = (uint)(*(int*)((IntPtr)a + 8));
+		if (keyHandle != 0u)
 		{
-			*(int*)((IntPtr)a + 4) = RegCloseKey(num2);
+			*(int*)((IntPtr)a + 4) = RegCloseKey(keyHandle);
 		}
 		*(int*)((IntPtr)a + 8) = 0;
 	}
 
 	internal static unsafe void SetRegistryStringValue(Registry* a, HKEY__* hKey, char* name, NativePointerHolder* value)
 	{
-		int num = GetStringLength((CSimpleString*)value);
-		*(int*)((IntPtr)a + 4) = RegSetValueExW(hKey, name, 0u, 1u, (byte*)GetStringChars((CSimpleString*)value), (uint)(num * 2 + 2));
+		int length = GetStringLength((CSimpleString*)value);
+		*(int*)((IntPtr)a + 4) = RegSetValueExW(hKey, name, 0u, 1u, (byte*)GetStringChars((CSimpleString*)value), (uint)(length * 2 + 2));
 	}
 
 	internal static unsafe void SetRegistryStringValueAt(Registry* a, NativePointerHolder* path, NativePointerHolder* value)
 	{
-		int num = GetStringLength((CSimpleString*)value);
-		char* pData = GetBuffer((CSimpleString*)value, num);
-		SetRegistryValueAt(a, path, (byte*)pData, (uint)(num * 2 + 2));
-		ReleaseBuffer((CSimpleString*)value, num);
+		int length = GetStringLength((CSimpleString*)value);
+		char* pData = GetBuffer((CSimpleString*)value, length);
+		SetRegistryValueAt(a, path, (byte*)pData, (uint)(length * 2 + 2));
+		ReleaseBuffer((CSimpleString*)value, length);
 	}
 
 	internal static unsafe void SetRegistryBinaryValue(Registry* a, NativePointerHolder* path, CByteArray* value)
@@ -449,9 +449,9 @@ internal partial class Module1
 
 	internal static unsafe void DeleteRegistryValue(Registry* a, HKEY__* hKey, char* vName)
 	{
-		int num = RegDeleteValueW(hKey, vName);
-		*(int*)((IntPtr)a + 4) = num;
-		if (num != 0)
+		int status = RegDeleteValueW(hKey, vName);
+		*(int*)((IntPtr)a + 4) = status;
+		if (status != 0)
 		{
 			*(int*)((IntPtr)a + 4) = RegDeleteKeyW(hKey, vName);
 		}
@@ -459,13 +459,13 @@ internal partial class Module1
 
 	internal static unsafe void WatchRegistryKey(Registry* a)
 	{
-		void* ptr = (void*)CreateEventW(null, 0, 1, null);
-		*(void**)((IntPtr)a + 12) = ptr;
-		if (ptr != null)
+		void* eventHandle = (void*)CreateEventW(null, 0, 1, null);
+		*(void**)((IntPtr)a + 12) = eventHandle;
+		if (eventHandle != null)
 		{
-			int num = RegNotifyChangeKeyValue(*(int*)((IntPtr)a + 8), 1, 5u, ptr, 1);
-			*(int*)((IntPtr)a + 4) = num;
-			if (num != 0)
+			int status = RegNotifyChangeKeyValue(*(int*)((IntPtr)a + 8), 1, 5u, eventHandle, 1);
+			*(int*)((IntPtr)a + 4) = status;
+			if (status != 0)
 			{
 				CloseHandle(*(uint*)((IntPtr)a + 12));
 				*(int*)((IntPtr)a + 12) = 0;
@@ -489,8 +489,8 @@ internal partial class Module1
 	internal unsafe static int PollRegistryChange(Registry* a)
 	{
 		int result = 0;
-		uint num = (uint)(*(int*)((IntPtr)a + 12));
-		if (num != 0u && WaitForSingleObject(num, 0u) == 0)
+		uint eventHandle = (uint)(*(int*)((IntPtr)a + 12));
+		if (eventHandle != 0u && WaitForSingleObject(eventHandle, 0u) == 0)
 		{
 			result = 1;
 			*(int*)((IntPtr)a + 4) = RegNotifyChangeKeyValue(*(int*)((IntPtr)a + 8), 1, 5u, *(void**)((IntPtr)a + 12), 1);
@@ -548,9 +548,9 @@ internal partial class Module1
 		EmptyString((CSimpleString*)strOutput);
 		if (nChars > 0)
 		{
-			char* ptr = GetBufferSetLength((CSimpleString*)strOutput, nChars + 1);
-			MultiByteToWideChar(0u, 0u, (sbyte*)pBuffer, nChars, ptr, nChars);
-			ptr[nChars] = '\0';
+			char* buffer = GetBufferSetLength((CSimpleString*)strOutput, nChars + 1);
+			MultiByteToWideChar(0u, 0u, (sbyte*)pBuffer, nChars, buffer, nChars);
+			buffer[nChars] = '\0';
 			ReleaseBuffer((CSimpleString*)strOutput, -1);
 		}
 	}
@@ -605,10 +605,10 @@ internal partial class Module1
 
 	internal static unsafe void CloseAdapterHandle(WlVBase* a)
 	{
-		uint num = (uint)(*(int*)((IntPtr)a + 4));
-		if (num != 0u)
+		uint clientHandle = (uint)(*(int*)((IntPtr)a + 4));
+		if (clientHandle != 0u)
 		{
-			WlanCloseHandle(num, 0);
+			WlanCloseHandle(clientHandle, 0);
 			*(int*)((IntPtr)a + 4) = 0;
 		}
 	}
@@ -705,46 +705,46 @@ internal partial class Module1
 
 	internal unsafe static uint SetWlanProfile(WlVAdapter* a, char* pXMLProfile, uint* dwReasonCode, int bAllUser, int bOverwrite, char* pAllUserProfileSecurity)
 	{
-		int num;
+		int scopeFlags;
 		if (bAllUser != 0)
 		{
-			num = 0;
+			scopeFlags = 0;
 		}
 		else
 		{
-			num = 2;
+			scopeFlags = 2;
 		}
-		int num2 = num;
-		return WlanSetProfile(*(int*)((IntPtr)a + 4), (_GUID*)((IntPtr)a + 60), (uint)num2, pXMLProfile, pAllUserProfileSecurity, bOverwrite, 0, dwReasonCode);
+		int profileFlags = scopeFlags;
+		return WlanSetProfile(*(int*)((IntPtr)a + 4), (_GUID*)((IntPtr)a + 60), (uint)profileFlags, pXMLProfile, pAllUserProfileSecurity, bOverwrite, 0, dwReasonCode);
 	}
 
 	internal static unsafe uint SendIhvControl(WlVAdapter* a, int controlType, uint inBufsize, void* inbuf, uint outBufsize, void* outbuf, uint* bytesReturned)
 	{
-		int num;
+		int controlTypeCode;
 		if (controlType != 0)
 		{
-			num = 1;
+			controlTypeCode = 1;
 		}
 		else
 		{
-			num = 0;
+			controlTypeCode = 0;
 		}
-		_WLAN_IHV_CONTROL_TYPE ihvControlType = (_WLAN_IHV_CONTROL_TYPE)num;
+		_WLAN_IHV_CONTROL_TYPE ihvControlType = (_WLAN_IHV_CONTROL_TYPE)controlTypeCode;
 		return WlanIhvControl(*(int*)((IntPtr)a + 4), (_GUID*)((IntPtr)a + 60), ihvControlType, inBufsize, inbuf, outBufsize, outbuf, bytesReturned);
 	}
 
 	internal static unsafe int ReleaseAdapterOwnership(WlVAdapter* a)
 	{
-		WlVAdapter* ptr = (WlVAdapter*)((IntPtr)a - 8);
-		int num = IsAdapterHandleOpen((WlVBase*)ptr);
-		if (num == 0 && OpenWlanHandle((WlVBase*)ptr) == 0)
+		WlVAdapter* baseAdapter = (WlVAdapter*)((IntPtr)a - 8);
+		int handleWasOpen = IsAdapterHandleOpen((WlVBase*)baseAdapter);
+		if (handleWasOpen == 0 && OpenWlanHandle((WlVBase*)baseAdapter) == 0)
 		{
 			return 0;
 		}
 		int result = IsAdapterRadioOn((WlAdapterBase*)a);
-		if (num == 0)
+		if (handleWasOpen == 0)
 		{
-			CloseAdapterHandle((WlVBase*)ptr);
+			CloseAdapterHandle((WlVBase*)baseAdapter);
 		}
 		return result;
 	}
@@ -793,10 +793,10 @@ internal partial class Module1
 		ClearWirelessConfig(a);
 	}
 
-	internal static unsafe void* DisposeAdapterParamVal(tagADAPTER_PARAM_VAL* a, uint b)
+	internal static unsafe void* DisposeAdapterParamVal(tagADAPTER_PARAM_VAL* a, uint flags)
 	{
 		DestroyString((NativePointerHolder*)a);
-		if ((b & 1u) != 0u)
+		if ((flags & 1u) != 0u)
 		{
 			delete(a);
 		}
@@ -927,32 +927,32 @@ internal partial class Module1
 	internal static unsafe int RemoveInputFromConsole()
 	{
 		int result = 0;
-		void* num = GetStdHandle(4294967286u);
-		if ((nint)num != -1)
+		void* inputHandle = GetStdHandle(4294967286u);
+		if ((nint)inputHandle != -1)
 		{
-			FlushConsoleInputBuffer(num);
+			FlushConsoleInputBuffer(inputHandle);
 			result = 1;
 		}
 		return result;
 	}
 
-	internal unsafe static int CompareDwords(void* elem1, void* elem2)
+	internal unsafe static int CompareDwords(void* firstElement, void* secondElement)
 	{
-		uint num = (uint)(*(int*)elem1);
-		uint num2 = (uint)(*(int*)elem2);
+		uint firstValue = (uint)(*(int*)firstElement);
+		uint secondValue = (uint)(*(int*)secondElement);
 		int result;
-		if (num == num2)
+		if (firstValue == secondValue)
 		{
 			result = 0;
 		}
 		else
 		{
-			int num3 = -1;
-			if (num >= num2)
+			int comparison = -1;
+			if (firstValue >= secondValue)
 			{
-				num3 = -num3;
+				comparison = -comparison;
 			}
-			result = num3;
+			result = comparison;
 		}
 		return result;
 	}
@@ -961,33 +961,33 @@ internal partial class Module1
 	{
 		if (pMenu != null && IsMenu(*(int*)((IntPtr)pMenu + 4)) != 0)
 		{
-			int num = 0;
-			uint num2 = 0u;
-			while (num2 < (uint)GetMenuItemCount(*(int*)((IntPtr)pMenu + 4)))
+			int previousWasSeparator = 0;
+			uint position = 0u;
+			while (position < (uint)GetMenuItemCount(*(int*)((IntPtr)pMenu + 4)))
 			{
-				uint num3 = GetMenuState(*(int*)((IntPtr)pMenu + 4), num2, 1024u);
-				if (num3 != uint.MaxValue && (num3 & 2048u) != 0u)
+				uint itemState = GetMenuState(*(int*)((IntPtr)pMenu + 4), position, 1024u);
+				if (itemState != uint.MaxValue && (itemState & 2048u) != 0u)
 				{
-					if (num != 0 && DeleteMenu(*(int*)((IntPtr)pMenu + 4), num2, 1024u) != 0)
+					if (previousWasSeparator != 0 && DeleteMenu(*(int*)((IntPtr)pMenu + 4), position, 1024u) != 0)
 					{
-						num2 -= 1u;
+						position -= 1u;
 					}
-					num = 1;
+					previousWasSeparator = 1;
 				}
 				else
 				{
-					num = 0;
+					previousWasSeparator = 0;
 				}
-				num2 += 1u;
+				position += 1u;
 			}
-			uint num4 = GetMenuState(*(int*)((IntPtr)pMenu + 4), 0u, 1024u);
-			if (num4 != uint.MaxValue && (num4 & 2048u) != 0u)
+			uint firstItemState = GetMenuState(*(int*)((IntPtr)pMenu + 4), 0u, 1024u);
+			if (firstItemState != uint.MaxValue && (firstItemState & 2048u) != 0u)
 			{
 				DeleteMenu(*(int*)((IntPtr)pMenu + 4), 0u, 1024u);
 			}
-			int num5 = GetMenuItemCount(*(int*)((IntPtr)pMenu + 4));
-			uint num6 = GetMenuState(*(int*)((IntPtr)pMenu + 4), (uint)(num5 - 1), 1024u);
-			if (num6 != uint.MaxValue && (num6 & 2048u) != 0u)
+			int menuItemCount = GetMenuItemCount(*(int*)((IntPtr)pMenu + 4));
+			uint lastItemState = GetMenuState(*(int*)((IntPtr)pMenu + 4), (uint)(menuItemCount - 1), 1024u);
+			if (lastItemState != uint.MaxValue && (lastItemState & 2048u) != 0u)
 			{
 				uint nPosition = (uint)(GetMenuItemCount(*(int*)((IntPtr)pMenu + 4)) - 1);
 				DeleteMenu(*(int*)((IntPtr)pMenu + 4), nPosition, 1024u);
@@ -997,42 +997,42 @@ internal partial class Module1
 
 	internal unsafe static char* GetWideCharString(sbyte* lpsz)
 	{
-		sbyte* ptr = lpsz;
+		sbyte* scanEnd = lpsz;
 		if (*lpsz != 0)
 		{
-			ptr += 1;
-			while (*(byte*)ptr != 0)
+			scanEnd += 1;
+			while (*(byte*)scanEnd != 0)
 			{
-				ptr += 1;
+				scanEnd += 1;
 			}
 		}
-		int num = (int)(ptr - lpsz);
-		int num2 = MultiByteToWideChar(0u, 0u, lpsz, num + 1, null, 0);
+		int byteLength = (int)(scanEnd - lpsz);
+		int wideCharCount = MultiByteToWideChar(0u, 0u, lpsz, byteLength + 1, null, 0);
 		int nSize;
-		if ((uint)num2 <= 2147483647u)
+		if ((uint)wideCharCount <= 2147483647u)
 		{
-			nSize = num2 << 1;
+			nSize = wideCharCount << 1;
 		}
 		else
 		{
 			nSize = -1;
 		}
 		char* lpValue = (char*)AllocateBuffer((uint)nSize);
-		sbyte* ptr2;
+		sbyte* sourceEnd;
 		if (*(byte*)lpsz != 0)
 		{
-			ptr2 = lpsz + 1;
-			while (*(byte*)ptr2 != 0)
+			sourceEnd = lpsz + 1;
+			while (*(byte*)sourceEnd != 0)
 			{
-				ptr2 += 1;
+				sourceEnd += 1;
 			}
 		}
 		else
 		{
-			ptr2 = lpsz;
+			sourceEnd = lpsz;
 		}
-		int num3 = (int)(ptr2 - lpsz);
-		MultiByteToWideChar(0u, 0u, lpsz, num3 + 1, lpValue, num2);
+		int sourceLength = (int)(sourceEnd - lpsz);
+		MultiByteToWideChar(0u, 0u, lpsz, sourceLength + 1, lpValue, wideCharCount);
 		return lpValue;
 	}
 
@@ -1046,10 +1046,10 @@ internal partial class Module1
 
 	internal unsafe static sbyte* GetMultiByteString(char* lpsz)
 	{
-		int num = WideCharToMultiByte(0u, 0u, lpsz, -1, null, 0, null, null);
-		sbyte* ptr = (sbyte*)AllocateBuffer((uint)num);
-		WideCharToMultiByte(0u, 0u, lpsz, -1, ptr, num, null, null);
-		return ptr;
+		int byteCount = WideCharToMultiByte(0u, 0u, lpsz, -1, null, 0, null, null);
+		sbyte* multiByteString = (sbyte*)AllocateBuffer((uint)byteCount);
+		WideCharToMultiByte(0u, 0u, lpsz, -1, multiByteString, byteCount, null, null);
+		return multiByteString;
 	}
 
 	internal static unsafe void DeleteMultiByteString(sbyte* lpsz)
@@ -1096,16 +1096,16 @@ internal partial class Module1
 	internal static unsafe void DisposeAllEntries()
 	{
 		WaitForSignal();
-		__POSITION* ptr = (__POSITION*)*(int*)((IntPtr)appLogList + 4);
-		while (ptr != null)
+		__POSITION* position = (__POSITION*)*(int*)((IntPtr)appLogList + 4);
+		while (position != null)
 		{
-			CPtrList.CNode* ptr2 = (CPtrList.CNode*)ptr;
-			ptr = (__POSITION*)*(int*)ptr;
-			NativePointerHolder* ptr3 = (NativePointerHolder*)*(int*)((IntPtr)ptr2 + 8);
-			if (ptr3 != null)
+			CPtrList.CNode* node = (CPtrList.CNode*)position;
+			position = (__POSITION*)*(int*)position;
+			NativePointerHolder* entry = (NativePointerHolder*)*(int*)((IntPtr)node + 8);
+			if (entry != null)
 			{
-				DestroyString(ptr3);
-				delete(ptr3);
+				DestroyString(entry);
+				delete(entry);
 			}
 		}
 		RemoveAllListNodes((CPtrList*)appLogList);
@@ -1135,13 +1135,13 @@ internal partial class Module1
 
 	internal static unsafe NativePointerHolder** GetNextListEntry(StringPtrQueue* a, __POSITION** rPosition)
 	{
-		CPtrList.CNode* ptr = *(CPtrList.CNode**)rPosition;
-		if (ptr == null)
+		CPtrList.CNode* node = *(CPtrList.CNode**)rPosition;
+		if (node == null)
 		{
 			AfxThrowInvalidArgException();
 		}
-		*(int*)rPosition = *(int*)ptr;
-		return (NativePointerHolder**)((IntPtr)ptr + 8);
+		*(int*)rPosition = *(int*)node;
+		return (NativePointerHolder**)((IntPtr)node + 8);
 	}
 
 	internal static unsafe void ClearList(StringPtrQueue* a)

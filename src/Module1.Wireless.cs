@@ -393,14 +393,14 @@ internal partial class Module1
 	/// </summary>
 	internal static int RssiToPercent(int noise)
 	{
-		int noise2;
+		int clampedRssi;
 		if (noise > -95)
-			noise2 = noise;
+			clampedRssi = noise;
 		else
-			noise2 = -95;
-		if (noise2 >= -40)
-			noise2 = -40;
-		return (int)((float)(noise2 + 95) / 55.0 * 100.0);
+			clampedRssi = -95;
+		if (clampedRssi >= -40)
+			clampedRssi = -40;
+		return (int)((float)(clampedRssi + 95) / 55.0 * 100.0);
 	}
 
 	/// <summary>
@@ -408,14 +408,14 @@ internal partial class Module1
 	/// </summary>
 	internal static int RssiValueToPercent(int rssi)
 	{
-		int a2;
+		int clampedRssi;
 		if (rssi > -95)
-			a2 = rssi;
+			clampedRssi = rssi;
 		else
-			a2 = -95;
-		if (a2 >= -40)
-			a2 = -40;
-		return (int)((float)(a2 - -95) / 55.0 * 100.0);
+			clampedRssi = -95;
+		if (clampedRssi >= -40)
+			clampedRssi = -40;
+		return (int)((float)(clampedRssi - -95) / 55.0 * 100.0);
 	}
 
 	/// <summary>
@@ -786,12 +786,12 @@ internal partial class Module1
 	/// <param name="rhs"> CAvailNet</param>
 	internal static unsafe int MatchAvailNetBssidReversed(CAvailNet* net, CAvailNet* rhs)
 	{
-		byte* left = (byte*)net + 24;
-		byte* right = (byte*)rhs + 24;
+		byte* netBssid = (byte*)net + 24;
+		byte* rhsBssid = (byte*)rhs + 24;
 
 		for (int i = 0; i < 6; i++)
 		{
-			if (left[i] != right[i])
+			if (netBssid[i] != rhsBssid[i])
 			{
 				return 0;
 			}

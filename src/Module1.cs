@@ -14,7 +14,7 @@ internal partial class Module1
 		return _Where;
 	}
 
-	internal unsafe static void delete(void* a, void* b)
+	internal unsafe static void delete(void* a, void* placement)
 	{
 	}
 
@@ -46,20 +46,20 @@ internal partial class Module1
 	[SpecialName]
 	internal unsafe static CComBSTR* AssignBstr(CComBSTR* a, CComBSTR* src)
 	{
-		char* ptr;
+		char* copy;
 		if (src->m_str == 0)
 		{
-			ptr = null;
+			copy = null;
 		}
 		else
 		{
-			uint num = (uint)SysStringByteLen(src->m_str);
-			char* ptr2 = SysAllocStringByteLen(src->m_str, (uint)num);
-			ptr = ptr2;
+			uint byteLength = (uint)SysStringByteLen(src->m_str);
+			char* allocated = SysAllocStringByteLen(src->m_str, (uint)byteLength);
+			copy = allocated;
 		}
-		a->m_str = (int)ptr;
-		bool flag = src->m_str != 0 && ptr == null;
-		if (!flag)
+		a->m_str = (int)copy;
+		bool allocationFailed = src->m_str != 0 && copy == null;
+		if (!allocationFailed)
 		{
 			return a;
 		}
@@ -74,8 +74,8 @@ internal partial class Module1
 		{
 			return null;
 		}
-		char* ptr = SysAllocStringByteLen(a->m_str, (uint)SysStringByteLen(bstr));
-		return ptr;
+		char* copy = SysAllocStringByteLen(a->m_str, (uint)SysStringByteLen(bstr));
+		return copy;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -88,12 +88,12 @@ internal partial class Module1
 	internal unsafe static CComVariant* AssignVariant(CComVariant* a, CComVariant* varSrc)
 	{
 		a->vt = 0;
-		uint num = (uint)VariantCopy((tagVARIANT*)a, (tagVARIANT*)varSrc);
-		if ((num & 2147483648U) > 0U)
+		uint hr = (uint)VariantCopy((tagVARIANT*)a, (tagVARIANT*)varSrc);
+		if ((hr & 2147483648U) > 0U)
 		{
 			a->vt = 10;
-			*(int*)((byte*)a + 8) = (int)num;
-			AtlThrow((int)num);
+			*(int*)((byte*)a + 8) = (int)hr;
+			AtlThrow((int)hr);
 		}
 		return a;
 	}
@@ -105,12 +105,12 @@ internal partial class Module1
 
 	internal unsafe static void CopyVariantOrThrow(CComVariant* a, tagVARIANT* pSrc)
 	{
-		uint num = (uint)VariantCopy((tagVARIANT*)a, pSrc);
-		if ((num & 2147483648U) > 0U)
+		uint hr = (uint)VariantCopy((tagVARIANT*)a, pSrc);
+		if ((hr & 2147483648U) > 0U)
 		{
 			a->vt = 10;
-			*(int*)((byte*)a + 8) = (int)num;
-			AtlThrow((int)num);
+			*(int*)((byte*)a + 8) = (int)hr;
+			AtlThrow((int)hr);
 		}
 	}
 
@@ -151,13 +151,13 @@ internal partial class Module1
 
 	internal unsafe static NativePointerHolder* GetNextString(CStringList* a, __POSITION** rPosition)
 	{
-		CStringList.CNode* ptr = (CStringList.CNode*)((void*)(*rPosition));
-		if (ptr == null)
+		CStringList.CNode* node = (CStringList.CNode*)((void*)(*rPosition));
+		if (node == null)
 		{
 			AfxThrowInvalidArgException();
 		}
-		*rPosition = (__POSITION*)ptr->pNext;
-		NativePointerHolder* result = (NativePointerHolder*)((byte*)ptr + 8);
+		*rPosition = (__POSITION*)node->pNext;
+		NativePointerHolder* result = (NativePointerHolder*)((byte*)node + 8);
 		return result;
 	}
 
@@ -211,8 +211,8 @@ internal partial class Module1
 
 	internal unsafe static void ReadExact(CArchive* a, void* lpBuf, uint nCount)
 	{
-		uint num = ReadArchive(a, lpBuf, nCount);
-		if (num != nCount)
+		uint bytesRead = ReadArchive(a, lpBuf, nCount);
+		if (bytesRead != nCount)
 		{
 			AfxThrowArchiveException(3, null);
 		}
@@ -225,17 +225,17 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static CHandle* MoveHandle(CHandle* a, CHandle* h)
+	internal unsafe static CHandle* MoveHandle(CHandle* a, CHandle* source)
 	{
-		void* m_h = (void*)h->m_h;
-		h->m_h = 0;
+		void* m_h = (void*)source->m_h;
+		source->m_h = 0;
 		a->m_h = (int)m_h;
 		return a;
 	}
 
-	internal unsafe static void AttachHandle(CHandle* a, void* h)
+	internal unsafe static void AttachHandle(CHandle* a, void* handle)
 	{
-		a->m_h = (int)h;
+		a->m_h = (int)handle;
 	}
 
 	internal unsafe static void* DetachHandle(CHandle* a)
@@ -291,9 +291,9 @@ internal partial class Module1
 
 	internal unsafe static CWinApp* AfxGetApp()
 	{
-		AFX_MODULE_STATE* ptr;
-		ptr = AfxGetModuleState();
-		return (CWinApp*)ptr->m_pCurrentWinApp;
+		AFX_MODULE_STATE* moduleState;
+		moduleState = AfxGetModuleState();
+		return (CWinApp*)moduleState->m_pCurrentWinApp;
 	}
 
 	internal unsafe static HWND__* GetSafeHwnd(CWnd* a)
@@ -359,9 +359,9 @@ internal partial class Module1
 
 	internal unsafe static ServerApp* GetApp()
 	{
-		AFX_MODULE_STATE* ptr;
-		ptr = AfxGetModuleState();
-		return (ServerApp*)ptr->m_pCurrentWinApp;
+		AFX_MODULE_STATE* moduleState;
+		moduleState = AfxGetModuleState();
+		return (ServerApp*)moduleState->m_pCurrentWinApp;
 	}
 
 	[SpecialName]
@@ -390,7 +390,7 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static LocaleFacet* AssignLocaleFacet(LocaleFacet* a, LocaleFacet* b)
+	internal unsafe static LocaleFacet* AssignLocaleFacet(LocaleFacet* a, LocaleFacet* source)
 	{
 		return a;
 	}
@@ -403,9 +403,9 @@ internal partial class Module1
 	[SpecialName]
 	internal unsafe static locale* AssignLocale(locale* a, locale* _Right)
 	{
-		int ptr = _Right->ptr;
-		a->ptr = ptr;
-		LocaleIncref(ptr);
+		int implementation = _Right->ptr;
+		a->ptr = implementation;
+		LocaleIncref(implementation);
 		return a;
 	}
 
@@ -442,8 +442,8 @@ internal partial class Module1
 	internal unsafe static int OnCreateAdapter(AdapterFrame* a, tagCREATESTRUCTW* lpCreateStruct)
 	{
 		int result;
-		int num = DefaultOnCreate((CWnd*)a);
-		if (num == -1)
+		int createResult = DefaultOnCreate((CWnd*)a);
+		if (createResult == -1)
 		{
 			result = -1;
 		}
@@ -456,17 +456,17 @@ internal partial class Module1
 
 	internal unsafe static void NotifyInitialized(AdapterFrame* a, int bInitialized)
 	{
-		HWND__* ptr;
+		HWND__* safeHwnd;
 		if (a == null)
 		{
-			ptr = null;
+			safeHwnd = null;
 		}
 		else
 		{
-			HWND__* ptr2 = (HWND__*)a->m_hWnd;
-			ptr = ptr2;
+			HWND__* hWnd = (HWND__*)a->m_hWnd;
+			safeHwnd = hWnd;
 		}
-		if (IsWindow(ptr) != 0)
+		if (IsWindow(safeHwnd) != 0)
 		{
 			if (bInitialized != 0)
 			{
@@ -494,22 +494,22 @@ internal partial class Module1
 			GetHandleInfo(policy).bConnMgrEnabled = pInfo.bConnMgrEnabled;
 			GetHandleInfo(policy).bHotspotStarted = pInfo.bHotspotStarted;
 			GetHandleInfo(policy).bVpnStarted = pInfo.bVpnStarted;
-			CMRuleMatchInfoCache t = new CMRuleMatchInfoCache();
-			CMConnRuleInfo t2 = new CMConnRuleInfo();
-			t2.strName = pInfo.pRmicMatched.pRI.strName;
-			t2.strUid = pInfo.pRmicMatched.pRI.strUid;
-			t.idx = pInfo.pRmicMatched.idx;
-			t.state = pInfo.pRmicMatched.state;
-			t.pRI = t2;
-			GetHandleInfo(policy).pRmicMatched = t;
-			CMRuleMatchInfoCache t3 = new CMRuleMatchInfoCache();
-			CMConnRuleInfo t4 = new CMConnRuleInfo();
-			t4.strName = pInfo.pRmicPending.pRI.strName;
-			t4.strUid = pInfo.pRmicPending.pRI.strUid;
-			t3.idx = pInfo.pRmicPending.idx;
-			t3.state = pInfo.pRmicPending.state;
-			t3.pRI = t4;
-			GetHandleInfo(policy).pRmicPending = t3;
+			CMRuleMatchInfoCache matchedInfo = new CMRuleMatchInfoCache();
+			CMConnRuleInfo matchedRuleInfo = new CMConnRuleInfo();
+			matchedRuleInfo.strName = pInfo.pRmicMatched.pRI.strName;
+			matchedRuleInfo.strUid = pInfo.pRmicMatched.pRI.strUid;
+			matchedInfo.idx = pInfo.pRmicMatched.idx;
+			matchedInfo.state = pInfo.pRmicMatched.state;
+			matchedInfo.pRI = matchedRuleInfo;
+			GetHandleInfo(policy).pRmicMatched = matchedInfo;
+			CMRuleMatchInfoCache pendingInfo = new CMRuleMatchInfoCache();
+			CMConnRuleInfo pendingRuleInfo = new CMConnRuleInfo();
+			pendingRuleInfo.strName = pInfo.pRmicPending.pRI.strName;
+			pendingRuleInfo.strUid = pInfo.pRmicPending.pRI.strUid;
+			pendingInfo.idx = pInfo.pRmicPending.idx;
+			pendingInfo.state = pInfo.pRmicPending.state;
+			pendingInfo.pRI = pendingRuleInfo;
+			GetHandleInfo(policy).pRmicPending = pendingInfo;
 		}
 		else
 		{
@@ -519,24 +519,24 @@ internal partial class Module1
 
 	internal unsafe static void ClearPolicyInfo(AdapterFrame* a)
 	{
-		GcHandleSlot* ptr = (GcHandleSlot*)((byte*)a + 124);
-		if (GetHandleTarget(ptr) != null)
+		GcHandleSlot* policy = (GcHandleSlot*)((byte*)a + 124);
+		if (GetHandleTarget(policy) != null)
 		{
-			IDisposable disposable = GetHandleTarget(ptr) as IDisposable;
+			IDisposable disposable = GetHandleTarget(policy) as IDisposable;
 			if (disposable != null)
 			{
 				disposable.Dispose();
 			}
-			SetHandleTarget(ptr, null);
+			SetHandleTarget(policy, null);
 		}
 	}
 
 	internal unsafe static void ClearNames(AdapterFrame* a)
 	{
-		ContainerListBlock* ptr = (ContainerListBlock*)((byte*)a + 132);
-		if (GetStringHandleTarget(ptr) != null)
+		ContainerListBlock* names = (ContainerListBlock*)((byte*)a + 132);
+		if (GetStringHandleTarget(names) != null)
 		{
-			SetStringHandleTarget(ptr, null);
+			SetStringHandleTarget(names, null);
 		}
 	}
 
@@ -586,10 +586,10 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static GcHandleSlot* SetHandleTarget(GcHandleSlot* a, CMCurrentPolicyInfo t)
+	internal unsafe static GcHandleSlot* SetHandleTarget(GcHandleSlot* a, CMCurrentPolicyInfo target)
 	{
 		GCHandle gchandle = (GCHandle)new IntPtr(*(int*)a);
-		gchandle.Target = t;
+		gchandle.Target = target;
 		return a;
 	}
 
@@ -625,10 +625,10 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal unsafe static ContainerListBlock* SetStringHandleTarget(ContainerListBlock* a, string[] t)
+	internal unsafe static ContainerListBlock* SetStringHandleTarget(ContainerListBlock* a, string[] target)
 	{
 		GCHandle gchandle = (GCHandle)new IntPtr(*(int*)a);
-		gchandle.Target = t;
+		gchandle.Target = target;
 		return a;
 	}
 
@@ -644,7 +644,7 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static EmptyNativeTypeA* AssignIterator(EmptyNativeTypeA* a, EmptyNativeTypeA* b)
+	internal unsafe static EmptyNativeTypeA* AssignIterator(EmptyNativeTypeA* a, EmptyNativeTypeA* source)
 	{
 		return a;
 	}
@@ -659,7 +659,7 @@ internal partial class Module1
 	}
 
 	[SpecialName]
-	internal unsafe static EmptyNativeTypeB* AssignAllocator(EmptyNativeTypeB* a, EmptyNativeTypeB* b)
+	internal unsafe static EmptyNativeTypeB* AssignAllocator(EmptyNativeTypeB* a, EmptyNativeTypeB* source)
 	{
 		return a;
 	}
@@ -667,17 +667,17 @@ internal partial class Module1
 	internal unsafe static void ResizeString(StringBuffer* a, uint _Newsize)
 	{
 		a->_Mysize = _Newsize;
-		bool flag = 8U <= a->_Myres;
-		char* ptr;
-		if (flag)
+		bool usesHeapBuffer = 8U <= a->_Myres;
+		char* chars;
+		if (usesHeapBuffer)
 		{
-			ptr = (char*)((void*)a->_Bx._Ptr);
+			chars = (char*)((void*)a->_Bx._Ptr);
 		}
 		else
 		{
-			ptr = (char*)((void*)a);
+			chars = (char*)((void*)a);
 		}
-		*(short*)((byte*)ptr + (_Newsize << 1)) = 0;
+		*(short*)((byte*)chars + (_Newsize << 1)) = 0;
 	}
 
 	internal unsafe static void DeallocateChars(EmptyNativeTypeB* a, char* _Ptr, uint count)
@@ -707,9 +707,9 @@ internal partial class Module1
 
 	internal unsafe static ShareData* GetNextShareData(ShareDataList* a, __POSITION** rPosition)
 	{
-		ShareDataList.CNode* ptr = (ShareDataList.CNode*)((void*)(*rPosition));
-		*rPosition = (__POSITION*)ptr->pNext;
-		ShareData* result = (ShareData*)((byte*)ptr + (nint)8);
+		ShareDataList.CNode* node = (ShareDataList.CNode*)((void*)(*rPosition));
+		*rPosition = (__POSITION*)node->pNext;
+		ShareData* result = (ShareData*)((byte*)node + (nint)8);
 		return result;
 	}
 
@@ -721,60 +721,60 @@ internal partial class Module1
 		}
 		if ((ar->m_nMode & 1) == 0)
 		{
-			uint num = (uint)nCount;
-			ShareData* ptr = pElements;
-			while (num > 0U)
+			uint remaining = (uint)nCount;
+			ShareData* current = pElements;
+			while (remaining > 0U)
 			{
-				uint num2;
-				if (num >= 89478485U)
+				uint chunkCount;
+				if (remaining >= 89478485U)
 				{
-					num2 = 89478485U;
+					chunkCount = 89478485U;
 				}
 				else
 				{
-					num2 = num;
+					chunkCount = remaining;
 				}
-				uint num3 = num2 * 24U;
-				WriteArchive(ar, ptr, num3);
-				num -= num2;
-				ptr = (ShareData*)((byte*)ptr + (nint)num3);
+				uint chunkBytes = chunkCount * 24U;
+				WriteArchive(ar, current, chunkBytes);
+				remaining -= chunkCount;
+				current = (ShareData*)((byte*)current + (nint)chunkBytes);
 			}
 		}
 		else
 		{
-			uint num4 = (uint)nCount;
-			ShareData* ptr2 = pElements;
-			while (num4 > 0U)
+			uint remaining = (uint)nCount;
+			ShareData* current = pElements;
+			while (remaining > 0U)
 			{
-				uint num5;
-				if (num4 >= 89478485U)
+				uint chunkCount;
+				if (remaining >= 89478485U)
 				{
-					num5 = 89478485U;
+					chunkCount = 89478485U;
 				}
 				else
 				{
-					num5 = num4;
+					chunkCount = remaining;
 				}
-				uint num6 = num5 * 24U;
-				uint num7 = num6;
-				if (ReadArchive(ar, ptr2, num7) != num7)
+				uint chunkBytes = chunkCount * 24U;
+				uint requestedBytes = chunkBytes;
+				if (ReadArchive(ar, current, requestedBytes) != requestedBytes)
 				{
 					AfxThrowArchiveException(3, null);
 					break;
 				}
-				num4 -= num5;
-				ptr2 = (ShareData*)((byte*)ptr2 + (nint)num6);
+				remaining -= chunkCount;
+				current = (ShareData*)((byte*)current + (nint)chunkBytes);
 			}
 		}
 	}
 
 	[SpecialName]
-	internal unsafe static CRect* SetRect(CRect* a, int l, int t, int r, int b)
+	internal unsafe static CRect* SetRect(CRect* a, int left, int top, int right, int bottom)
 	{
-		a->left = l;
-		a->top = t;
-		a->right = r;
-		a->bottom = b;
+		a->left = left;
+		a->top = top;
+		a->right = right;
+		a->bottom = bottom;
 		return a;
 	}
 
@@ -803,44 +803,44 @@ internal partial class Module1
 		int result = 0;
 		if (a->m_hHwRfInfoChgEvent == 0)
 		{
-			CEvent* ptr = (CEvent*)@new(8U);
-			CEvent* ptr2;
+			CEvent* rfInfoEventMemory = (CEvent*)@new(8U);
+			CEvent* rfInfoEvent;
 			try
 			{
-				if (ptr != null)
+				if (rfInfoEventMemory != null)
 				{
-					ptr2 = ConstructEvent(ptr, 0, 1, 0, null);
+					rfInfoEvent = ConstructEvent(rfInfoEventMemory, 0, 1, 0, null);
 				}
 				else
 				{
-					ptr2 = null;
+					rfInfoEvent = null;
 				}
 			}
 			catch
 			{
-				___CxxCallUnwindDelDtor((delegate*<void*, void>)(&FreeMemory), (void*)ptr);
+				___CxxCallUnwindDelDtor((delegate*<void*, void>)(&FreeMemory), (void*)rfInfoEventMemory);
 				throw;
 			}
-			a->m_hHwRfInfoChgEvent = (int)ptr2;
-			CEvent* ptr4 = (CEvent*)@new(8U);
-			CEvent* ptr5;
+			a->m_hHwRfInfoChgEvent = (int)rfInfoEvent;
+			CEvent* credentialEventMemory = (CEvent*)@new(8U);
+			CEvent* credentialEvent;
 			try
 			{
-				if (ptr4 != null)
+				if (credentialEventMemory != null)
 				{
-					ptr5 = ConstructEvent(ptr4, 0, 1, 0, null);
+					credentialEvent = ConstructEvent(credentialEventMemory, 0, 1, 0, null);
 				}
 				else
 				{
-					ptr5 = null;
+					credentialEvent = null;
 				}
 			}
 			catch
 			{
-				___CxxCallUnwindDelDtor((delegate*<void*, void>)(&FreeMemory), (void*)ptr4);
+				___CxxCallUnwindDelDtor((delegate*<void*, void>)(&FreeMemory), (void*)credentialEventMemory);
 				throw;
 			}
-			a->m_hCmCredChgEvent = (int)ptr5;
+			a->m_hCmCredChgEvent = (int)credentialEvent;
 			result = 1;
 		}
 		return result;
@@ -868,12 +868,12 @@ internal partial class Module1
 
 	internal unsafe static int OnCreatePerMachine(AutoImportPerMachineWnd* a, tagCREATESTRUCTW* lpCreateStruct)
 	{
-		int num = -1;
+		int result = -1;
 		if (OnCreateAutoImport((AutoImportBaseWnd*)a, lpCreateStruct) != -1)
 		{
-			num = ~num;
+			result = ~result;
 		}
-		return num;
+		return result;
 	}
 
 	internal unsafe static int InitPerMachine(AutoImportPerMachineWnd* a)
@@ -881,7 +881,7 @@ internal partial class Module1
 		return InitAutoImport((AutoImportBaseWnd*)a);
 	}
 
-	internal unsafe static int OnTimerPerMachine(AutoImportPerMachineWnd* a, uint b, int h)
+	internal unsafe static int OnTimerPerMachine(AutoImportPerMachineWnd* a, uint wParam, int lParam)
 	{
 		OnTimerAutoImport((AutoImportBaseWnd*)a);
 		return 1;
@@ -890,20 +890,20 @@ internal partial class Module1
 	internal unsafe static char* __insecure_wcscat(char* _Dest, char* _Source)
 	{
 		char* src = _Source;
-		char* ptr = _Dest;
-		if (*ptr != '\0')
+		char* destEnd = _Dest;
+		if (*destEnd != '\0')
 		{
 			do
 			{
-				ptr++;
+				destEnd++;
 			}
-			while (*ptr != '\0');
+			while (*destEnd != '\0');
 		}
 		char ch = *_Source;
-		*ptr = ch;
+		*destEnd = ch;
 		if (ch != '\0')
 		{
-			long offset = ptr - _Source;
+			long offset = destEnd - _Source;
 			do
 			{
 				src++;
@@ -917,22 +917,22 @@ internal partial class Module1
 
 	internal unsafe static char* AppendWideString(char** _Dest, char* _Source)
 	{
-		char* ptr = *_Dest;
+		char* dest = *_Dest;
 		char* src = _Source;
-		char* ptr2 = ptr;
-		if (*ptr2 != '\0')
+		char* destEnd = dest;
+		if (*destEnd != '\0')
 		{
 			do
 			{
-				ptr2++;
+				destEnd++;
 			}
-			while (*ptr2 != '\0');
+			while (*destEnd != '\0');
 		}
 		char ch = *_Source;
-		*ptr2 = ch;
+		*destEnd = ch;
 		if (ch != '\0')
 		{
-			long offset = ptr2 - _Source;
+			long offset = destEnd - _Source;
 			do
 			{
 				src++;
@@ -941,7 +941,7 @@ internal partial class Module1
 			}
 			while (ch != '\0');
 		}
-		return ptr;
+		return dest;
 	}
 
 	internal unsafe static char* wcschr(char* _Str, [MarshalAs(UnmanagedType.U2)] char _Ch)
@@ -986,32 +986,32 @@ internal partial class Module1
 
 	internal unsafe static void InitProfileInstance(DPTProfile* a, HINSTANCE__* hInst)
 	{
-		bool flag = hInst == null;
-		HINSTANCE__* ptr;
-		if (flag)
+		bool useCurrentModule = hInst == null;
+		HINSTANCE__* instance;
+		if (useCurrentModule)
 		{
-			ptr = GetModuleHandleW(null);
+			instance = GetModuleHandleW(null);
 		}
 		else
 		{
-			ptr = hInst;
+			instance = hInst;
 		}
-		a->m_hInstance = (int)ptr;
+		a->m_hInstance = (int)instance;
 	}
 
 	internal unsafe static DPTProfile* InitProfile(DPTProfile* a, HINSTANCE__* hInstance)
 	{
-		bool flag = hInstance == null;
-		HINSTANCE__* ptr;
-		if (flag)
+		bool useCurrentModule = hInstance == null;
+		HINSTANCE__* instance;
+		if (useCurrentModule)
 		{
-			ptr = GetModuleHandleW(null);
+			instance = GetModuleHandleW(null);
 		}
 		else
 		{
-			ptr = hInstance;
+			instance = hInstance;
 		}
-		a->m_hInstance = (int)ptr;
+		a->m_hInstance = (int)instance;
 		*(short*)a->m_szProfileName = 0;
 		ResetProfile(a);
 		return a;
@@ -1019,17 +1019,17 @@ internal partial class Module1
 
 	internal unsafe static DPTProfile* InitProfileNamed(DPTProfile* a, char* pwsz, HINSTANCE__* hInstance)
 	{
-		bool flag = hInstance == null;
-		HINSTANCE__* ptr;
-		if (flag)
+		bool useCurrentModule = hInstance == null;
+		HINSTANCE__* instance;
+		if (useCurrentModule)
 		{
-			ptr = GetModuleHandleW(null);
+			instance = GetModuleHandleW(null);
 		}
 		else
 		{
-			ptr = hInstance;
+			instance = hInstance;
 		}
-		a->m_hInstance = (int)ptr;
+		a->m_hInstance = (int)instance;
 		*(short*)a->m_szProfileName = 0;
 		ResetProfile(a);
 		SetProfileName(a, pwsz);
@@ -1047,18 +1047,18 @@ internal partial class Module1
 
 	internal unsafe static int IsProfileNameValid(DPTProfile* a)
 	{
-		bool flag = *(int*)((byte*)a + 4) != 0 && *(int*)a != 0;
+		bool nameIsSet = *(int*)((byte*)a + 4) != 0 && *(int*)a != 0;
 		int result;
-		if (flag)
+		if (nameIsSet)
 		{
 			char* name = (char*)((byte*)a + 8);
-			char* ptr = name;
-			while (*ptr != '\0')
+			char* end = name;
+			while (*end != '\0')
 			{
-				ptr++;
+				end++;
 			}
-			uint num = (uint)(ptr - name);
-			if (num < 8U || num > 64U)
+			uint nameLength = (uint)(end - name);
+			if (nameLength < 8U || nameLength > 64U)
 			{
 				result = 0;
 				return result;
@@ -1090,30 +1090,30 @@ internal partial class Module1
 
 	internal unsafe static HINSTANCE__* AfxGetResourceHandle()
 	{
-		AFX_MODULE_STATE* ptr;
-		ptr = AfxGetModuleState();
-		return (HINSTANCE__*)ptr->m_hCurrentResourceHandle;
+		AFX_MODULE_STATE* moduleState;
+		moduleState = AfxGetModuleState();
+		return (HINSTANCE__*)moduleState->m_hCurrentResourceHandle;
 	}
 
 	internal unsafe static void DateParse(NativePointerHolder* strDate, char* delimiter, NativePointerHolder* strMonth, NativePointerHolder* strDay, NativePointerHolder* strYear)
 	{
 		int index = 0;
-		char* ptr = wcstok(GetStringChars((CSimpleString*)strDate), delimiter);
-		while (ptr != null)
+		char* token = wcstok(GetStringChars((CSimpleString*)strDate), delimiter);
+		while (token != null)
 		{
 			if (index == 0)
 			{
-				AssignString(strMonth, ptr);
+				AssignString(strMonth, token);
 			}
 			else if (index == 1)
 			{
-				AssignString(strDay, ptr);
+				AssignString(strDay, token);
 			}
 			else if (index == 2)
 			{
-				AssignString(strYear, ptr);
+				AssignString(strYear, token);
 			}
-			ptr = wcstok(null, delimiter);
+			token = wcstok(null, delimiter);
 			index++;
 		}
 	}
@@ -1125,9 +1125,9 @@ internal partial class Module1
 
 	internal unsafe static HINSTANCE__* AfxGetInstanceHandle()
 	{
-		AFX_MODULE_STATE* ptr;
-		ptr = AfxGetModuleState();
-		return (HINSTANCE__*)ptr->m_hCurrentInstanceHandle;
+		AFX_MODULE_STATE* moduleState;
+		moduleState = AfxGetModuleState();
+		return (HINSTANCE__*)moduleState->m_hCurrentInstanceHandle;
 	}
 
 	internal unsafe static void UpdateWnd(CWnd* a)
@@ -1167,7 +1167,7 @@ internal partial class Module1
 		return (int)a->bNotifierEnable;
 	}
 
-	internal unsafe static void SetIteratorOwner(_Iterator_base0* a, void* b)
+	internal unsafe static void SetIteratorOwner(_Iterator_base0* a, void* parent)
 	{
 	}
 
@@ -1193,25 +1193,25 @@ internal partial class Module1
 
 	internal unsafe static CObject* CreateMainFrame()
 	{
-		CMainFrame* ptr = (CMainFrame*)@new(316U);
-		CMainFrame* ptr2;
+		CMainFrame* frameMemory = (CMainFrame*)@new(316U);
+		CMainFrame* frame;
 		try
 		{
-			if (ptr != null)
+			if (frameMemory != null)
 			{
-				ptr2 = ConstructMainFrame(ptr);
+				frame = ConstructMainFrame(frameMemory);
 			}
 			else
 			{
-				ptr2 = null;
+				frame = null;
 			}
 		}
 		catch
 		{
-			___CxxCallUnwindDelDtor((delegate*<void*, void>)(&FreeMemory), (void*)ptr);
+			___CxxCallUnwindDelDtor((delegate*<void*, void>)(&FreeMemory), (void*)frameMemory);
 			throw;
 		}
-		return (CObject*)((void*)ptr2);
+		return (CObject*)((void*)frame);
 	}
 
 	internal unsafe static CRuntimeClass* GetMainFrameRuntimeClass()
@@ -1224,10 +1224,10 @@ internal partial class Module1
 		return GetMainFrameMessageEntries();
 	}
 
-	internal unsafe static void* DeleteWlanMonitor(WlanSvcMonitor* a, uint b)
+	internal unsafe static void* DeleteWlanMonitor(WlanSvcMonitor* a, uint deleteFlags)
 	{
 		DestroyWlanMonitorWindow(a);
-		if ((b & 1U) != 0U)
+		if ((deleteFlags & 1U) != 0U)
 		{
 			delete(a);
 		}
@@ -1238,18 +1238,18 @@ internal partial class Module1
 	{
 		if (appExiting == 0 && pClientContext != null)
 		{
-			HWND__* ptr = (HWND__*)((CWnd*)pClientContext)->m_hWnd;
-			int num = IsWindow(ptr);
-			if (num != 0)
+			HWND__* hWnd = (HWND__*)((CWnd*)pClientContext)->m_hWnd;
+			int windowExists = IsWindow(hWnd);
+			if (windowExists != 0)
 			{
 				SendMessageW((HWND__*)((CWnd*)pClientContext)->m_hWnd, 33798U, 0U, (int)pNotification);
 			}
 		}
 	}
 
-	internal unsafe static int OnMainFrameCommand(CMainFrame* a, uint b, int h)
+	internal unsafe static int OnMainFrameCommand(CMainFrame* a, uint wParam, int lParam)
 	{
-		ProcessMainFrameCommand(a, h, (int)b);
+		ProcessMainFrameCommand(a, lParam, (int)wParam);
 		return 1;
 	}
 
@@ -1257,10 +1257,10 @@ internal partial class Module1
 	{
 	}
 
-	internal unsafe static void* DeleteStringBuffer(NativePointerHolder* a, uint b)
+	internal unsafe static void* DeleteStringBuffer(NativePointerHolder* a, uint deleteFlags)
 	{
 		DestroyString(a);
-		if ((b & 1U) != 0U)
+		if ((deleteFlags & 1U) != 0U)
 		{
 			delete(a);
 		}

@@ -67,30 +67,30 @@ internal class ServerAppObject : MarshalByRefObject, IServerAppObject
     {
         if (m_pMainWnd != null)
         {
-            var ptr = (ATL.NativePointerHolder*)Module1.@new(4u);
-            var flag = false;
-            ATL.NativePointerHolder* result;
+            var adapterNameBuffer = (ATL.NativePointerHolder*)Module1.@new(4u);
+            var constructed = false;
+            ATL.NativePointerHolder* adapterName;
             try
             {
-                if (ptr != null)
+                if (adapterNameBuffer != null)
                 {
-                    result = Module1.ConstructString(ptr, pstrAdapterName);
-                    flag = true;
+                    adapterName = Module1.ConstructString(adapterNameBuffer, pstrAdapterName);
+                    constructed = true;
                 }
                 else
                 {
-                    result = null;
-                    flag = true;
+                    adapterName = null;
+                    constructed = true;
                 }
             }
             finally
             {
-                if (!flag)
+                if (!constructed)
                 {
-                    Module1.delete(ptr);
+                    Module1.delete(adapterNameBuffer);
                 }
             }
-            return Module1.CMShareDisconnect(m_pMainWnd, result, pDisconnectList);
+            return Module1.CMShareDisconnect(m_pMainWnd, adapterName, pDisconnectList);
         }
         return 0;
     }

@@ -15,9 +15,9 @@ internal partial class Module1
         wireless[5] = bVirtual;
     }
 
-    internal static unsafe int ReadBufferSize(int adapter) => *(int*)(adapter + 12);
+    internal static unsafe int ReadBufferSize(int wireless) => *(int*)(wireless + 12);
 
-    internal static unsafe int ReadAllocatedSize(uint adapter) => *(int*)(adapter + 16u);
+    internal static unsafe int ReadAllocatedSize(uint wireless) => *(int*)(wireless + 16u);
 
     // The adapter's last error code (+44).
     internal static unsafe uint GetNonWlAdapterStatus(NonWlAdapterBase* adapter) => *(uint*)((byte*)adapter + 44);
