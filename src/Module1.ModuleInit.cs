@@ -417,7 +417,7 @@ internal partial class Module1
 
     internal static unsafe void RegisterAtExitHandler()
     {
-        _atexit_m(&uut);
+        _atexit_m(&DestroyStaticNotHeld);
     }
 
     internal static unsafe int WaitSyncObject(CSyncObject* a, int b, int* h)

@@ -53,7 +53,7 @@ internal partial class Module1
 
     internal static unsafe void RegisterExitHandler()
     {
-        _atexit_m(&qcc);
+        _atexit_m(&DestroyStaticNotHeld);
     }
 
     internal static unsafe int IsWorkerThreadRunning(WorkerThreadBase* thread)
@@ -603,7 +603,7 @@ internal partial class Module1
 
     internal static unsafe void RegisterExitHandlerAlt()
     {
-        _atexit_m(&qkd);
+        _atexit_m(&DestroyStaticNotHeld);
     }
 
     internal static unsafe WlVAdapter* GetWlAdapter(WlAdapterFrame* frame)

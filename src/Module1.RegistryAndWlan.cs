@@ -310,7 +310,7 @@ internal partial class Module1
 
 	internal static unsafe void RegisterExitHandlerQrz()
 	{
-		_atexit_m(&qrz);
+		_atexit_m(&DestroyStaticNotHeld);
 	}
 
 	internal static unsafe void SetRegistryView(Registry* a, uint view)
@@ -525,7 +525,7 @@ internal partial class Module1
 
 	internal static unsafe void RegisterExitHandlerQuj()
 	{
-		_atexit_m(&quj);
+		_atexit_m(&DestroyStaticNotHeld);
 	}
 
 	internal static unsafe int PingHost(CBasePing* a, char* pstrHost)
@@ -540,7 +540,7 @@ internal partial class Module1
 
 	internal static unsafe void RegisterExitHandlerQwe()
 	{
-		_atexit_m(&qwe);
+		_atexit_m(&DestroyStaticNotHeld);
 	}
 
 	internal unsafe static void ConvertByteToTString(byte* pBuffer, int nChars, NativePointerHolder* strOutput)
@@ -557,7 +557,7 @@ internal partial class Module1
 
 	internal static unsafe void RegisterExitHandlerQxm()
 	{
-		_atexit_m(&qxm);
+		_atexit_m(&DestroyStaticNotHeld);
 	}
 
 	internal static unsafe void DisposeException(CException* a)
@@ -566,7 +566,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterExitHandlerQyz()
 	{
-		_atexit_m(&qyz);
+		_atexit_m(&DestroyStaticNotHeld);
 	}
 
 	internal static void InitIs64BitOperatingSystem()
@@ -590,12 +590,12 @@ internal partial class Module1
 
 	internal static unsafe void RegisterExitHandlerRav()
 	{
-		_atexit_m(&rav);
+		_atexit_m(&DestroyStaticNotHeld);
 	}
 
 	internal static unsafe void RegisterExitHandlerRcp()
 	{
-		_atexit_m(&rcp);
+		_atexit_m(&DestroyStaticNotHeld);
 	}
 
 	internal static unsafe void SetAdapterErrorCode(AdapterBase* a, uint dwErrCode)
@@ -771,7 +771,7 @@ internal partial class Module1
 
 	internal static unsafe void RegisterExitHandlerRgc()
 	{
-		_atexit_m(&rgc);
+		_atexit_m(&DestroyStaticNotHeld);
 	}
 
 	internal static unsafe void ClearStringMap(AdapterParamMap* a)
@@ -864,7 +864,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterExitHandlerRix()
 	{
-		_atexit_m(&rix);
+		_atexit_m(&DestroyStaticNotHeld);
 	}
 
 	internal static unsafe HMENU__* GetMenuHandle(CMenu* a)
@@ -1066,7 +1066,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterExitHandlerRkp()
 	{
-		_atexit_m(&rkp);
+		_atexit_m(&DestroyStaticNotHeld);
 	}
 
 	internal static unsafe void** GetListHeadPointer(CPtrList* a)
@@ -1156,7 +1156,7 @@ internal partial class Module1
 
 	internal static unsafe void RegisterExitHandlerRps()
 	{
-		_atexit_m(&rps);
+		_atexit_m(&DestroyStaticNotHeld);
 	}
 
 	internal static unsafe HWND__* GetNextWindow(HWND__* hWnd, uint nDirection)
@@ -1166,7 +1166,7 @@ internal partial class Module1
 
 	internal static unsafe void RegisterExitHandlerRrb()
 	{
-		_atexit_m(&rrb);
+		_atexit_m(&DestroyStaticNotHeld);
 	}
 
 	internal static unsafe CFont* GetFontFromHandle(HFONT__* hFont)

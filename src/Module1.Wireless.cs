@@ -139,7 +139,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void RegisterAtExitTaskRtb()
 	{
-		_atexit_m(&RunAtExitTaskRtb);
+		_atexit_m(&DestroyStaticNotHeld);
 	}
 
 	/// <summary>
@@ -147,7 +147,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void RegisterAtExitTaskRuq()
 	{
-		_atexit_m(&RunAtExitTaskRuq);
+		_atexit_m(&DestroyStaticNotHeld);
 	}
 
 	/// <summary>
@@ -240,7 +240,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void RegisterAtExitTaskRwt()
 	{
-		_atexit_m(&RunAtExitTaskRwt);
+		_atexit_m(&DestroyStaticNotHeld);
 	}
 
 	/// <summary>
@@ -348,7 +348,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void RegisterAtExitTaskRyz()
 	{
-		_atexit_m(&RunAtExitTaskRyz);
+		_atexit_m(&DestroyStaticNotHeld);
 	}
 
 	internal static uint ChannelToFrequency(uint channel)
@@ -526,7 +526,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void RegisterAtExitTaskSfs()
 	{
-		_atexit_m(&RunAtExitTaskSfs);
+		_atexit_m(&DestroyStaticNotHeld);
 	}
 
 	/// <summary>
@@ -548,7 +548,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void RegisterAtExitTaskSha()
 	{
-		_atexit_m(&RunAtExitTaskSha);
+		_atexit_m(&DestroyStaticNotHeld);
 	}
 
 	internal static int IsAdapterWireless(int iType)
@@ -588,7 +588,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void RegisterAtExitTaskSik()
 	{
-		_atexit_m(&RunAtExitTaskSik);
+		_atexit_m(&DestroyStaticNotHeld);
 	}
 
 	/// <summary>
@@ -747,7 +747,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void RegisterAtExitTaskSmn()
 	{
-		_atexit_m(&RunAtExitTaskSmn);
+		_atexit_m(&DestroyStaticNotHeld);
 	}
 
 	/// <summary>
@@ -1047,7 +1047,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void RegisterAtExitTaskSpj()
 	{
-		_atexit_m(&RunAtExitTaskSpj);
+		_atexit_m(&DestroyStaticNotHeld);
 	}
 
 	internal static byte chspec_ctlchan(ushort chspec)
@@ -1217,7 +1217,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void RegisterAtExitTaskSqs()
 	{
-		_atexit_m(&RunAtExitTaskSqs);
+		_atexit_m(&DestroyStaticNotHeld);
 	}
 
 	internal static unsafe int ResetEventHandle(CEvent* ev)
@@ -1236,7 +1236,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void RegisterAtExitTaskSso()
 	{
-		_atexit_m(&RunAtExitTaskSso);
+		_atexit_m(&DestroyStaticNotHeld);
 	}
 
 	internal static unsafe int __insecure__vswprintf(char* _Dest, char* _Format, sbyte* _ArgList)
@@ -1249,7 +1249,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void RegisterAtExitTaskStz()
 	{
-		_atexit_m(&RunAtExitTaskStz);
+		_atexit_m(&DestroyStaticNotHeld);
 	}
 
 	internal static unsafe HttpInfo* CopyHttpInfo(HttpInfo* info, HttpInfo* Info)

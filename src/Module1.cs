@@ -252,7 +252,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterExitCleanup()
 	{
-		_atexit_m(&ogb);
+		_atexit_m(&DestroyStaticNotHeld);
 	}
 
 	[SpecialName]
@@ -780,7 +780,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterEventCleanup()
 	{
-		_atexit_m(&omr);
+		_atexit_m(&DestroyStaticNotHeld);
 	}
 
 	internal unsafe static int SignalEvent(CEvent* a)
@@ -1085,7 +1085,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterStringCleanup()
 	{
-		_atexit_m(&oqc);
+		_atexit_m(&DestroyStaticNotHeld);
 	}
 
 	internal unsafe static HINSTANCE__* AfxGetResourceHandle()
@@ -1120,7 +1120,7 @@ internal partial class Module1
 
 	internal unsafe static void RegisterCleanupHook()
 	{
-		_atexit_m(&ork);
+		_atexit_m(&DestroyStaticNotHeld);
 	}
 
 	internal unsafe static HINSTANCE__* AfxGetInstanceHandle()

@@ -59,35 +59,6 @@ internal partial class Module1
         CloseHandle((uint)completionEvent->m_hObject);
     }
 
-    internal static void ogb() { }
-    internal static void omr() { }
-    internal static void oqc() { }
-    internal static void ork() { }
-    internal static void qcc() { }
-    internal static void qkd() { }
-    internal static void qrz() { }
-    internal static void quj() { }
-    internal static void qwe() { }
-    internal static void qxm() { }
-    internal static void qyz() { }
-    internal static void rav() { }
-    internal static void rcp() { }
-    internal static void rgc() { }
-    internal static void rix() { }
-    internal static void rkp() { }
-    internal static void rps() { }
-    internal static void rrb() { }
-    internal static void uut() { }
-    internal static void RunAtExitTaskRtb() { }
-    internal static void RunAtExitTaskRuq() { }
-    internal static void RunAtExitTaskRwt() { }
-    internal static void RunAtExitTaskRyz() { }
-    internal static void RunAtExitTaskSfs() { }
-    internal static void RunAtExitTaskSha() { }
-    internal static void RunAtExitTaskSik() { }
-    internal static void RunAtExitTaskSmn() { }
-    internal static void RunAtExitTaskSpj() { }
-    internal static void RunAtExitTaskSqs() { }
-    internal static void RunAtExitTaskSso() { }
-    internal static void RunAtExitTaskStz() { }
+    // The static objects whose destructors the files register are not held here: nothing to destroy.
+    internal static void DestroyStaticNotHeld() { }
 }
