@@ -52,7 +52,7 @@ internal partial class Module1
                 break;
             case 8:
                 frame = (AdapterFrame*)@new((uint)sizeof(VirtualWlAdapterFrame));
-                map = GetMessageMap((VirtualWlAdapterFrame*)frame);
+                map = GetVirtualWlMessageMap((VirtualWlAdapterFrame*)frame);
                 break;
             default:
                 return null;

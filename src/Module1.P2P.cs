@@ -611,12 +611,12 @@ internal partial class Module1
         return *(WlVAdapter**)((byte*)frame + 140);
     }
 
-    internal static unsafe CRuntimeClass* GetRuntimeClass2()
+    internal static unsafe CRuntimeClass* GetVirtualWlRuntimeClass()
     {
         return GetNonWlBaseRuntimeClass();
     }
 
-    internal static unsafe AFX_MSGMAP* GetMessageMap(VirtualWlAdapterFrame* frame)
+    internal static unsafe AFX_MSGMAP* GetVirtualWlMessageMap(VirtualWlAdapterFrame* frame)
     {
         return GetVirtualWlMessageEntries();
     }
