@@ -248,7 +248,7 @@ internal partial class Module1
     internal static unsafe int GetAdapterSessionId(int adapter) => *(int*)(adapter + 4);
 
     // Enabled while the radio is on (WLC_GET_RADIO through the driver's handle at +4).
-    internal static unsafe int IsAdapterRadioOn(WlAdapterBase* adapter) => AdapterValue(*(int*)((byte*)adapter + 4), WL_OID_BASE + 37u) == 0 ? 1 : 0;
+    internal static unsafe int IsAdapterRadioOn(WlAdapterBase* adapter) => GetWlAdapterStatus(adapter) == 0u ? 1 : 0;
 
     // A WLAN client handle at +4: 1 when the WLAN service gave one.
     internal static unsafe int OpenWlanHandle(WlVBase* adapter)
